@@ -1,0 +1,8 @@
+using Microsoft.Dss.Core.Attributes;
+using Microsoft.Dss.ServiceModel.Dssp;
+using W3C.Soap;
+
+
+namespace IxreLix
+{
+}
