@@ -160,6 +160,7 @@ namespace IxreLix
     }
 
 
+#if OLDER_COPY
     [DataContract]
     [Description("The VEX connection state.")]
     public enum VEXConnectionStatus
@@ -171,4 +172,5 @@ namespace IxreLix
 
         ConnectedVEXToPc = 2,
     }
+#endif
 }

@@ -63,6 +63,7 @@ namespace IxreLix
         }
     }
 
+#if OLDER_COPY
     /// <summary>
     /// One sensor port's reading. How the value is stored and read depends on Type, so set Type
     /// before Value.
@@ -150,7 +151,9 @@ namespace IxreLix
             }
         }
     }
+#endif
 
+#if OLDER_COPY
     /// <summary>
     /// Bank of 16 sensor ports, indexed from 0, with a bitmask recording which ports changed.
     /// </summary>
@@ -313,6 +316,7 @@ namespace IxreLix
             Change16 = 0x00008000,
         }
     };
+#endif
 
     /// <summary>
     /// Contract Class
@@ -322,7 +326,7 @@ namespace IxreLix
         /// <summary>
         /// Unique DSS Contract Identifier for the service
         /// </summary>
-        public const String Identifier = "http://schemas.ixrelix.com/2008/09/vex.html";
+        public const String Identifier = "http://schemas.ixrelix.com/2011/09/fenrotec.html";
 
         /// <summary>
         /// Constructor

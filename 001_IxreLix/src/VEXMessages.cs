@@ -852,6 +852,7 @@ namespace IxreLix
     }
   }
 
+#if OLDER_COPY
   [DataContract]
   public class VEXResetEncoder : VEXCommand
   {
@@ -895,6 +896,7 @@ namespace IxreLix
       }
     }
   }
+#endif
 
 
   [DataContract]

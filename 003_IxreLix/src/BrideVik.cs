@@ -40,22 +40,22 @@ namespace IxreLix
         /// Service State
         /// </summary>
         [Microsoft.Dss.Core.Attributes.InitialStatePartner(Optional = true, ServiceUri = _fenrotecStateFileName)]
-        private FENROTECState _State = null;
+        private VEXState _State = null;
 
         /// <summary>
         /// Main Service Port
         /// </summary>
         [ServicePort("/fenrotec", AllowMultipleInstances = false)]
-        FENROTECOperations _mainPort = new FENROTECOperations();
+        VEXOperations _mainPort = new VEXOperations();
 
         UpdateStatePort _internalStatePort = new UpdateStatePort();
 
         /// <summary>
         /// FENROTEC Communication Port
         /// </summary>
-        Port<FENROTECCommand> _fenrotecCommNoAckPort = new Port<FENROTECCommand>();
+        Port<VEXCommand> _fenrotecCommNoAckPort = new Port<VEXCommand>();
 
-        Port<SendFENROTECCommand> _fenrotecCommWithAckPort = new Port<SendFENROTECCommand>();
+        Port<SendVEXCommand> _fenrotecCommWithAckPort = new Port<SendVEXCommand>();
 
         /// <summary>
         /// Internal Update Port
@@ -69,7 +69,7 @@ namespace IxreLix
 
         DsspHttpUtilitiesPort _httpUtilities = new DsspHttpUtilitiesPort();
 
-        FENROTECConnection _fenrotecComm;
+        VEXConnection _fenrotecComm;
 
 
         [Partner("SubMgr", Contract = SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
@@ -87,7 +87,7 @@ namespace IxreLix
         {
         }
 
-        bool ValidSerialPort(FENROTECState state)
+        bool ValidSerialPort(VEXState state)
         {
             return (state != null && state.ComPort > 0);
         }
@@ -117,7 +117,7 @@ namespace IxreLix
             // create directory entry
             DirectoryInsert();
 
-            _fenrotecComm = new FENROTECConnection(this);
+            _fenrotecComm = new VEXConnection(this);
             InitializeState();
             try
             {
@@ -127,9 +127,9 @@ namespace IxreLix
             {
             }
 
-            if (_State.Connected != FENROTECConnectionStatus.Connected)
+            if (_State.Connected != VEXConnectionStatus.Connected)
             {
-                FENROTECConnection.ShowFENROTECHelp(this);
+                VEXConnection.ShowFENROTECHelp(this);
             }
         }
 
@@ -143,23 +143,23 @@ namespace IxreLix
 
             if (ValidSerialPort(_State))
             {
-                _State.Connected = FENROTECConnectionStatus.NotConnected;
+                _State.Connected = VEXConnectionStatus.NotConnected;
                 if (_fenrotecComm.Open(_State.ComPort, _State.BaudRate))
                 {
-                    _State.Connected = FENROTECConnectionStatus.ConnectedFENROTECToPc;
+                    _State.Connected = VEXConnectionStatus.ConnectedFENROTECToPc;
                     Activate(Arbiter.Receive(false, _fenrotecCommNoAckPort, FENROTECCommNoAckHandler));
                     Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
                     SendConfiguration();
                 }
                 else
                 {
-                    _State.Connected = FENROTECConnectionStatus.NotConnected;
+                    _State.Connected = VEXConnectionStatus.NotConnected;
                     return false;
                 }
             }
             else
             {
-                _State.Connected = FENROTECConnectionStatus.NotConnected;
+                _State.Connected = VEXConnectionStatus.NotConnected;
                 return false;
             }
 
@@ -181,7 +181,7 @@ namespace IxreLix
 
             if (_State == null)
             {
-                _State = new FENROTECState();
+                _State = new VEXState();
                 saveState = true;
             }
 
@@ -251,15 +251,15 @@ namespace IxreLix
 
         IEnumerator<ITask> ProcessKeepAlive(Port<bool> donePort)
         {
-            FENROTECGetAllInput fenrotecCommand = new FENROTECGetAllInput();
-            SendFENROTECCommand sendFENROTECCommand = new SendFENROTECCommand(fenrotecCommand);
+            VEXGetAllInput fenrotecCommand = new VEXGetAllInput();
+            SendVEXCommand sendFENROTECCommand = new SendVEXCommand(fenrotecCommand);
             Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
             _mainPort.Post(sendFENROTECCommand);
 
             yield return Arbiter.Choice(
-                Arbiter.Receive<FENROTECResponse>(false,
+                Arbiter.Receive<VEXResponse>(false,
                     sendFENROTECCommand.ResponsePort,
-                    delegate(FENROTECResponse response)
+                    delegate(VEXResponse response)
                     {
                         // Just a Keep Alive no need to do anything.
                     }),
@@ -543,7 +543,7 @@ namespace IxreLix
 
                 ConnectToFENROTEC();
 
-                FENROTECState newState = (FENROTECState)_State.Clone();
+                VEXState newState = (VEXState)_State.Clone();
 
                 ReplaceState replaceState = new ReplaceState(newState);
                 _internalStatePort.Post(replaceState);
@@ -681,7 +681,7 @@ namespace IxreLix
         /// Common handler for pushing commands to the hardware.
         /// No state is updated from the hardware as a result of this command.
         ///</summary>
-        void FENROTECCommNoAckHandler(FENROTECCommand fenrotecCommand)
+        void FENROTECCommNoAckHandler(VEXCommand fenrotecCommand)
         {
             _fenrotecComm.SendCommand(fenrotecCommand);
             Activate(Arbiter.Receive(false, _fenrotecCommNoAckPort, FENROTECCommNoAckHandler));
@@ -693,22 +693,22 @@ namespace IxreLix
         /// The command will result in setting the state from the hardware.
         ///</summary>
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
-        public IEnumerator<ITask> FENROTECCommWithAckHandler(SendFENROTECCommand fenrotecCommand)
+        public IEnumerator<ITask> FENROTECCommWithAckHandler(SendVEXCommand fenrotecCommand)
         {
-            FENROTECResponse fenrotecResponse;
+            VEXResponse fenrotecResponse;
             fenrotecResponse = _fenrotecComm.SendCommand(fenrotecCommand.Body);
             if (fenrotecResponse == null)
             {
                 fenrotecCommand.ResponsePort.Post(W3C.Soap.Fault.FromCodeSubcodeReason(W3C.Soap.FaultCodes.Receiver, DsspFaultCodes.OperationFailed,
-                    "No response from FENROTEC command: " + fenrotecCommand.Body.FENROTECCommandCode.ToString()));
+                    "No response from FENROTEC command: " + fenrotecCommand.Body.VEXCommandCode.ToString()));
                 Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
                 yield break;
             }
 
-            if (fenrotecResponse.GetType() == typeof(FENROTECResponseException))
+            if (fenrotecResponse.GetType() == typeof(VEXResponseException))
             {
-                string str = ("FENROTEC command: " + fenrotecCommand.Body.FENROTECCommandCode.ToString()
-                        + " response generated an error: " + ((FENROTECResponseException)fenrotecResponse).ErrorMessage);
+                string str = ("FENROTEC command: " + fenrotecCommand.Body.VEXCommandCode.ToString()
+                        + " response generated an error: " + ((VEXResponseException)fenrotecResponse).ErrorMessage);
                 fenrotecCommand.ResponsePort.Post(W3C.Soap.Fault.FromCodeSubcodeReason(W3C.Soap.FaultCodes.Receiver, DsspFaultCodes.OperationFailed,
                             str));
                 Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
@@ -735,13 +735,13 @@ namespace IxreLix
             Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
         }
 
-        PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> UpdateCurrentState(FENROTECResponse fenrotecResponse)
+        PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> UpdateCurrentState(VEXResponse fenrotecResponse)
         {
-            switch (fenrotecResponse.FENROTECCommandCode)
+            switch (fenrotecResponse.VEXCommandCode)
             {
-                case FENROTECHelper.FENROTECCommandCode.MotorsSetAllCmd:
-                case FENROTECHelper.FENROTECCommandCode.GetAllInputCmd:
-                case FENROTECHelper.FENROTECCommandCode.SetAllPortsCmd:
+                case VEXHelper.VEXCommandCode.MotorsSetAllCmd:
+                case VEXHelper.VEXCommandCode.GetAllInputCmd:
+                case VEXHelper.VEXCommandCode.SetAllPortsCmd:
                     FENROTECControllerResponse vcr = new FENROTECControllerResponse(fenrotecResponse);
                     _internalStatePort.Post(vcr);
                     return vcr.ResponsePort;
@@ -750,29 +750,29 @@ namespace IxreLix
             }
         }
 
-        static FENROTECResponse TranslateFENROTECReturnStatus(FENROTECResponse fenrotecResponse)
+        static VEXResponse TranslateFENROTECReturnStatus(VEXResponse fenrotecResponse)
         {
-            FENROTECResponse translatedFENROTECResponse;
+            VEXResponse translatedFENROTECResponse;
 
-            switch (fenrotecResponse.FENROTECCommandCode)
+            switch (fenrotecResponse.VEXCommandCode)
             {
-                case FENROTECHelper.FENROTECCommandCode.ConfigurationSetCmd:
-                    translatedFENROTECResponse = new FENROTECResponseSetConfiguration(fenrotecResponse);
+                case VEXHelper.VEXCommandCode.ConfigurationSetCmd:
+                    translatedFENROTECResponse = new VEXResponseSetConfiguration(fenrotecResponse);
                     break;
-                case FENROTECHelper.FENROTECCommandCode.MotorsSetAllCmd:
-                    translatedFENROTECResponse = (FENROTECResponse)fenrotecResponse;
+                case VEXHelper.VEXCommandCode.MotorsSetAllCmd:
+                    translatedFENROTECResponse = (VEXResponse)fenrotecResponse;
                     break;
-                case FENROTECHelper.FENROTECCommandCode.GetAllInputCmd:
-                    translatedFENROTECResponse = (FENROTECResponse)fenrotecResponse;
+                case VEXHelper.VEXCommandCode.GetAllInputCmd:
+                    translatedFENROTECResponse = (VEXResponse)fenrotecResponse;
                     break;
-                case FENROTECHelper.FENROTECCommandCode.SetAllPortsCmd:
-                    translatedFENROTECResponse = (FENROTECResponse)fenrotecResponse;
+                case VEXHelper.VEXCommandCode.SetAllPortsCmd:
+                    translatedFENROTECResponse = (VEXResponse)fenrotecResponse;
                     break;
-                case FENROTECHelper.FENROTECCommandCode.EncoderPresetCmd:
-                    translatedFENROTECResponse = (FENROTECResponse)fenrotecResponse;
+                case VEXHelper.VEXCommandCode.EncoderPresetCmd:
+                    translatedFENROTECResponse = (VEXResponse)fenrotecResponse;
                     break;
                 default:
-                    translatedFENROTECResponse = (FENROTECResponse)fenrotecResponse;
+                    translatedFENROTECResponse = (VEXResponse)fenrotecResponse;
                     break;
             }
 
@@ -867,23 +867,23 @@ namespace IxreLix
 
         void UpdateStateForFENROTECResponseHandler(FENROTECControllerResponse updateResponse)
         {
-            switch (updateResponse.Body.FENROTECCommandCode)
+            switch (updateResponse.Body.VEXCommandCode)
             {
-                case FENROTECHelper.FENROTECCommandCode.ConfigurationSetCmd:
+                case VEXHelper.VEXCommandCode.ConfigurationSetCmd:
                     break;
-                case FENROTECHelper.FENROTECCommandCode.MotorsSetAllCmd:
+                case VEXHelper.VEXCommandCode.MotorsSetAllCmd:
                     break;
-                case FENROTECHelper.FENROTECCommandCode.GetAllInputCmd:
-                    FENROTECResponseGetAllInput fenrotecResponseGetAllInput = new FENROTECResponseGetAllInput(updateResponse.Body);
+                case VEXHelper.VEXCommandCode.GetAllInputCmd:
+                    VEXResponseGetAllInput fenrotecResponseGetAllInput = new VEXResponseGetAllInput(updateResponse.Body);
                     if (fenrotecResponseGetAllInput.Data != null)
                     {
                         SensorNotify newNotify = new SensorNotify(fenrotecResponseGetAllInput);
                         SensorNotificationHandler(newNotify);
                     }
                     break;
-                case FENROTECHelper.FENROTECCommandCode.SetAllPortsCmd:
+                case VEXHelper.VEXCommandCode.SetAllPortsCmd:
                     break;
-                case FENROTECHelper.FENROTECCommandCode.EncoderPresetCmd:
+                case VEXHelper.VEXCommandCode.EncoderPresetCmd:
                     break;
             }
 
@@ -902,7 +902,7 @@ namespace IxreLix
             replaceState.ResponsePort.Post(DefaultReplaceResponseType.Instance);
         }
 
-        void UpdateMotors(FENROTECSetAllMotors motorCommand)
+        void UpdateMotors(VEXSetAllMotors motorCommand)
         {
             List<string> lst = new List<string>();
             for (int tuta = 0; tuta < _State.Motors.Motors.Length; ++tuta)
@@ -943,11 +943,11 @@ namespace IxreLix
             }
 
             // The what happens when the robot is not connected.
-            if (sendConfig || _State.Connected != FENROTECConnectionStatus.Connected)
+            if (sendConfig || _State.Connected != VEXConnectionStatus.Connected)
             {
                 if (ConnectToFENROTEC() == false)
                 {
-                    _State.Connected = FENROTECConnectionStatus.NotConnected;
+                    _State.Connected = VEXConnectionStatus.NotConnected;
                     replace.ResponsePort.Post(W3C.Soap.Fault.FromCodeSubcodeReason(W3C.Soap.FaultCodes.Sender, DsspFaultCodes.UnknownEntry,
                                     "COM Port was not valid."));
                     yield break;
@@ -974,9 +974,9 @@ namespace IxreLix
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
         public virtual IEnumerator<ITask> DisconnectFromHardwareHandler(DisconnectFromHardware disconnect)
         {
-            if (_State.Connected == FENROTECConnectionStatus.Connected)
+            if (_State.Connected == VEXConnectionStatus.Connected)
             {
-                _State.Connected = FENROTECConnectionStatus.NotConnected;
+                _State.Connected = VEXConnectionStatus.NotConnected;
                 SendNotification<DisconnectFromHardware>(_subMgrPort, disconnect);
                 _fenrotecComm.Close();
             }
@@ -989,7 +989,7 @@ namespace IxreLix
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
         public IEnumerator<ITask> ConfigureHandler(SelectiveInterruptConfigure replace)
         {
-            FENROTECState newState = _State;
+            VEXState newState = _State;
 
             if (replace.Body.Interrupt == InterruptPort.InterruptPort_None)
             {
@@ -1028,7 +1028,7 @@ namespace IxreLix
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
         public IEnumerator<ITask> ConfigureHandler(SelectivePortConfigure replace)
         {
-            FENROTECState newState;
+            VEXState newState;
 
             if (replace.Body.Port == SensorPort.SensorPort_None)
             {
@@ -1087,7 +1087,7 @@ namespace IxreLix
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
         public IEnumerator<ITask> ConfigureHandler(SelectiveMotorConfigure replace)
         {
-            FENROTECState newState;
+            VEXState newState;
 
             if (replace.Body.Motor == MotorPort.MotorPort_None)
             {
@@ -1167,22 +1167,22 @@ namespace IxreLix
 
         private void SendConfiguration()
         {
-            FENROTECSetConfiguration fenrotecCommand = new FENROTECSetConfiguration(_State);
+            VEXSetConfiguration fenrotecCommand = new VEXSetConfiguration(_State);
 
-            FENROTECResponse _fenrotecResponse;
+            VEXResponse _fenrotecResponse;
             _fenrotecResponse = _fenrotecComm.SendCommand(fenrotecCommand);
             if (_fenrotecResponse != null)
             {
-                if (_fenrotecResponse.GetType() == typeof(FENROTECResponse))
+                if (_fenrotecResponse.GetType() == typeof(VEXResponse))
                 {
                     // The command has been sent to the FENROTEC controller, and
                     // an ACK (Acknowlegement) has been returned.
                     // Therefore, the controller is connected and talking to us.
-                    _State.Connected = FENROTECConnectionStatus.Connected;
+                    _State.Connected = VEXConnectionStatus.Connected;
                 }
                 else
                 {
-                    _State.Connected = FENROTECConnectionStatus.ConnectedFENROTECToPc;
+                    _State.Connected = VEXConnectionStatus.ConnectedFENROTECToPc;
                 }
 
                 ConfigureRequest configureRequest = new ConfigureRequest(fenrotecCommand);
@@ -1193,7 +1193,7 @@ namespace IxreLix
                     {/* do nothing */ },
                     delegate(W3C.Soap.Fault fault)
                     {
-                        _State.Connected = FENROTECConnectionStatus.NotConnected;
+                        _State.Connected = VEXConnectionStatus.NotConnected;
                         LogError(LogGroups.Console, "Failure to update configuration", fault);
                     });
             }
@@ -1287,7 +1287,7 @@ namespace IxreLix
                         }
                     }
 
-                    FENROTECSetAllMotors vexsam = new FENROTECSetAllMotors(_State.Motors.Motors[0].Value,
+                    VEXSetAllMotors vexsam = new VEXSetAllMotors(_State.Motors.Motors[0].Value,
                         _State.Motors.Motors[1].Value,
                         _State.Motors.Motors[2].Value,
                         _State.Motors.Motors[3].Value,
@@ -1311,7 +1311,7 @@ namespace IxreLix
                         }
                     }
 
-                    FENROTECSetAllPorts vexsap = new FENROTECSetAllPorts();
+                    VEXSetAllPorts vexsap = new VEXSetAllPorts();
 
                     for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
                     {
@@ -1372,7 +1372,7 @@ namespace IxreLix
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public IEnumerator<ITask> SetOutputPortHandler(SetOutputPortRequest newPortData)
         {
-            FENROTECSetAllPorts vsap = new FENROTECSetAllPorts();
+            VEXSetAllPorts vsap = new VEXSetAllPorts();
 
             for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
             {

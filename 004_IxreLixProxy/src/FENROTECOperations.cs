@@ -35,7 +35,7 @@ namespace IxreLix.Proxy
         ConfigureRequest,
         SetMotorRequest,
         SetOutputPortRequest,
-        SendFENROTECCommand
+        SendVEXCommand
         >
     {
 
@@ -161,10 +161,10 @@ namespace IxreLix.Proxy
         /// <summary>
         /// Operation Get
         /// </summary>
-        public virtual PortSet<FENROTECState, Fault> Get()
+        public virtual PortSet<VEXState, Fault> Get()
         {              
             // Get sends a default GetRequestType. On success the reply on the response port is the
-            // full FENROTECState.
+            // full VEXState.
             dssp.GetRequestType body = new dssp.GetRequestType();
             Get op = new Get(body);
             base.Post(op);
@@ -186,7 +186,7 @@ namespace IxreLix.Proxy
         /// <summary>
         /// Operation Get
         /// </summary>
-        public virtual PortSet<FENROTECState, Fault> Get(dssp.GetRequestType body)
+        public virtual PortSet<VEXState, Fault> Get(dssp.GetRequestType body)
         {
             if (body == null)
             {
@@ -535,10 +535,10 @@ namespace IxreLix.Proxy
         /// </summary>
         public virtual PortSet<dssp.DefaultReplaceResponseType, Fault> Update ()
         {              
-            // With no argument, Update posts a new FENROTECState made by its default constructor.
+            // With no argument, Update posts a new VEXState made by its default constructor.
             // Since the reply is a replace response, whatever that empty state holds is sent as
             // the whole new state.
-            FENROTECState body = new FENROTECState();
+            VEXState body = new VEXState();
             Update op = new Update(body);
             base.Post(op);
             return op.ResponsePort;
@@ -550,7 +550,7 @@ namespace IxreLix.Proxy
         /// </summary>
         public virtual Choice Update (out Update operation)
         {       
-            FENROTECState body = new FENROTECState();
+            VEXState body = new VEXState();
             operation = new Update(body);
             base.Post(operation);
             return operation.ResponsePort;
@@ -559,13 +559,13 @@ namespace IxreLix.Proxy
         /// <summary>
         /// Operation Update
         /// </summary>
-        public virtual PortSet<dssp.DefaultReplaceResponseType, Fault> Update (FENROTECState body)
+        public virtual PortSet<dssp.DefaultReplaceResponseType, Fault> Update (VEXState body)
         {
-            // A null state is not rejected. It is swapped for a new default FENROTECState, so
+            // A null state is not rejected. It is swapped for a new default VEXState, so
             // Update(null) behaves like Update(), not like an error.
             if (body == null)
             {
-                body = new FENROTECState();
+                body = new VEXState();
             }
             Update op = new Update(body);
             base.Post(op);
@@ -576,11 +576,11 @@ namespace IxreLix.Proxy
         /// Operation Update.
         /// Outputs the Update operation
         /// </summary>
-        public virtual Choice Update (FENROTECState body, out Update operation)
+        public virtual Choice Update (VEXState body, out Update operation)
         {
             if (body == null)
             {
-                body = new FENROTECState();
+                body = new VEXState();
             }
 
             operation = new Update(body);
@@ -812,8 +812,8 @@ namespace IxreLix.Proxy
         /// </summary>
         public virtual PortSet<dssp.DefaultUpdateResponseType, Fault> ConfigureRequest ()
         {              
-            // The no-argument form sends a FENROTECSetConfiguration with default values.
-            FENROTECSetConfiguration body = new FENROTECSetConfiguration();
+            // The no-argument form sends a VEXSetConfiguration with default values.
+            VEXSetConfiguration body = new VEXSetConfiguration();
             ConfigureRequest op = new ConfigureRequest(body);
             base.Post(op);
             return op.ResponsePort;
@@ -825,7 +825,7 @@ namespace IxreLix.Proxy
         /// </summary>
         public virtual Choice ConfigureRequest (out ConfigureRequest operation)
         {       
-            FENROTECSetConfiguration body = new FENROTECSetConfiguration();
+            VEXSetConfiguration body = new VEXSetConfiguration();
             operation = new ConfigureRequest(body);
             base.Post(operation);
             return operation.ResponsePort;
@@ -834,11 +834,11 @@ namespace IxreLix.Proxy
         /// <summary>
         /// Operation ConfigureRequest
         /// </summary>
-        public virtual PortSet<dssp.DefaultUpdateResponseType, Fault> ConfigureRequest (FENROTECSetConfiguration body)
+        public virtual PortSet<dssp.DefaultUpdateResponseType, Fault> ConfigureRequest (VEXSetConfiguration body)
         {
             if (body == null)
             {
-                body = new FENROTECSetConfiguration();
+                body = new VEXSetConfiguration();
             }
             ConfigureRequest op = new ConfigureRequest(body);
             base.Post(op);
@@ -849,11 +849,11 @@ namespace IxreLix.Proxy
         /// Operation ConfigureRequest.
         /// Outputs the ConfigureRequest operation
         /// </summary>
-        public virtual Choice ConfigureRequest (FENROTECSetConfiguration body, out ConfigureRequest operation)
+        public virtual Choice ConfigureRequest (VEXSetConfiguration body, out ConfigureRequest operation)
         {
             if (body == null)
             {
-                body = new FENROTECSetConfiguration();
+                body = new VEXSetConfiguration();
             }
 
             operation = new ConfigureRequest(body);
@@ -972,57 +972,57 @@ namespace IxreLix.Proxy
         }
 
         /// <summary>
-        /// Operation SendFENROTECCommand
+        /// Operation SendVEXCommand
         /// </summary>
-        public virtual PortSet<FENROTECResponse, Fault> SendFENROTECCommand ()
+        public virtual PortSet<VEXResponse, Fault> SendVEXCommand ()
         {              
-            // The no-argument form sends a default FENROTECCommand. Unlike the other update
-            // operations, its reply on success is a FENROTECResponse.
-            FENROTECCommand body = new FENROTECCommand();
-            SendFENROTECCommand op = new SendFENROTECCommand(body);
+            // The no-argument form sends a default VEXCommand. Unlike the other update
+            // operations, its reply on success is a VEXResponse.
+            VEXCommand body = new VEXCommand();
+            SendVEXCommand op = new SendVEXCommand(body);
             base.Post(op);
             return op.ResponsePort;
         }
 
         /// <summary>
-        /// Operation SendFENROTECCommand.
-        /// Outputs the SendFENROTECCommand operation
+        /// Operation SendVEXCommand.
+        /// Outputs the SendVEXCommand operation
         /// </summary>
-        public virtual Choice SendFENROTECCommand (out SendFENROTECCommand operation)
+        public virtual Choice SendVEXCommand (out SendVEXCommand operation)
         {       
-            FENROTECCommand body = new FENROTECCommand();
-            operation = new SendFENROTECCommand(body);
+            VEXCommand body = new VEXCommand();
+            operation = new SendVEXCommand(body);
             base.Post(operation);
             return operation.ResponsePort;
         }
 
         /// <summary>
-        /// Operation SendFENROTECCommand
+        /// Operation SendVEXCommand
         /// </summary>
-        public virtual PortSet<FENROTECResponse, Fault> SendFENROTECCommand(FENROTECCommand body)
+        public virtual PortSet<VEXResponse, Fault> SendVEXCommand(VEXCommand body)
         {
-            // A null command is swapped for a default FENROTECCommand rather than rejected.
+            // A null command is swapped for a default VEXCommand rather than rejected.
             if (body == null)
             {
-                body = new FENROTECCommand();
+                body = new VEXCommand();
             }
-            SendFENROTECCommand op = new SendFENROTECCommand(body);
+            SendVEXCommand op = new SendVEXCommand(body);
             base.Post(op);
             return op.ResponsePort;
         }
 
         /// <summary>
-        /// Operation SendFENROTECCommand.
-        /// Outputs the SendFENROTECCommand operation
+        /// Operation SendVEXCommand.
+        /// Outputs the SendVEXCommand operation
         /// </summary>
-        public virtual Choice SendFENROTECCommand (FENROTECCommand body, out SendFENROTECCommand operation)
+        public virtual Choice SendVEXCommand (VEXCommand body, out SendVEXCommand operation)
         {
             if (body == null)
             {
-                body = new FENROTECCommand();
+                body = new VEXCommand();
             }
 
-            operation = new SendFENROTECCommand(body);
+            operation = new SendVEXCommand(body);
             base.Post(operation);
             return operation.ResponsePort;
         }

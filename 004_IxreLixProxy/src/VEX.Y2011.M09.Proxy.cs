@@ -267,14 +267,14 @@ namespace IxreLix.Proxy
     public class VEXStatusNotification : Microsoft.Dss.Core.IDssSerializable, System.ICloneable
     {
         
-        private VEXConnectionStatus _Status;
+        private FENROTECConnectionStatus _Status;
         
         public VEXStatusNotification()
         {
         }
         
         [Microsoft.Dss.Core.Attributes.DataMemberAttribute(Order=-1)]
-        public VEXConnectionStatus Status
+        public FENROTECConnectionStatus Status
         {
             get
             {
@@ -301,7 +301,7 @@ namespace IxreLix.Proxy
         
         public virtual void Serialize(System.IO.BinaryWriter writer)
         {
-            // The enum is written by its numeric value. Renumbering VEXConnectionStatus members
+            // The enum is written by its numeric value. Renumbering FENROTECConnectionStatus members
             // changes what older readers decode.
             writer.Write(((int)(this._Status)));
         }
@@ -310,7 +310,7 @@ namespace IxreLix.Proxy
         {
             // The cast does not validate the value. An Int32 with no matching member is stored as
             // is.
-            this._Status = ((VEXConnectionStatus)(reader.ReadInt32()));
+            this._Status = ((FENROTECConnectionStatus)(reader.ReadInt32()));
             return this;
         }
     }

@@ -36,7 +36,7 @@ namespace IxreLix.Proxy
         
         private int _BaudRate;
         
-        private VEXConnectionStatus _Connected;
+        private FENROTECConnectionStatus _Connected;
         
         private InterruptSensorBank _InterruptSensors;
         
@@ -172,7 +172,7 @@ namespace IxreLix.Proxy
         [DataMember(Order=-1)]
         [Browsable(false)]
         [Description("The connection state.")]
-        public VEXConnectionStatus Connected
+        public FENROTECConnectionStatus Connected
         {
             get
             {
@@ -617,7 +617,7 @@ namespace IxreLix.Proxy
             this._ComPort = reader.ReadInt32();
             this._BaudRate = reader.ReadInt32();
             // The int is cast to the enum without any range check.
-            this._Connected = ((VEXConnectionStatus)(reader.ReadInt32()));
+            this._Connected = ((FENROTECConnectionStatus)(reader.ReadInt32()));
             if ((reader.ReadByte() != 0))
             {
                 // Each child reads its own layout from a fresh instance and returns itself.
