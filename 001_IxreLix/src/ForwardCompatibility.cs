@@ -10,7 +10,7 @@ namespace IxreLix
     public class InterruptSensorData
     {
         private SensorDefinition.SensorType _type;
-        private byte _port;
+        private SensorPort _port;
         private uint _value;
 
         [DataMember]
@@ -28,7 +28,7 @@ namespace IxreLix
         }
 
         [DataMember]
-        public byte Port
+        public SensorPort Port
         {
             get { return _port; }
             set { _port = value; }

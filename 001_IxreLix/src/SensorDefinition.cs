@@ -18,14 +18,14 @@ namespace IxreLix
         /// <summary>
         /// Sensor with no interrupt line; Interrupt is set to 0.
         /// </summary>
-        public SensorDefinition(SensorType type, int port)
+        public SensorDefinition(SensorType type, SensorPort port)
         {
             Type = type;
             Port = port;
             Interrupt = 0;
         }
 
-        public SensorDefinition(SensorType type, int port, int interrupt)
+        public SensorDefinition(SensorType type, SensorPort port, InterruptPort interrupt)
         {
             Type = type;
             Port = port;
@@ -63,7 +63,9 @@ namespace IxreLix
             [Description("Gyro sensor")]
             Gyro = 10,
             [Description("Accelerometer")]
-            Accelerometer = 11
+            Accelerometer = 11,
+            [Description("Line tracker")]
+            LineTracker = 12
         }
 
         [DataContract]
@@ -88,11 +90,11 @@ namespace IxreLix
         /// </summary>
         [DataMember]
         [Description("The input port to which the sensor is connected (1, 2, 3... 16).")]
-        public int Port;
+        public SensorPort Port;
 
         [DataMember]
         [Description("The input interrupt to which the sensor is connected (1, 2, 3... 8).")]
-        public int Interrupt;
+        public InterruptPort Interrupt;
 
         /// <summary>
         /// Parsing ignores case. A null, empty or unknown name gives None instead of throwing.

@@ -346,7 +346,8 @@ namespace IxreLix
         Get, 
         HttpGet,
         HttpPost,
-        Configure,
+        Update,
+        DisconnectFromHardware,
         SelectiveInterruptConfigure,
         SelectivePortConfigure,
         SelectiveMotorConfigure,
@@ -366,7 +367,7 @@ namespace IxreLix
     /// VEX internal update state port and notificaiton port
     /// </summary>
     public class UpdateStatePort :
-        PortSet<UpdateStatus, UpdateResponse, ReplaceState, SensorNotify>
+        PortSet<UpdateStatus, VEXControllerResponse, ReplaceState, SensorNotify>
     { }
 
     /// <summary>
@@ -381,18 +382,18 @@ namespace IxreLix
     /// Configure Operation
     /// </summary>
     [DataContract, Description("Configures (or indicates a change to) the entire state of the VEX.")]
-    public class Configure : Replace<VEXState, PortSet<DefaultReplaceResponseType, Fault>>
+    public class Update : Replace<VEXState, PortSet<DefaultReplaceResponseType, Fault>>
     {
         /// <summary>
         /// VEX Configure Constructor
         /// </summary>
-        public Configure()
+        public Update()
         { }
 
         /// <summary>
         /// Wraps a complete state as the request body.
         /// </summary>
-        public Configure(VEXState config)
+        public Update(VEXState config)
         {
             Body = config;
         }
@@ -404,8 +405,8 @@ namespace IxreLix
     [DataContract]
     public class InterruptPortConfigData
     {
-        byte _port = 0;
-        byte _int = 0;
+        SensorPort _port = 0;
+        InterruptPort _int = 0;
         SensorDefinition.SensorType _type = 0;
 
         public InterruptPortConfigData()
@@ -415,14 +416,14 @@ namespace IxreLix
         }
 
         [DataMember]
-        public byte Port
+        public SensorPort Port
         {
             get { return _port; }
             set { _port = value; }
         }
 
         [DataMember]
-        public byte Interrupt
+        public InterruptPort Interrupt
         {
             get { return _int; }
             set { _int = value; }
@@ -464,7 +465,7 @@ namespace IxreLix
     [DataContract]
     public class PortConfigData
     {
-        int _port = 0;
+        SensorPort _port = 0;
         SensorDefinition.SensorType _type = SensorDefinition.SensorType.None;
 
         public PortConfigData()
@@ -474,7 +475,7 @@ namespace IxreLix
         }
 
         [DataMember]
-        public int Port
+        public SensorPort Port
         {
             get { return _port; }
             set { _port = value; }
@@ -515,7 +516,7 @@ namespace IxreLix
     [DataContract]
     public class MotorConfigData
     {
-        int _motor = 0;
+        MotorPort _motor = 0;
         string _type = "None";
 
         public MotorConfigData()
@@ -524,7 +525,7 @@ namespace IxreLix
         }
 
         [DataMember]
-        public int Motor
+        public MotorPort Motor
         {
             get { return _motor; }
             set { _motor = value; }
@@ -628,6 +629,15 @@ namespace IxreLix
             get { return _availableInterruptSensorTypes; }
             set { _availableInterruptSensorTypes = value; }
         }
+
+        [DataMember]
+        public string[] AvailablePortSensorPorts { get; set; }
+
+        [DataMember]
+        public string[] AvailableInterruptPorts { get; set; }
+
+        [DataMember]
+        public string[] AvailableMotorPorts { get; set; }
 
         public VEXState()
         {

@@ -39,13 +39,13 @@ namespace IxreLix
   public class SetMotor
   {
     [DataMember]
-    public int Motor;
+    public MotorPort Motor;
 
     [DataMember]
     public int Power;
   }
   [DataContract]
-  public class SetMotorRequest : Update<SetMotor, PortSet<DefaultUpdateResponseType, Fault>>
+  public class SetMotorRequest : Update<SetMotorList, PortSet<DefaultUpdateResponseType, Fault>>
   {
     public SetMotorRequest() { }
   }
@@ -108,7 +108,7 @@ namespace IxreLix
   [DataContract]
   public class SetOutputPort
   {
-    private int _port;
+    private SensorPort _port;
     private bool _state;
 
     public SetOutputPort()
@@ -117,7 +117,7 @@ namespace IxreLix
     }
 
     [DataMember]
-    public int Port
+    public SensorPort Port
     {
       get { return _port; }
       set { _port = value; }
@@ -131,7 +131,7 @@ namespace IxreLix
     }
   }
   [DataContract]
-  public class SetOutputPortRequest : Update<SetOutputPort, PortSet<DefaultUpdateResponseType, Fault>>
+  public class SetOutputPortRequest : Update<SetOutputPortList, PortSet<DefaultUpdateResponseType, Fault>>
   {
     public SetOutputPortRequest() { }
   }
@@ -379,13 +379,13 @@ namespace IxreLix
   }
 
   [DataContract]
-  public class UpdateResponse
+  public class VEXControllerResponse
     : Update<VEXResponse, PortSet<DefaultUpdateResponseType, Fault>>
   {
     #region Constructors
-    public UpdateResponse() { }
+    public VEXControllerResponse() { }
 
-    public UpdateResponse(VEXResponse body)
+    public VEXControllerResponse(VEXResponse body)
     {
       this.Body = body;
     }
@@ -429,10 +429,10 @@ namespace IxreLix
   public class VEXSetConfiguration : VEXCommand
   {
     #region Constructors
-    public VEXSetConfiguration() : base(VEXHelper.VEXCommandCode.SetConfiguration, 11) { }
+    public VEXSetConfiguration() : base(VEXHelper.VEXCommandCode.ConfigurationSetCmd, 11) { }
 
     public VEXSetConfiguration(VEXState state)
-      : base(VEXHelper.VEXCommandCode.SetConfiguration, 11)
+      : base(VEXHelper.VEXCommandCode.ConfigurationSetCmd, 11)
     {
       SetUShort(0, CalcInputMask(state));
       SetSByte(2, CalcAnalog(state));
@@ -544,7 +544,7 @@ namespace IxreLix
         {
           case SensorDefinition.SensorType.Sonar:
             ans |= (1 << i);
-            SetSByte(5 + i, state.InterruptSensors.Sensors[i].Port);
+            SetSByte(5 + i, (int)state.InterruptSensors.Sensors[i].Port);
             break;
           default:
             SetSByte(5 + i, 0);
@@ -633,10 +633,10 @@ namespace IxreLix
         {
           try 
           { return (VEXHelper.VEXErrorCode)Data[0]; }
-          catch { return VEXHelper.VEXErrorCode.Unknown; }
+          catch { return VEXHelper.VEXErrorCode.UnknownStatus; }
         }
         else
-          return VEXHelper.VEXErrorCode.Unknown;
+          return VEXHelper.VEXErrorCode.UnknownStatus;
         
       }
       set
@@ -652,13 +652,13 @@ namespace IxreLix
   {
     #region Constructors
     public VEXResponseSetConfiguration() : 
-      base(VEXHelper.VEXCommandCode.SetConfiguration, 0) { }
+      base(VEXHelper.VEXCommandCode.ConfigurationSetCmd, 0) { }
 
     /// <summary>
     /// Shares cmd's data array rather than copying it.
     /// </summary>
     public VEXResponseSetConfiguration(VEXCommand cmd)
-      : base(VEXHelper.VEXCommandCode.SetConfiguration, 0)
+      : base(VEXHelper.VEXCommandCode.ConfigurationSetCmd, 0)
     {
       this.Data = cmd.Data;
     }
@@ -669,10 +669,10 @@ namespace IxreLix
   public class VEXSetAllMotors : VEXCommand
   {
     #region Constructors
-    public VEXSetAllMotors() : base(VEXHelper.VEXCommandCode.SetAllMotors, 8) { }
+    public VEXSetAllMotors() : base(VEXHelper.VEXCommandCode.MotorsSetAllCmd, 8) { }
 
     public VEXSetAllMotors(int m1, int m2, int m3, int m4, int m5, int m6, int m7, int m8)
-      : base(VEXHelper.VEXCommandCode.SetAllMotors, 8)
+      : base(VEXHelper.VEXCommandCode.MotorsSetAllCmd, 8)
     {
       SetSByte(0, m1);
       SetSByte(1, m2);
@@ -688,7 +688,7 @@ namespace IxreLix
     /// Data of any length other than 8 is copied into, or padded to, eight bytes.
     /// </summary>
     public VEXSetAllMotors(byte[] data)
-      : base(VEXHelper.VEXCommandCode.SetAllMotors, 8, data) { }
+      : base(VEXHelper.VEXCommandCode.MotorsSetAllCmd, 8, data) { }
     #endregion Constructors
 
     [DataMember]
@@ -720,7 +720,7 @@ namespace IxreLix
   public class VEXSetAllPorts : VEXCommand
   {
     #region Constructors
-    public VEXSetAllPorts() : base(VEXHelper.VEXCommandCode.SetAllPorts, 2) { }
+    public VEXSetAllPorts() : base(VEXHelper.VEXCommandCode.SetAllPortsCmd, 2) { }
     #endregion Constructors
 
     /// <summary>
@@ -772,7 +772,7 @@ namespace IxreLix
   public class VEXGetAllInput : VEXCommand
   {
     #region Constructors
-    public VEXGetAllInput() : base(VEXHelper.VEXCommandCode.GetAllInputs, 0) { }
+    public VEXGetAllInput() : base(VEXHelper.VEXCommandCode.GetAllInputCmd, 0) { }
     #endregion Constructors
   }
 
@@ -785,13 +785,13 @@ namespace IxreLix
     /// 32–52.
     /// </summary>
     public VEXResponseGetAllInput()
-      : base(VEXHelper.VEXCommandCode.GetAllInputs, 56) { }
+      : base(VEXHelper.VEXCommandCode.GetAllInputCmd, 56) { }
 
     /// <summary>
     /// Shares cmd's data. Ports and Interrupts throw if it is shorter than the offsets they read.
     /// </summary>
     public VEXResponseGetAllInput(VEXCommand cmd)
-      : base(VEXHelper.VEXCommandCode.GetAllInputs, 0)
+      : base(VEXHelper.VEXCommandCode.GetAllInputCmd, 0)
     {
       this.Data = cmd.Data;
     }
@@ -860,7 +860,7 @@ namespace IxreLix
     /// <summary>
     /// Five bytes: encoder port in byte 0, then a little-endian uint preset value in bytes 1–4.
     /// </summary>
-    public VEXResetEncoder() : base(VEXHelper.VEXCommandCode.ResetEncoder, 5) { }
+    public VEXResetEncoder() : base(VEXHelper.VEXCommandCode.EncoderPresetCmd, 5) { }
     #endregion Constructors
 
     [DataMember]

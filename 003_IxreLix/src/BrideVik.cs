@@ -72,7 +72,7 @@ namespace IxreLix
         VEXConnection _fenrotecComm;
 
 
-        [Partner("SubMgr", Contract = SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
+        [Partner("SubMgr", Contract = Microsoft.Dss.Services.SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
         SubscriptionManagerPort _subMgrPort = new SubscriptionManagerPort();
 
 
@@ -103,7 +103,7 @@ namespace IxreLix
             Activate(Arbiter.Interleave(
                 new ExclusiveReceiverGroup(
                     Arbiter.Receive<SensorNotify>(true, _internalStatePort, SensorNotificationHandler),
-                    Arbiter.Receive<FENROTECControllerResponse>(true, _internalStatePort, UpdateStateForFENROTECResponseHandler),
+                    Arbiter.Receive<VEXControllerResponse>(true, _internalStatePort, UpdateStateForFENROTECResponseHandler),
                     Arbiter.Receive<ReplaceState>(true, _internalStatePort, ReplaceStateHandler)
                     ),
                 new ConcurrentReceiverGroup()
@@ -129,7 +129,7 @@ namespace IxreLix
 
             if (_State.Connected != VEXConnectionStatus.Connected)
             {
-                VEXConnection.ShowFENROTECHelp(this);
+                VEXConnection.ShowVEXHelp(this);
             }
         }
 
@@ -146,7 +146,7 @@ namespace IxreLix
                 _State.Connected = VEXConnectionStatus.NotConnected;
                 if (_fenrotecComm.Open(_State.ComPort, _State.BaudRate))
                 {
-                    _State.Connected = VEXConnectionStatus.ConnectedFENROTECToPc;
+                    _State.Connected = VEXConnectionStatus.ConnectedVEXToPc;
                     Activate(Arbiter.Receive(false, _fenrotecCommNoAckPort, FENROTECCommNoAckHandler));
                     Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
                     SendConfiguration();
@@ -742,7 +742,7 @@ namespace IxreLix
                 case VEXHelper.VEXCommandCode.MotorsSetAllCmd:
                 case VEXHelper.VEXCommandCode.GetAllInputCmd:
                 case VEXHelper.VEXCommandCode.SetAllPortsCmd:
-                    FENROTECControllerResponse vcr = new FENROTECControllerResponse(fenrotecResponse);
+                    VEXControllerResponse vcr = new VEXControllerResponse(fenrotecResponse);
                     _internalStatePort.Post(vcr);
                     return vcr.ResponsePort;
                 default:
@@ -865,7 +865,7 @@ namespace IxreLix
             message.ResponsePort.Post(DefaultUpdateResponseType.Instance);
         }
 
-        void UpdateStateForFENROTECResponseHandler(FENROTECControllerResponse updateResponse)
+        void UpdateStateForFENROTECResponseHandler(VEXControllerResponse updateResponse)
         {
             switch (updateResponse.Body.VEXCommandCode)
             {
@@ -1182,7 +1182,7 @@ namespace IxreLix
                 }
                 else
                 {
-                    _State.Connected = VEXConnectionStatus.ConnectedFENROTECToPc;
+                    _State.Connected = VEXConnectionStatus.ConnectedVEXToPc;
                 }
 
                 ConfigureRequest configureRequest = new ConfigureRequest(fenrotecCommand);

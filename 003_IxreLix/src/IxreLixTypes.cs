@@ -139,7 +139,7 @@ namespace IxreLix
         /// The default constructor of the VEXResetEncoder class.
         /// </summary>
         public VEXResetEncoder()
-            : base (VEXHelper.VEXCommandCode.ResetSensor, 5)
+            : base (VEXHelper.VEXCommandCode.EncoderPresetCmd, 5)
         {
         }
         /// <summary>

@@ -22,8 +22,8 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// both lines, or one direction has no converter.
         /// </summary>
         public static void Register() {
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECState), new Transform(Transforms.IxreLix_Proxy_FENROTECState_TO_IxreLix_FENROTECState ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECState), new Transform(Transforms.IxreLix_FENROTECState_TO_IxreLix_Proxy_FENROTECState ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXState), new Transform(Transforms.IxreLix_Proxy_FENROTECState_TO_IxreLix_FENROTECState ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXState), new Transform(Transforms.IxreLix_FENROTECState_TO_IxreLix_Proxy_FENROTECState ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.InterruptSensorBank), new Transform(Transforms.IxreLix_Proxy_InterruptSensorBank_TO_IxreLix_InterruptSensorBank ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.InterruptSensorBank), new Transform(Transforms.IxreLix_InterruptSensorBank_TO_IxreLix_Proxy_InterruptSensorBank ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.InterruptSensorData), new Transform(Transforms.IxreLix_Proxy_InterruptSensorData_TO_IxreLix_InterruptSensorData ));
@@ -48,10 +48,10 @@ namespace Dss.Transforms.TransformFENROTEC {
             TransformBase.AddSourceTransform(typeof(global::IxreLix.PortConfigData), new Transform(Transforms.IxreLix_PortConfigData_TO_IxreLix_Proxy_PortConfigData ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.MotorConfigData), new Transform(Transforms.IxreLix_Proxy_MotorConfigData_TO_IxreLix_MotorConfigData ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.MotorConfigData), new Transform(Transforms.IxreLix_MotorConfigData_TO_IxreLix_Proxy_MotorConfigData ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECSetConfiguration), new Transform(Transforms.IxreLix_Proxy_FENROTECSetConfiguration_TO_IxreLix_FENROTECSetConfiguration ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECSetConfiguration), new Transform(Transforms.IxreLix_FENROTECSetConfiguration_TO_IxreLix_Proxy_FENROTECSetConfiguration ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECCommand), new Transform(Transforms.IxreLix_Proxy_FENROTECCommand_TO_IxreLix_FENROTECCommand ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECCommand), new Transform(Transforms.IxreLix_FENROTECCommand_TO_IxreLix_Proxy_FENROTECCommand ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXSetConfiguration), new Transform(Transforms.IxreLix_Proxy_FENROTECSetConfiguration_TO_IxreLix_FENROTECSetConfiguration ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXSetConfiguration), new Transform(Transforms.IxreLix_FENROTECSetConfiguration_TO_IxreLix_Proxy_FENROTECSetConfiguration ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXCommand), new Transform(Transforms.IxreLix_Proxy_FENROTECCommand_TO_IxreLix_FENROTECCommand ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXCommand), new Transform(Transforms.IxreLix_FENROTECCommand_TO_IxreLix_Proxy_FENROTECCommand ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.SetMotorList), new Transform(Transforms.IxreLix_Proxy_SetMotorList_TO_IxreLix_SetMotorList ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.SetMotorList), new Transform(Transforms.IxreLix_SetMotorList_TO_IxreLix_Proxy_SetMotorList ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.SetMotor), new Transform(Transforms.IxreLix_Proxy_SetMotor_TO_IxreLix_SetMotor ));
@@ -60,34 +60,34 @@ namespace Dss.Transforms.TransformFENROTEC {
             TransformBase.AddSourceTransform(typeof(global::IxreLix.SetOutputPortList), new Transform(Transforms.IxreLix_SetOutputPortList_TO_IxreLix_Proxy_SetOutputPortList ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.SetOutputPort), new Transform(Transforms.IxreLix_Proxy_SetOutputPort_TO_IxreLix_SetOutputPort ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.SetOutputPort), new Transform(Transforms.IxreLix_SetOutputPort_TO_IxreLix_Proxy_SetOutputPort ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECResponse), new Transform(Transforms.IxreLix_Proxy_FENROTECResponse_TO_IxreLix_FENROTECResponse ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECResponse), new Transform(Transforms.IxreLix_FENROTECResponse_TO_IxreLix_Proxy_FENROTECResponse ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXResponse), new Transform(Transforms.IxreLix_Proxy_FENROTECResponse_TO_IxreLix_FENROTECResponse ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXResponse), new Transform(Transforms.IxreLix_FENROTECResponse_TO_IxreLix_Proxy_FENROTECResponse ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.InternalSetOutputsRequest), new Transform(Transforms.IxreLix_Proxy_InternalSetOutputsRequest_TO_IxreLix_InternalSetOutputsRequest ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.InternalSetOutputsRequest), new Transform(Transforms.IxreLix_InternalSetOutputsRequest_TO_IxreLix_Proxy_InternalSetOutputsRequest ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECCategories), new Transform(Transforms.IxreLix_Proxy_FENROTECCategories_TO_IxreLix_FENROTECCategories ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECCategories), new Transform(Transforms.IxreLix_FENROTECCategories_TO_IxreLix_Proxy_FENROTECCategories ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECControllerResponse), new Transform(Transforms.IxreLix_Proxy_FENROTECControllerResponse_TO_IxreLix_FENROTECControllerResponse ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECControllerResponse), new Transform(Transforms.IxreLix_FENROTECControllerResponse_TO_IxreLix_Proxy_FENROTECControllerResponse ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXCategories), new Transform(Transforms.IxreLix_Proxy_FENROTECCategories_TO_IxreLix_FENROTECCategories ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXCategories), new Transform(Transforms.IxreLix_FENROTECCategories_TO_IxreLix_Proxy_FENROTECCategories ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXControllerResponse), new Transform(Transforms.IxreLix_Proxy_FENROTECControllerResponse_TO_IxreLix_FENROTECControllerResponse ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXControllerResponse), new Transform(Transforms.IxreLix_FENROTECControllerResponse_TO_IxreLix_Proxy_FENROTECControllerResponse ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.ReplaceState), new Transform(Transforms.IxreLix_Proxy_ReplaceState_TO_IxreLix_ReplaceState ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.ReplaceState), new Transform(Transforms.IxreLix_ReplaceState_TO_IxreLix_Proxy_ReplaceState ));
             TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.SensorNotify), new Transform(Transforms.IxreLix_Proxy_SensorNotify_TO_IxreLix_SensorNotify ));
             TransformBase.AddSourceTransform(typeof(global::IxreLix.SensorNotify), new Transform(Transforms.IxreLix_SensorNotify_TO_IxreLix_Proxy_SensorNotify ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECResponseGetAllInput), new Transform(Transforms.IxreLix_Proxy_FENROTECResponseGetAllInput_TO_IxreLix_FENROTECResponseGetAllInput ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECResponseGetAllInput), new Transform(Transforms.IxreLix_FENROTECResponseGetAllInput_TO_IxreLix_Proxy_FENROTECResponseGetAllInput ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECResponseException), new Transform(Transforms.IxreLix_Proxy_FENROTECResponseException_TO_IxreLix_FENROTECResponseException ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECResponseException), new Transform(Transforms.IxreLix_FENROTECResponseException_TO_IxreLix_Proxy_FENROTECResponseException ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECStatusNotification), new Transform(Transforms.IxreLix_Proxy_FENROTECStatusNotification_TO_IxreLix_FENROTECStatusNotification ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECStatusNotification), new Transform(Transforms.IxreLix_FENROTECStatusNotification_TO_IxreLix_Proxy_FENROTECStatusNotification ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECResponseSetConfiguration), new Transform(Transforms.IxreLix_Proxy_FENROTECResponseSetConfiguration_TO_IxreLix_FENROTECResponseSetConfiguration ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECResponseSetConfiguration), new Transform(Transforms.IxreLix_FENROTECResponseSetConfiguration_TO_IxreLix_Proxy_FENROTECResponseSetConfiguration ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECSetAllMotors), new Transform(Transforms.IxreLix_Proxy_FENROTECSetAllMotors_TO_IxreLix_FENROTECSetAllMotors ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECSetAllMotors), new Transform(Transforms.IxreLix_FENROTECSetAllMotors_TO_IxreLix_Proxy_FENROTECSetAllMotors ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECSetAllPorts), new Transform(Transforms.IxreLix_Proxy_FENROTECSetAllPorts_TO_IxreLix_FENROTECSetAllPorts ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECSetAllPorts), new Transform(Transforms.IxreLix_FENROTECSetAllPorts_TO_IxreLix_Proxy_FENROTECSetAllPorts ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECGetAllInput), new Transform(Transforms.IxreLix_Proxy_FENROTECGetAllInput_TO_IxreLix_FENROTECGetAllInput ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECGetAllInput), new Transform(Transforms.IxreLix_FENROTECGetAllInput_TO_IxreLix_Proxy_FENROTECGetAllInput ));
-            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.FENROTECResetEncoder), new Transform(Transforms.IxreLix_Proxy_FENROTECResetEncoder_TO_IxreLix_FENROTECResetEncoder ));
-            TransformBase.AddSourceTransform(typeof(global::IxreLix.FENROTECResetEncoder), new Transform(Transforms.IxreLix_FENROTECResetEncoder_TO_IxreLix_Proxy_FENROTECResetEncoder ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXResponseGetAllInput), new Transform(Transforms.IxreLix_Proxy_FENROTECResponseGetAllInput_TO_IxreLix_FENROTECResponseGetAllInput ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXResponseGetAllInput), new Transform(Transforms.IxreLix_FENROTECResponseGetAllInput_TO_IxreLix_Proxy_FENROTECResponseGetAllInput ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXResponseException), new Transform(Transforms.IxreLix_Proxy_FENROTECResponseException_TO_IxreLix_FENROTECResponseException ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXResponseException), new Transform(Transforms.IxreLix_FENROTECResponseException_TO_IxreLix_Proxy_FENROTECResponseException ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXStatusNotification), new Transform(Transforms.IxreLix_Proxy_FENROTECStatusNotification_TO_IxreLix_FENROTECStatusNotification ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXStatusNotification), new Transform(Transforms.IxreLix_FENROTECStatusNotification_TO_IxreLix_Proxy_FENROTECStatusNotification ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXResponseSetConfiguration), new Transform(Transforms.IxreLix_Proxy_FENROTECResponseSetConfiguration_TO_IxreLix_FENROTECResponseSetConfiguration ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXResponseSetConfiguration), new Transform(Transforms.IxreLix_FENROTECResponseSetConfiguration_TO_IxreLix_Proxy_FENROTECResponseSetConfiguration ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXSetAllMotors), new Transform(Transforms.IxreLix_Proxy_FENROTECSetAllMotors_TO_IxreLix_FENROTECSetAllMotors ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXSetAllMotors), new Transform(Transforms.IxreLix_FENROTECSetAllMotors_TO_IxreLix_Proxy_FENROTECSetAllMotors ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXSetAllPorts), new Transform(Transforms.IxreLix_Proxy_FENROTECSetAllPorts_TO_IxreLix_FENROTECSetAllPorts ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXSetAllPorts), new Transform(Transforms.IxreLix_FENROTECSetAllPorts_TO_IxreLix_Proxy_FENROTECSetAllPorts ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXGetAllInput), new Transform(Transforms.IxreLix_Proxy_FENROTECGetAllInput_TO_IxreLix_FENROTECGetAllInput ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXGetAllInput), new Transform(Transforms.IxreLix_FENROTECGetAllInput_TO_IxreLix_Proxy_FENROTECGetAllInput ));
+            TransformBase.AddProxyTransform(typeof(global::IxreLix.Proxy.VEXResetEncoder), new Transform(Transforms.IxreLix_Proxy_FENROTECResetEncoder_TO_IxreLix_FENROTECResetEncoder ));
+            TransformBase.AddSourceTransform(typeof(global::IxreLix.VEXResetEncoder), new Transform(Transforms.IxreLix_FENROTECResetEncoder_TO_IxreLix_Proxy_FENROTECResetEncoder ));
 
         }
     
@@ -99,9 +99,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// on the first member read.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECState_TO_IxreLix_FENROTECState(object transformFrom) {
-            global::IxreLix.FENROTECState transformTo = new global::IxreLix.FENROTECState();
+            global::IxreLix.VEXState transformTo = new global::IxreLix.VEXState();
     
-            global::IxreLix.Proxy.FENROTECState src = ((global::IxreLix.Proxy.FENROTECState)transformFrom);
+            global::IxreLix.Proxy.VEXState src = ((global::IxreLix.Proxy.VEXState)transformFrom);
     
             if ( src.AvailablePortSensorPorts != null) {
                 int count_AvailablePortSensorPorts = src.AvailablePortSensorPorts.Length;
@@ -160,7 +160,7 @@ namespace Dss.Transforms.TransformFENROTEC {
             // which cannot be changed.
             transformTo.ComPort = (src.ComPort);
             transformTo.BaudRate = (src.BaudRate);
-            transformTo.Connected = (src.Connected);
+            transformTo.Connected = ((global::IxreLix.VEXConnectionStatus)src.Connected);
             if( src.InterruptSensors != null ) 
             {
                 // The nested bank is converted by its own converter, so its sensor array and value
@@ -181,7 +181,7 @@ namespace Dss.Transforms.TransformFENROTEC {
             } else {
                 transformTo.Motors = null;
             }
-            transformTo.FENROTECName = (src.FENROTECName);
+            transformTo.VEXName = (src.VEXName);
             return transformTo;
         }
         /// <summary>
@@ -190,9 +190,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// gave it rather than being set to null.
         /// </summary>
         public static object IxreLix_FENROTECState_TO_IxreLix_Proxy_FENROTECState(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECState transformTo = new global::IxreLix.Proxy.FENROTECState();
+            global::IxreLix.Proxy.VEXState transformTo = new global::IxreLix.Proxy.VEXState();
         
-            global::IxreLix.FENROTECState src = ((global::IxreLix.FENROTECState)transformFrom);
+            global::IxreLix.VEXState src = ((global::IxreLix.VEXState)transformFrom);
         
             // Each field is read once into a local, so the null test and the copy use the same
             // array reference.
@@ -240,7 +240,7 @@ namespace Dss.Transforms.TransformFENROTEC {
             }
             transformTo.ComPort = (src.ComPort);
             transformTo.BaudRate = (src.BaudRate);
-            transformTo.Connected = (src.Connected);
+            transformTo.Connected = ((global::IxreLix.Proxy.FENROTECConnectionStatus)src.Connected);
             // A null bank is skipped, not assigned, so the proxy object keeps its constructor
             // value for this field.
             global::IxreLix.InterruptSensorBank InterruptSensors = src.InterruptSensors;
@@ -255,7 +255,7 @@ namespace Dss.Transforms.TransformFENROTEC {
             if (Motors != null) {
                 transformTo.Motors = ((global::IxreLix.Proxy.MotorConfig)IxreLix_MotorConfig_TO_IxreLix_Proxy_MotorConfig(Motors));
             }
-            transformTo.FENROTECName = (src.FENROTECName);
+            transformTo.VEXName = (src.VEXName);
             return transformTo;
         }
         /// <summary>
@@ -346,9 +346,9 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.InterruptSensorData src = ((global::IxreLix.Proxy.InterruptSensorData)transformFrom);
     
-            transformTo.Type = (src.Type);
+            transformTo.Type = ((global::IxreLix.SensorDefinition.SensorType)src.Type);
             transformTo.Value = (src.Value);
-            transformTo.Port = (src.Port);
+            transformTo.Port = ((global::IxreLix.SensorPort)src.Port);
             return transformTo;
         }
         /// <summary>
@@ -359,9 +359,9 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.InterruptSensorData src = ((global::IxreLix.InterruptSensorData)transformFrom);
     
-            transformTo.Type = (src.Type);
+            transformTo.Type = ((global::IxreLix.Proxy.SensorDefinition.SensorType)src.Type);
             transformTo.Value = (src.Value);
-            transformTo.Port = (src.Port);
+            transformTo.Port = ((global::IxreLix.Proxy.SensorPort)src.Port);
             return transformTo;
         }
         /// <summary>
@@ -462,7 +462,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.PortSensorData src = ((global::IxreLix.Proxy.PortSensorData)transformFrom);
     
-            transformTo.Type = (src.Type);
+            transformTo.Type = ((global::IxreLix.SensorDefinition.SensorType)src.Type);
             transformTo.Value = (src.Value);
             return transformTo;
         }
@@ -474,7 +474,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.PortSensorData src = ((global::IxreLix.PortSensorData)transformFrom);
     
-            transformTo.Type = (src.Type);
+            transformTo.Type = ((global::IxreLix.Proxy.SensorDefinition.SensorType)src.Type);
             transformTo.Value = (src.Value);
             return transformTo;
         }
@@ -646,9 +646,9 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.SensorDefinition src = ((global::IxreLix.Proxy.SensorDefinition)transformFrom);
     
-            transformTo.Type = (src.Type);
-            transformTo.Port = (src.Port);
-            transformTo.Interrupt = (src.Interrupt);
+            transformTo.Type = ((global::IxreLix.SensorDefinition.SensorType)src.Type);
+            transformTo.Port = ((global::IxreLix.SensorPort)src.Port);
+            transformTo.Interrupt = ((global::IxreLix.InterruptPort)src.Interrupt);
             return transformTo;
         }
         /// <summary>
@@ -659,9 +659,9 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.SensorDefinition src = ((global::IxreLix.SensorDefinition)transformFrom);
     
-            transformTo.Type = (src.Type);
-            transformTo.Port = (src.Port);
-            transformTo.Interrupt = (src.Interrupt);
+            transformTo.Type = ((global::IxreLix.Proxy.SensorDefinition.SensorType)src.Type);
+            transformTo.Port = ((global::IxreLix.Proxy.SensorPort)src.Port);
+            transformTo.Interrupt = ((global::IxreLix.Proxy.InterruptPort)src.Interrupt);
             return transformTo;
         }
         /// <summary>
@@ -693,9 +693,9 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.InterruptPortConfigData src = ((global::IxreLix.Proxy.InterruptPortConfigData)transformFrom);
     
-            transformTo.Port = (src.Port);
-            transformTo.Interrupt = (src.Interrupt);
-            transformTo.Type = (src.Type);
+            transformTo.Port = ((global::IxreLix.SensorPort)src.Port);
+            transformTo.Interrupt = ((global::IxreLix.InterruptPort)src.Interrupt);
+            transformTo.Type = ((global::IxreLix.SensorDefinition.SensorType)src.Type);
             return transformTo;
         }
         /// <summary>
@@ -706,9 +706,9 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.InterruptPortConfigData src = ((global::IxreLix.InterruptPortConfigData)transformFrom);
     
-            transformTo.Port = (src.Port);
-            transformTo.Interrupt = (src.Interrupt);
-            transformTo.Type = (src.Type);
+            transformTo.Port = ((global::IxreLix.Proxy.SensorPort)src.Port);
+            transformTo.Interrupt = ((global::IxreLix.Proxy.InterruptPort)src.Interrupt);
+            transformTo.Type = ((global::IxreLix.Proxy.SensorDefinition.SensorType)src.Type);
             return transformTo;
         }
         /// <summary>
@@ -719,8 +719,8 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.PortConfigData src = ((global::IxreLix.Proxy.PortConfigData)transformFrom);
     
-            transformTo.Port = (src.Port);
-            transformTo.Type = (src.Type);
+            transformTo.Port = ((global::IxreLix.SensorPort)src.Port);
+            transformTo.Type = ((global::IxreLix.SensorDefinition.SensorType)src.Type);
             return transformTo;
         }
         /// <summary>
@@ -731,8 +731,8 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.PortConfigData src = ((global::IxreLix.PortConfigData)transformFrom);
     
-            transformTo.Port = (src.Port);
-            transformTo.Type = (src.Type);
+            transformTo.Port = ((global::IxreLix.Proxy.SensorPort)src.Port);
+            transformTo.Type = ((global::IxreLix.Proxy.SensorDefinition.SensorType)src.Type);
             return transformTo;
         }
         /// <summary>
@@ -743,7 +743,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.MotorConfigData src = ((global::IxreLix.Proxy.MotorConfigData)transformFrom);
     
-            transformTo.Motor = (src.Motor);
+            transformTo.Motor = ((global::IxreLix.MotorPort)src.Motor);
             transformTo.Type = (src.Type);
             return transformTo;
         }
@@ -755,7 +755,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.MotorConfigData src = ((global::IxreLix.MotorConfigData)transformFrom);
     
-            transformTo.Motor = (src.Motor);
+            transformTo.Motor = ((global::IxreLix.Proxy.MotorPort)src.Motor);
             transformTo.Type = (src.Type);
             return transformTo;
         }
@@ -763,9 +763,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// Same shared-instance pattern as the disconnect request: one object per direction, built
         /// once when the class is initialised.
         /// </summary>
-        private static global::IxreLix.Proxy.FENROTECSetConfiguration _cachedInstance2 = new global::IxreLix.Proxy.FENROTECSetConfiguration();
+        private static global::IxreLix.Proxy.VEXSetConfiguration _cachedInstance2 = new global::IxreLix.Proxy.VEXSetConfiguration();
         
-        private static global::IxreLix.FENROTECSetConfiguration _cachedInstance1 = new global::IxreLix.FENROTECSetConfiguration();
+        private static global::IxreLix.VEXSetConfiguration _cachedInstance1 = new global::IxreLix.VEXSetConfiguration();
         /// <summary>
         /// Returns _cachedInstance1 regardless of the input, so two conversions give the very same
         /// reference and nothing from the message is carried across.
@@ -784,9 +784,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// One shared instance per direction for the command type; the converters below never look
         /// at their argument.
         /// </summary>
-        private static global::IxreLix.Proxy.FENROTECCommand _cachedInstance4 = new global::IxreLix.Proxy.FENROTECCommand();
+        private static global::IxreLix.Proxy.VEXCommand _cachedInstance4 = new global::IxreLix.Proxy.VEXCommand();
         
-        private static global::IxreLix.FENROTECCommand _cachedInstance3 = new global::IxreLix.FENROTECCommand();
+        private static global::IxreLix.VEXCommand _cachedInstance3 = new global::IxreLix.VEXCommand();
         /// <summary>
         /// Returns the shared _cachedInstance3; the input is not cast, so any object, or null, gets
         /// the same result.
@@ -863,7 +863,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.SetMotor src = ((global::IxreLix.Proxy.SetMotor)transformFrom);
     
-            transformTo.Motor = (src.Motor);
+            transformTo.Motor = ((global::IxreLix.MotorPort)src.Motor);
             transformTo.Power = (src.Power);
             return transformTo;
         }
@@ -875,7 +875,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.SetMotor src = ((global::IxreLix.SetMotor)transformFrom);
     
-            transformTo.Motor = (src.Motor);
+            transformTo.Motor = ((global::IxreLix.Proxy.MotorPort)src.Motor);
             transformTo.Power = (src.Power);
             return transformTo;
         }
@@ -939,7 +939,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.Proxy.SetOutputPort src = ((global::IxreLix.Proxy.SetOutputPort)transformFrom);
     
-            transformTo.Port = (src.Port);
+            transformTo.Port = ((global::IxreLix.SensorPort)src.Port);
             transformTo.State = (src.State);
             return transformTo;
         }
@@ -951,7 +951,7 @@ namespace Dss.Transforms.TransformFENROTEC {
     
             global::IxreLix.SetOutputPort src = ((global::IxreLix.SetOutputPort)transformFrom);
     
-            transformTo.Port = (src.Port);
+            transformTo.Port = ((global::IxreLix.Proxy.SensorPort)src.Port);
             transformTo.State = (src.State);
             return transformTo;
         }
@@ -960,24 +960,24 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// these two fields themselves.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECResponse_TO_IxreLix_FENROTECResponse(object transformFrom) {
-            global::IxreLix.FENROTECResponse transformTo = new global::IxreLix.FENROTECResponse();
+            global::IxreLix.VEXResponse transformTo = new global::IxreLix.VEXResponse();
     
-            global::IxreLix.Proxy.FENROTECResponse src = ((global::IxreLix.Proxy.FENROTECResponse)transformFrom);
+            global::IxreLix.Proxy.VEXResponse src = ((global::IxreLix.Proxy.VEXResponse)transformFrom);
     
             transformTo.Status = (src.Status);
-            transformTo.ErrorCode = (src.ErrorCode);
+            transformTo.ErrorCode = ((global::IxreLix.VEXHelper.VEXErrorCode)src.ErrorCode);
             return transformTo;
         }
         /// <summary>
         /// Flat copy of the base response in the proxy direction.
         /// </summary>
         public static object IxreLix_FENROTECResponse_TO_IxreLix_Proxy_FENROTECResponse(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECResponse transformTo = new global::IxreLix.Proxy.FENROTECResponse();
+            global::IxreLix.Proxy.VEXResponse transformTo = new global::IxreLix.Proxy.VEXResponse();
     
-            global::IxreLix.FENROTECResponse src = ((global::IxreLix.FENROTECResponse)transformFrom);
+            global::IxreLix.VEXResponse src = ((global::IxreLix.VEXResponse)transformFrom);
     
             transformTo.Status = (src.Status);
-            transformTo.ErrorCode = (src.ErrorCode);
+            transformTo.ErrorCode = ((global::IxreLix.Proxy.VEXResponse.VEXErrorCode)src.ErrorCode);
             return transformTo;
         }
         /// <summary>
@@ -1003,9 +1003,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// <summary>
         /// Shared instances for the categories type, reused by every conversion in each direction.
         /// </summary>
-        private static global::IxreLix.Proxy.FENROTECCategories _cachedInstance8 = new global::IxreLix.Proxy.FENROTECCategories();
+        private static global::IxreLix.Proxy.VEXCategories _cachedInstance8 = new global::IxreLix.Proxy.VEXCategories();
         
-        private static global::IxreLix.FENROTECCategories _cachedInstance7 = new global::IxreLix.FENROTECCategories();
+        private static global::IxreLix.VEXCategories _cachedInstance7 = new global::IxreLix.VEXCategories();
         /// <summary>
         /// Returns _cachedInstance7 whatever the input.
         /// </summary>
@@ -1022,9 +1022,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// Shared instances for the controller response type; conversions hand back the same
         /// objects every time.
         /// </summary>
-        private static global::IxreLix.Proxy.FENROTECControllerResponse _cachedInstance10 = new global::IxreLix.Proxy.FENROTECControllerResponse();
+        private static global::IxreLix.Proxy.VEXControllerResponse _cachedInstance10 = new global::IxreLix.Proxy.VEXControllerResponse();
         
-        private static global::IxreLix.FENROTECControllerResponse _cachedInstance9 = new global::IxreLix.FENROTECControllerResponse();
+        private static global::IxreLix.VEXControllerResponse _cachedInstance9 = new global::IxreLix.VEXControllerResponse();
         /// <summary>
         /// Returns _cachedInstance9; no status or error data is read from transformFrom.
         /// </summary>
@@ -1079,9 +1079,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// error code inherited from the base response are copied through a cast to that base type.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECResponseGetAllInput_TO_IxreLix_FENROTECResponseGetAllInput(object transformFrom) {
-            global::IxreLix.FENROTECResponseGetAllInput transformTo = new global::IxreLix.FENROTECResponseGetAllInput();
+            global::IxreLix.VEXResponseGetAllInput transformTo = new global::IxreLix.VEXResponseGetAllInput();
     
-            global::IxreLix.Proxy.FENROTECResponseGetAllInput src = ((global::IxreLix.Proxy.FENROTECResponseGetAllInput)transformFrom);
+            global::IxreLix.Proxy.VEXResponseGetAllInput src = ((global::IxreLix.Proxy.VEXResponseGetAllInput)transformFrom);
     
             if ( src.Ports != null) {
                 int count_Ports = src.Ports.Length;
@@ -1101,8 +1101,8 @@ namespace Dss.Transforms.TransformFENROTEC {
             } else {
                 transformTo.Interrupts = null;
             }
-            (transformTo).Status = ((global::IxreLix.Proxy.FENROTECResponse)src).Status;
-            (transformTo).ErrorCode = ((global::IxreLix.Proxy.FENROTECResponse)src).ErrorCode;
+            (transformTo).Status = ((global::IxreLix.Proxy.VEXResponse)src).Status;
+            (transformTo).ErrorCode = (global::IxreLix.VEXHelper.VEXErrorCode)((global::IxreLix.Proxy.VEXResponse)src).ErrorCode;
             return transformTo;
         }
         /// <summary>
@@ -1110,9 +1110,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// fields are always copied.
         /// </summary>
         public static object IxreLix_FENROTECResponseGetAllInput_TO_IxreLix_Proxy_FENROTECResponseGetAllInput(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECResponseGetAllInput transformTo = new global::IxreLix.Proxy.FENROTECResponseGetAllInput();
+            global::IxreLix.Proxy.VEXResponseGetAllInput transformTo = new global::IxreLix.Proxy.VEXResponseGetAllInput();
         
-            global::IxreLix.FENROTECResponseGetAllInput src = ((global::IxreLix.FENROTECResponseGetAllInput)transformFrom);
+            global::IxreLix.VEXResponseGetAllInput src = ((global::IxreLix.VEXResponseGetAllInput)transformFrom);
         
             ushort[] Ports = src.Ports;
             if (Ports != null) {
@@ -1128,8 +1128,8 @@ namespace Dss.Transforms.TransformFENROTEC {
                 Buffer.BlockCopy(Interrupts , 0 , tmp_Interrupts , 0 , Buffer.ByteLength(Interrupts));
                 transformTo.Interrupts = tmp_Interrupts;
             }
-            ((global::IxreLix.Proxy.FENROTECResponse)transformTo).Status = (src).Status;
-            ((global::IxreLix.Proxy.FENROTECResponse)transformTo).ErrorCode = (src).ErrorCode;
+            ((global::IxreLix.Proxy.VEXResponse)transformTo).Status = (src).Status;
+            ((global::IxreLix.Proxy.VEXResponse)transformTo).ErrorCode = (global::IxreLix.Proxy.VEXResponse.VEXErrorCode)(src).ErrorCode;
             return transformTo;
         }
         /// <summary>
@@ -1137,13 +1137,13 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// base-field lines the status and error code would be lost.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECResponseException_TO_IxreLix_FENROTECResponseException(object transformFrom) {
-            global::IxreLix.FENROTECResponseException transformTo = new global::IxreLix.FENROTECResponseException();
+            global::IxreLix.VEXResponseException transformTo = new global::IxreLix.VEXResponseException();
     
-            global::IxreLix.Proxy.FENROTECResponseException src = ((global::IxreLix.Proxy.FENROTECResponseException)transformFrom);
+            global::IxreLix.Proxy.VEXResponseException src = ((global::IxreLix.Proxy.VEXResponseException)transformFrom);
     
             transformTo.ErrorMessage = (src.ErrorMessage);
-            (transformTo).Status = ((global::IxreLix.Proxy.FENROTECResponse)src).Status;
-            (transformTo).ErrorCode = ((global::IxreLix.Proxy.FENROTECResponse)src).ErrorCode;
+            (transformTo).Status = ((global::IxreLix.Proxy.VEXResponse)src).Status;
+            (transformTo).ErrorCode = (global::IxreLix.VEXHelper.VEXErrorCode)((global::IxreLix.Proxy.VEXResponse)src).ErrorCode;
             return transformTo;
         }
         /// <summary>
@@ -1151,68 +1151,68 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// base type.
         /// </summary>
         public static object IxreLix_FENROTECResponseException_TO_IxreLix_Proxy_FENROTECResponseException(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECResponseException transformTo = new global::IxreLix.Proxy.FENROTECResponseException();
+            global::IxreLix.Proxy.VEXResponseException transformTo = new global::IxreLix.Proxy.VEXResponseException();
         
-            global::IxreLix.FENROTECResponseException src = ((global::IxreLix.FENROTECResponseException)transformFrom);
+            global::IxreLix.VEXResponseException src = ((global::IxreLix.VEXResponseException)transformFrom);
         
             transformTo.ErrorMessage = (src.ErrorMessage);
-            ((global::IxreLix.Proxy.FENROTECResponse)transformTo).Status = (src).Status;
-            ((global::IxreLix.Proxy.FENROTECResponse)transformTo).ErrorCode = (src).ErrorCode;
+            ((global::IxreLix.Proxy.VEXResponse)transformTo).Status = (src).Status;
+            ((global::IxreLix.Proxy.VEXResponse)transformTo).ErrorCode = (global::IxreLix.Proxy.VEXResponse.VEXErrorCode)(src).ErrorCode;
             return transformTo;
         }
         /// <summary>
         /// Copies only the status field.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECStatusNotification_TO_IxreLix_FENROTECStatusNotification(object transformFrom) {
-            global::IxreLix.FENROTECStatusNotification transformTo = new global::IxreLix.FENROTECStatusNotification();
+            global::IxreLix.VEXStatusNotification transformTo = new global::IxreLix.VEXStatusNotification();
     
-            global::IxreLix.Proxy.FENROTECStatusNotification src = ((global::IxreLix.Proxy.FENROTECStatusNotification)transformFrom);
+            global::IxreLix.Proxy.VEXStatusNotification src = ((global::IxreLix.Proxy.VEXStatusNotification)transformFrom);
     
-            transformTo.Status = (src.Status);
+            transformTo.Status = ((global::IxreLix.VEXConnectionStatus)src.Status);
             return transformTo;
         }
         /// <summary>
         /// Copies only the status field in the proxy direction.
         /// </summary>
         public static object IxreLix_FENROTECStatusNotification_TO_IxreLix_Proxy_FENROTECStatusNotification(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECStatusNotification transformTo = new global::IxreLix.Proxy.FENROTECStatusNotification();
+            global::IxreLix.Proxy.VEXStatusNotification transformTo = new global::IxreLix.Proxy.VEXStatusNotification();
     
-            global::IxreLix.FENROTECStatusNotification src = ((global::IxreLix.FENROTECStatusNotification)transformFrom);
+            global::IxreLix.VEXStatusNotification src = ((global::IxreLix.VEXStatusNotification)transformFrom);
     
-            transformTo.Status = (src.Status);
+            transformTo.Status = ((global::IxreLix.Proxy.FENROTECConnectionStatus)src.Status);
             return transformTo;
         }
         /// <summary>
         /// Has no fields of its own: only the inherited status and error code are copied.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECResponseSetConfiguration_TO_IxreLix_FENROTECResponseSetConfiguration(object transformFrom) {
-            global::IxreLix.FENROTECResponseSetConfiguration transformTo = new global::IxreLix.FENROTECResponseSetConfiguration();
+            global::IxreLix.VEXResponseSetConfiguration transformTo = new global::IxreLix.VEXResponseSetConfiguration();
     
-            global::IxreLix.Proxy.FENROTECResponseSetConfiguration src = ((global::IxreLix.Proxy.FENROTECResponseSetConfiguration)transformFrom);
+            global::IxreLix.Proxy.VEXResponseSetConfiguration src = ((global::IxreLix.Proxy.VEXResponseSetConfiguration)transformFrom);
     
-            (transformTo).Status = ((global::IxreLix.Proxy.FENROTECResponse)src).Status;
-            (transformTo).ErrorCode = ((global::IxreLix.Proxy.FENROTECResponse)src).ErrorCode;
+            (transformTo).Status = ((global::IxreLix.Proxy.VEXResponse)src).Status;
+            (transformTo).ErrorCode = (global::IxreLix.VEXHelper.VEXErrorCode)((global::IxreLix.Proxy.VEXResponse)src).ErrorCode;
             return transformTo;
         }
         /// <summary>
         /// Proxy direction: only the inherited status and error code are copied.
         /// </summary>
         public static object IxreLix_FENROTECResponseSetConfiguration_TO_IxreLix_Proxy_FENROTECResponseSetConfiguration(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECResponseSetConfiguration transformTo = new global::IxreLix.Proxy.FENROTECResponseSetConfiguration();
+            global::IxreLix.Proxy.VEXResponseSetConfiguration transformTo = new global::IxreLix.Proxy.VEXResponseSetConfiguration();
         
-            global::IxreLix.FENROTECResponseSetConfiguration src = ((global::IxreLix.FENROTECResponseSetConfiguration)transformFrom);
+            global::IxreLix.VEXResponseSetConfiguration src = ((global::IxreLix.VEXResponseSetConfiguration)transformFrom);
         
-            ((global::IxreLix.Proxy.FENROTECResponse)transformTo).Status = (src).Status;
-            ((global::IxreLix.Proxy.FENROTECResponse)transformTo).ErrorCode = (src).ErrorCode;
+            ((global::IxreLix.Proxy.VEXResponse)transformTo).Status = (src).Status;
+            ((global::IxreLix.Proxy.VEXResponse)transformTo).ErrorCode = (global::IxreLix.Proxy.VEXResponse.VEXErrorCode)(src).ErrorCode;
             return transformTo;
         }
         /// <summary>
         /// Copies the motor values as raw bytes; a null array stays null.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECSetAllMotors_TO_IxreLix_FENROTECSetAllMotors(object transformFrom) {
-            global::IxreLix.FENROTECSetAllMotors transformTo = new global::IxreLix.FENROTECSetAllMotors();
+            global::IxreLix.VEXSetAllMotors transformTo = new global::IxreLix.VEXSetAllMotors();
     
-            global::IxreLix.Proxy.FENROTECSetAllMotors src = ((global::IxreLix.Proxy.FENROTECSetAllMotors)transformFrom);
+            global::IxreLix.Proxy.VEXSetAllMotors src = ((global::IxreLix.Proxy.VEXSetAllMotors)transformFrom);
     
             if ( src.Motors != null) {
                 int count_Motors = src.Motors.Length;
@@ -1229,9 +1229,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// Proxy direction: a null Motors array is skipped, not assigned.
         /// </summary>
         public static object IxreLix_FENROTECSetAllMotors_TO_IxreLix_Proxy_FENROTECSetAllMotors(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECSetAllMotors transformTo = new global::IxreLix.Proxy.FENROTECSetAllMotors();
+            global::IxreLix.Proxy.VEXSetAllMotors transformTo = new global::IxreLix.Proxy.VEXSetAllMotors();
         
-            global::IxreLix.FENROTECSetAllMotors src = ((global::IxreLix.FENROTECSetAllMotors)transformFrom);
+            global::IxreLix.VEXSetAllMotors src = ((global::IxreLix.VEXSetAllMotors)transformFrom);
         
             int[] Motors = src.Motors;
             if (Motors != null) {
@@ -1246,9 +1246,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// Copies the port bits as raw bytes, 1 byte per bool; a null array stays null.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECSetAllPorts_TO_IxreLix_FENROTECSetAllPorts(object transformFrom) {
-            global::IxreLix.FENROTECSetAllPorts transformTo = new global::IxreLix.FENROTECSetAllPorts();
+            global::IxreLix.VEXSetAllPorts transformTo = new global::IxreLix.VEXSetAllPorts();
     
-            global::IxreLix.Proxy.FENROTECSetAllPorts src = ((global::IxreLix.Proxy.FENROTECSetAllPorts)transformFrom);
+            global::IxreLix.Proxy.VEXSetAllPorts src = ((global::IxreLix.Proxy.VEXSetAllPorts)transformFrom);
     
             if ( src.Bits != null) {
                 int count_Bits = src.Bits.Length;
@@ -1264,9 +1264,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// Proxy direction: a null Bits array is left unassigned.
         /// </summary>
         public static object IxreLix_FENROTECSetAllPorts_TO_IxreLix_Proxy_FENROTECSetAllPorts(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECSetAllPorts transformTo = new global::IxreLix.Proxy.FENROTECSetAllPorts();
+            global::IxreLix.Proxy.VEXSetAllPorts transformTo = new global::IxreLix.Proxy.VEXSetAllPorts();
         
-            global::IxreLix.FENROTECSetAllPorts src = ((global::IxreLix.FENROTECSetAllPorts)transformFrom);
+            global::IxreLix.VEXSetAllPorts src = ((global::IxreLix.VEXSetAllPorts)transformFrom);
         
             bool[] Bits = src.Bits;
             if (Bits != null) {
@@ -1281,9 +1281,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// Shared instances for the get-all-input request; each direction always gets the same
         /// object.
         /// </summary>
-        private static global::IxreLix.Proxy.FENROTECGetAllInput _cachedInstance16 = new global::IxreLix.Proxy.FENROTECGetAllInput();
+        private static global::IxreLix.Proxy.VEXGetAllInput _cachedInstance16 = new global::IxreLix.Proxy.VEXGetAllInput();
         
-        private static global::IxreLix.FENROTECGetAllInput _cachedInstance15 = new global::IxreLix.FENROTECGetAllInput();
+        private static global::IxreLix.VEXGetAllInput _cachedInstance15 = new global::IxreLix.VEXGetAllInput();
         /// <summary>
         /// Returns _cachedInstance15 whatever is passed, including null.
         /// </summary>
@@ -1301,9 +1301,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// converter, so it is a new object, and a null sensor stays null.
         /// </summary>
         public static object IxreLix_Proxy_FENROTECResetEncoder_TO_IxreLix_FENROTECResetEncoder(object transformFrom) {
-            global::IxreLix.FENROTECResetEncoder transformTo = new global::IxreLix.FENROTECResetEncoder();
+            global::IxreLix.VEXResetEncoder transformTo = new global::IxreLix.VEXResetEncoder();
     
-            global::IxreLix.Proxy.FENROTECResetEncoder src = ((global::IxreLix.Proxy.FENROTECResetEncoder)transformFrom);
+            global::IxreLix.Proxy.VEXResetEncoder src = ((global::IxreLix.Proxy.VEXResetEncoder)transformFrom);
     
             if( src.Sensor != null ) 
             {
@@ -1319,9 +1319,9 @@ namespace Dss.Transforms.TransformFENROTEC {
         /// PresetValue is always copied.
         /// </summary>
         public static object IxreLix_FENROTECResetEncoder_TO_IxreLix_Proxy_FENROTECResetEncoder(object transformFrom) {
-            global::IxreLix.Proxy.FENROTECResetEncoder transformTo = new global::IxreLix.Proxy.FENROTECResetEncoder();
+            global::IxreLix.Proxy.VEXResetEncoder transformTo = new global::IxreLix.Proxy.VEXResetEncoder();
         
-            global::IxreLix.FENROTECResetEncoder src = ((global::IxreLix.FENROTECResetEncoder)transformFrom);
+            global::IxreLix.VEXResetEncoder src = ((global::IxreLix.VEXResetEncoder)transformFrom);
         
             global::IxreLix.SensorDefinition Sensor = src.Sensor;
             if (Sensor != null) {

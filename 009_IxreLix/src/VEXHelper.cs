@@ -12,6 +12,7 @@ namespace IxreLix
             GetAllInputCmd = 0x02,
             SetAllPortsCmd = 0x03,
             EncoderPresetCmd = 0x04,
+            None = 0xFF,
         }
 
         public enum VEXErrorCode : byte

@@ -128,6 +128,19 @@ namespace Microsoft.Ccr.Core
             }
         }
 
+        public virtual bool Test(out T item)
+        {
+            lock (CcrLock.Sync)
+            {
+                item = default(T);
+                if (Items.Count == 0)
+                    return false;
+                item = Items.First.Value;
+                Items.RemoveFirst();
+                return true;
+            }
+        }
+
         public static implicit operator T(Port<T> port)
         {
             return port.Test();

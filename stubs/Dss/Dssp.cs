@@ -461,3 +461,12 @@ namespace Microsoft.Dss.Services.Constructor
     {
     }
 }
+
+namespace Microsoft.Dss.ServiceModel.Dssp
+{
+    public static partial class DsspFaultCodes
+    {
+        public static readonly System.Xml.XmlQualifiedName OperationFailed = new System.Xml.XmlQualifiedName("OperationFailed", "http://schemas.microsoft.com/xw/2004/10/dssp.html");
+        public static readonly System.Xml.XmlQualifiedName UnknownEntry = new System.Xml.XmlQualifiedName("UnknownEntry", "http://schemas.microsoft.com/xw/2004/10/dssp.html");
+    }
+}
