@@ -1140,7 +1140,9 @@ namespace IxreLix
 
             foreach (var question in subscribe.Body.Sensors)
             {
-                String sensor = question.Type.ToString().ToUpperInvariant() + question.Port.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+                // Notifications name a sensor by its type and number (port, or interrupt where one is given), as in SONAR1.
+                int number = question.Interrupt != InterruptPort.InterruptPort_None ? (int)question.Interrupt : (int)question.Port;
+                String sensor = question.Type.ToString().ToUpperInvariant() + number.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
                 questionList.Add(new QueryType(new string[] { sensor }));
             }
