@@ -19,11 +19,13 @@ namespace Microsoft.Dss.Core.Attributes
         public bool IsRequired { get; set; }
         public string Name { get; set; }
         public bool XmlOmitNamespace { get; set; }
+        public bool XmlOmitDefaultValue { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Constructor)]
+    [AttributeUsage(AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Property)]
     public partial class DataMemberConstructorAttribute : Attribute
     {
+        public int Order { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -112,7 +114,7 @@ namespace Microsoft.Dss.Core.Attributes
         Teardown,
     }
 
-    [AttributeUsage(AttributeTargets.Method)]
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public partial class ServiceHandlerAttribute : Attribute
     {
         public ServiceHandlerAttribute() : this(ServiceHandlerBehavior.Concurrent) { }

@@ -118,10 +118,10 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
             var handled = new HashSet<IPort>();
             var methods = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             foreach (var method in methods)
+            foreach (var attr in method.GetCustomAttributes<ServiceHandlerAttribute>(true))
             {
-                var attr = method.GetCustomAttribute<ServiceHandlerAttribute>(true);
                 var parameters = method.GetParameters();
-                if (attr == null || parameters.Length != 1)
+                if (parameters.Length != 1)
                     continue;
                 Type opType = parameters[0].ParameterType;
                 IPort port = null;

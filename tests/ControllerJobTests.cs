@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Ccr.Core;
+using Microsoft.Dss.ServiceModel.Dssp;
+using W3C.Soap;
+using Xunit;
+using px = IxreLix.Proxy;
+
+namespace Tests
+{
+    /// <summary>The controller service's jobs, through the host and the simulated board.</summary>
+    public class ControllerJobTests : IClassFixture<ControllerHostFixture>
+    {
+        const string Contract = "http://schemas.ixrelix.com/2011/09/fenrotec.html";
+        readonly ControllerHostFixture _f;
+        readonly px.FENROTECOperations _vex;
+
+        public ControllerJobTests(ControllerHostFixture fixture)
+        {
+            _f = fixture;
+            _vex = fixture.Host.GetPort<px.FENROTECOperations>(Contract);
+        }
+
+        px.VEXState State()
+        {
+            return Assert.IsType<px.VEXState>(HostFixture.Wait(_vex.Get()));
+        }
+
+        static void Ok(object response)
+        {
+            Assert.False(response is Fault, (response as Fault)?.ToString());
+        }
+
+        [Fact]
+        public void ConnectsOnStartAndSendsTheConfiguration()
+        {
+            Assert.Equal(px.FENROTECConnectionStatus.Connected, State().Connected);
+            _f.WaitForBoard(l => l.StartsWith("config "), 0);
+        }
+
+        [Fact]
+        public void PolledInputReachesStateAndSelectiveSubscriber()
+        {
+            Ok(HostFixture.Wait(_vex.SelectivePortConfigure(new px.PortConfigData { Port = px.SensorPort.SensorPort_3, Type = px.SensorDefinition.SensorType.AnalogInput })));
+            var notifications = new BlockingCollection<px.Update>();
+            var notify = new px.FENROTECOperations();
+            Arbiter.Receive<px.Update>(true, notify, u => notifications.Add(u)).Execute();
+            var request = new px.CustomSubscribeRequestType { Sensors = new List<px.SensorDefinition> { new px.SensorDefinition { Type = px.SensorDefinition.SensorType.AnalogInput, Port = px.SensorPort.SensorPort_3 } } };
+            Ok(HostFixture.Wait(_vex.SelectiveSubscribe(request, notify)));
+
+            _f.Type("port 3 512");
+
+            px.Update update;
+            do
+                Assert.True(notifications.TryTake(out update, 10000), "no notification");
+            while (update.Body.PortSensors.Sensors[2].Value != 512);
+            Assert.Equal(512, State().PortSensors.Sensors[2].Value);
+        }
+
+        [Fact]
+        public void SubscriberIsToldTheStateAtOnce()
+        {
+            var notifications = new BlockingCollection<px.Update>();
+            var notify = new px.FENROTECOperations();
+            Arbiter.Receive<px.Update>(true, notify, u => notifications.Add(u)).Execute();
+            Ok(HostFixture.Wait(_vex.Subscribe(notify)));
+            Assert.True(notifications.TryTake(out var first, 10000));
+            Assert.Equal(3, first.Body.ComPort);
+        }
+
+        [Fact]
+        public void PageShowsStateAndForms()
+        {
+            string page = _f.Get("/fenrotec", out int status);
+            Assert.Equal(200, status);
+            Assert.Contains("Connected", page);
+            Assert.Contains("name=\"MotorSensorType1\"", page);
+            Assert.Contains("value=\"FENROTECInterupts\"", page);
+        }
+
+        [Fact]
+        public void SelectivePortConfigureSendsANewConfigurationFrame()
+        {
+            int mark = _f.BoardMark;
+            Ok(HostFixture.Wait(_vex.SelectivePortConfigure(new px.PortConfigData { Port = px.SensorPort.SensorPort_5, Type = px.SensorDefinition.SensorType.DigitalOutput })));
+            string line = _f.WaitForBoard(l => l.StartsWith("config ") && !l.Contains("inputs 1,2,3,4,5,"), mark);
+            Assert.DoesNotContain(",5,", line.Split(' ')[4]);
+        }
+
+        [Fact]
+        public void MotorPowerIsClampedAndReachesTheBoard()
+        {
+            int mark = _f.BoardMark;
+            var list = new px.SetMotorList { Motors = new List<px.SetMotor> { new px.SetMotor { Motor = px.MotorPort.MotorPort_4, Power = 300 } } };
+            Ok(HostFixture.Wait(_vex.SetMotorRequest(list)));
+            string line = _f.WaitForBoard(l => l.StartsWith("motors "), mark);
+            Assert.Equal("255", line.Split(' ')[4]);
+        }
+
+        [Fact]
+        public void OutputPortReachesTheBoard()
+        {
+            Ok(HostFixture.Wait(_vex.SelectivePortConfigure(new px.PortConfigData { Port = px.SensorPort.SensorPort_2, Type = px.SensorDefinition.SensorType.DigitalOutput })));
+            int mark = _f.BoardMark;
+            var list = new px.SetOutputPortList { UpdatePorts = new List<px.SetOutputPort> { new px.SetOutputPort { Port = px.SensorPort.SensorPort_2, State = true } } };
+            Ok(HostFixture.Wait(_vex.SetOutputPortRequest(list)));
+            _f.WaitForBoard(l => l.StartsWith("outputs ") && l.Contains("on 2"), mark);
+        }
+
+        [Fact]
+        public void RawCommandIsAnswered()
+        {
+            var response = HostFixture.Wait(_vex.SendVEXCommand(new px.VEXGetAllInput()));
+            Assert.IsAssignableFrom<px.VEXResponse>(response);
+        }
+
+        [Fact]
+        public void FormsSetMotorsAndRefuseAnUnknownAction()
+        {
+            int mark = _f.BoardMark;
+            _f.Post("/fenrotec", "Action=FENROTECMotorOutputs&MotorSensorType6=Continuous&Value6=200&button_set_6=Set", out int status);
+            Assert.Equal(200, status);
+            Assert.Equal("200", _f.WaitForBoard(l => l.StartsWith("motors "), mark).Split(' ')[6]);
+
+            _f.Post("/fenrotec", "Action=FENROTECMotorOutputs&button_stop_all=Stop", out status);
+            Assert.Equal("127", _f.WaitForBoard(l => l.StartsWith("motors ") && l.Split(' ')[6] == "127", mark).Split(' ')[6]);
+
+            _f.Post("/fenrotec", "Action=Unknown", out status);
+            Assert.Equal(417, status);
+        }
+
+        [Fact]
+        public void DisconnectThenReconnectThroughTheForm()
+        {
+            var notifications = new BlockingCollection<object>();
+            var notify = new px.FENROTECOperations();
+            Arbiter.Receive<px.DisconnectFromHardware>(true, notify, d => notifications.Add(d)).Execute();
+            Ok(HostFixture.Wait(_vex.Subscribe(notify)));
+
+            Ok(HostFixture.Wait(_vex.DisconnectFromHardware()));
+            Assert.Equal(px.FENROTECConnectionStatus.NotConnected, State().Connected);
+            Assert.True(notifications.TryTake(out _, 10000), "the subscriber was not told");
+
+            // No board on COM7: the controller stays not connected.
+            string page = _f.Post("/fenrotec", "Action=FENROTECConfig&Comport=7&buttonOk=Connect", out int status);
+            Assert.Contains("NotConnected", page);
+
+            int mark = _f.BoardMark;
+            page = _f.Post("/fenrotec", "Action=FENROTECConfig&Comport=3&buttonOk=Connect", out status);
+            Assert.Equal(200, status);
+            _f.WaitForBoard(l => l.StartsWith("config "), mark);
+            Assert.Equal(px.FENROTECConnectionStatus.Connected, State().Connected);
+        }
+    }
+}
