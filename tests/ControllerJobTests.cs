@@ -81,12 +81,17 @@ namespace Tests
         }
 
         [Fact]
-        public void SelectivePortConfigureSendsANewConfigurationFrame()
+        public void PortConfigurationChangesTheStateAndTheFormSendsTheFrame()
         {
-            int mark = _f.BoardMark;
             Ok(HostFixture.Wait(_vex.SelectivePortConfigure(new px.PortConfigData { Port = px.SensorPort.SensorPort_5, Type = px.SensorDefinition.SensorType.DigitalOutput })));
-            string line = _f.WaitForBoard(l => l.StartsWith("config ") && !l.Contains("inputs 1,2,3,4,5,"), mark);
-            Assert.DoesNotContain(",5,", line.Split(' ')[4]);
+            Assert.Equal(px.SensorDefinition.SensorType.DigitalOutput, State().PortSensors.Sensors[4].Type);
+
+            int mark = _f.BoardMark;
+            _f.Post("/fenrotec", "Action=VEXIOPorts&PortSensorType6=DigitalOutput&Value6=0&button_set_6=Set", out int status);
+            Assert.Equal(200, status);
+            string inputs = _f.WaitForBoard(l => l.StartsWith("config "), mark).Split(' ')[4];
+            Assert.DoesNotContain(",5,", "," + inputs + ",");
+            Assert.DoesNotContain(",6,", "," + inputs + ",");
         }
 
         [Fact]
