@@ -45,8 +45,16 @@ namespace Tests
             _board.BeginOutputReadLine();
             WaitForBoard(l => l.StartsWith("controller board on COM3"), 0);
 
-            Host = new DssHost.Host { WorkingDirectory = WorkDir };
-            Host.Start(0, manifests.Select(m => Path.Combine(Root, "manifests", m)).ToArray());
+            try
+            {
+                Host = new DssHost.Host { WorkingDirectory = WorkDir };
+                Host.Start(0, manifests.Select(m => Path.Combine(Root, "manifests", m)).ToArray());
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         static string FindRoot()
@@ -127,6 +135,7 @@ namespace Tests
         public virtual void Dispose()
         {
             try { Host.Stop(); } catch { }
+            Directory.SetCurrentDirectory(Root);
             try { _board.Kill(true); } catch { }
             try { Directory.Delete(WorkDir, true); } catch { }
         }

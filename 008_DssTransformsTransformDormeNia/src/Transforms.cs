@@ -43,32 +43,32 @@ namespace Dss.Transforms.TransformDormeNia
             // type to the service type, and AddSourceTransform maps the service type back to the
             // proxy type. Both directions must be added for a type, or it can only be converted
             // one way.
-            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.SynoRia.Proxy.SynoRiaState), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_SynoRia_Proxy_SynoRiaState_TO_DormeNia_SynoRia_SynoRiaState));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.SynoRia.Proxy.SynoRiaState), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_SynoRia_Proxy_SynoRiaState_TO_DormeNia_SynoRia_SynoRiaState));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.SynoRia.SynoRiaState), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_SynoRia_SynoRiaState_TO_DormeNia_SynoRia_Proxy_SynoRiaState));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.SynoRia.SynoRiaState), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_SynoRia_SynoRiaState_TO_DormeNia_SynoRia_Proxy_SynoRiaState));
 
             // The drive state converters call the runtime statistics and wheel converters
             // directly, not through the runtime. The order of registration here therefore does not
             // matter to them.
-            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.AlleToState), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_Proxy_AlleToState_TO_DormeNia_AlleTo_AlleToState));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.AlleToState), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_Proxy_AlleToState_TO_DormeNia_AlleTo_AlleToState));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.AlleToState), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_AlleToState_TO_DormeNia_AlleTo_Proxy_AlleToState));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.AlleToState), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_AlleToState_TO_DormeNia_AlleTo_Proxy_AlleToState));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.RuntimeStatistics), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_Proxy_RuntimeStatistics_TO_DormeNia_AlleTo_RuntimeStatistics));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.RuntimeStatistics), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_Proxy_RuntimeStatistics_TO_DormeNia_AlleTo_RuntimeStatistics));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.RuntimeStatistics), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_RuntimeStatistics_TO_DormeNia_AlleTo_Proxy_RuntimeStatistics));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.RuntimeStatistics), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_RuntimeStatistics_TO_DormeNia_AlleTo_Proxy_RuntimeStatistics));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.WheelConfiguration), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_Proxy_WheelConfiguration_TO_DormeNia_AlleTo_WheelConfiguration));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.WheelConfiguration), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_Proxy_WheelConfiguration_TO_DormeNia_AlleTo_WheelConfiguration));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.WheelConfiguration), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_WheelConfiguration_TO_DormeNia_AlleTo_Proxy_WheelConfiguration));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.WheelConfiguration), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_WheelConfiguration_TO_DormeNia_AlleTo_Proxy_WheelConfiguration));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.SetDriveRequest), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_Proxy_SetDriveRequest_TO_DormeNia_AlleTo_SetDriveRequest));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.SetDriveRequest), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_Proxy_SetDriveRequest_TO_DormeNia_AlleTo_SetDriveRequest));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.SetDriveRequest), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_SetDriveRequest_TO_DormeNia_AlleTo_Proxy_SetDriveRequest));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.SetDriveRequest), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_SetDriveRequest_TO_DormeNia_AlleTo_Proxy_SetDriveRequest));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.ResetMotorPositionRequest), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_Proxy_ResetMotorPositionRequest_TO_DormeNia_AlleTo_ResetMotorPositionRequest));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddProxyTransform(typeof(DormeNia.AlleTo.Proxy.ResetMotorPositionRequest), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_Proxy_ResetMotorPositionRequest_TO_DormeNia_AlleTo_ResetMotorPositionRequest));
 
-            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.ResetMotorPositionRequest), new Microsoft.Dss.Core.Attributes.Transform(DormeNia_AlleTo_ResetMotorPositionRequest_TO_DormeNia_AlleTo_Proxy_ResetMotorPositionRequest));
+            Microsoft.Dss.Core.Transforms.TransformBase.AddSourceTransform(typeof(DormeNia.AlleTo.ResetMotorPositionRequest), new Microsoft.Dss.Core.Transforms.Transform(DormeNia_AlleTo_ResetMotorPositionRequest_TO_DormeNia_AlleTo_Proxy_ResetMotorPositionRequest));
 
         }
         /// <summary>

@@ -38,8 +38,8 @@ namespace Dss.Transforms.TransformBrideVik
         /// </summary>
         public static void Register()
         {
-		    AddProxyTransform(typeof(BrideVik.Sonar.Proxy.VEXSonarState), new Transform(BrideVik_Sonar_Proxy_VEXSonarState_TO_BrideVik_Sonar_VEXSonarState));
-		    AddSourceTransform(typeof(BrideVik.Sonar.VEXSonarState), new Transform(BrideVik_Sonar_VEXSonarState_TO_BrideVik_Sonar_Proxy_VEXSonarState));
+		    AddProxyTransform(typeof(BrideVik.Sonar.Proxy.FENROTECSonarState), new Transform(BrideVik_Sonar_Proxy_VEXSonarState_TO_BrideVik_Sonar_VEXSonarState));
+		    AddSourceTransform(typeof(BrideVik.Sonar.FENROTECSonarState), new Transform(BrideVik_Sonar_VEXSonarState_TO_BrideVik_Sonar_Proxy_VEXSonarState));
 		    AddProxyTransform(typeof(BrideVik.ContactSensor.Proxy.VEXBumperConfig), new Transform(BrideVik_ContactSensor_Proxy_VEXBumperConfig_TO_BrideVik_ContactSensor_VEXBumperConfig));
 		    AddSourceTransform(typeof(BrideVik.ContactSensor.VEXBumperConfig), new Transform(BrideVik_ContactSensor_VEXBumperConfig_TO_BrideVik_ContactSensor_Proxy_VEXBumperConfig));
 		    AddProxyTransform(typeof(BrideVik.ContactSensor.Proxy.VEXBumperState), new Transform(BrideVik_ContactSensor_Proxy_VEXBumperState_TO_BrideVik_ContactSensor_VEXBumperState));
@@ -47,9 +47,9 @@ namespace Dss.Transforms.TransformBrideVik
 		    AddProxyTransform(typeof(BrideVik.ContactSensor.Proxy.UpdateStatus), new Transform(BrideVik_ContactSensor_Proxy_UpdateStatus_TO_BrideVik_ContactSensor_UpdateStatus));
 		    AddSourceTransform(typeof(BrideVik.ContactSensor.UpdateStatus), new Transform(BrideVik_ContactSensor_UpdateStatus_TO_BrideVik_ContactSensor_Proxy_UpdateStatus));
 		    AddProxyTransform(typeof(BrideVik.AccelerometerArray.Proxy.VEXSensorStateArray), new Transform(BrideVik_AccelerometerArray_Proxy_VEXSensorStateArray_TO_BrideVik_AccelerometerArray_VEXSensorStateArray));
-		    AddSourceTransform(typeof(BrideVik.AccelerometerArray.VEXSensorStateArray), new Transform(BrideVik_AccelerometerArray_VEXSensorStateArray_TO_BrideVik_AccelerometerArray_Proxy_VEXSensorStateArray));
+		    AddSourceTransform(typeof(BrideVik.AccelerometerArray.FENROTECSensorStateArray), new Transform(BrideVik_AccelerometerArray_VEXSensorStateArray_TO_BrideVik_AccelerometerArray_Proxy_VEXSensorStateArray));
 		    AddProxyTransform(typeof(BrideVik.AccelerometerArray.Proxy.VEXSensorState), new Transform(BrideVik_AccelerometerArray_Proxy_VEXSensorState_TO_BrideVik_AccelerometerArray_VEXSensorState));
-		    AddSourceTransform(typeof(BrideVik.AccelerometerArray.VEXSensorState), new Transform(BrideVik_AccelerometerArray_VEXSensorState_TO_BrideVik_AccelerometerArray_Proxy_VEXSensorState));
+		    AddSourceTransform(typeof(BrideVik.AccelerometerArray.FENROTECSensorState), new Transform(BrideVik_AccelerometerArray_VEXSensorState_TO_BrideVik_AccelerometerArray_Proxy_VEXSensorState));
 		    AddProxyTransform(typeof(BrideVik.Servo.Proxy.ServoState), new Transform(BrideVik_Servo_Proxy_ServoState_TO_BrideVik_Servo_ServoState));
 		    AddSourceTransform(typeof(BrideVik.Servo.ServoState), new Transform(BrideVik_Servo_ServoState_TO_BrideVik_Servo_Proxy_ServoState));
 		    AddProxyTransform(typeof(BrideVik.Servo.Proxy.SetServoAngleRequest), new Transform(BrideVik_Servo_Proxy_SetServoAngleRequest_TO_BrideVik_Servo_SetServoAngleRequest));
@@ -63,8 +63,8 @@ namespace Dss.Transforms.TransformBrideVik
         /// </summary>
         public static object BrideVik_Sonar_Proxy_VEXSonarState_TO_BrideVik_Sonar_VEXSonarState(object transformFrom)
         {
-		    BrideVik.Sonar.VEXSonarState transformTo = new BrideVik.Sonar.VEXSonarState();
-		    BrideVik.Sonar.Proxy.VEXSonarState transformFromTyped = (BrideVik.Sonar.Proxy.VEXSonarState)transformFrom;
+		    BrideVik.Sonar.FENROTECSonarState transformTo = new BrideVik.Sonar.FENROTECSonarState();
+		    BrideVik.Sonar.Proxy.FENROTECSonarState transformFromTyped = (BrideVik.Sonar.Proxy.FENROTECSonarState)transformFrom;
 		    
 		    transformTo.PortIdentifier = transformFromTyped.PortIdentifier;
 		    transformTo.TimeStamp = transformFromTyped.TimeStamp;
@@ -100,8 +100,8 @@ namespace Dss.Transforms.TransformBrideVik
         /// </summary>
         public static object BrideVik_Sonar_VEXSonarState_TO_BrideVik_Sonar_Proxy_VEXSonarState(object transformFrom)
         {
-		    BrideVik.Sonar.Proxy.VEXSonarState transformTo = new BrideVik.Sonar.Proxy.VEXSonarState();
-		    BrideVik.Sonar.VEXSonarState transformFromTyped = (BrideVik.Sonar.VEXSonarState)transformFrom;
+		    BrideVik.Sonar.Proxy.FENROTECSonarState transformTo = new BrideVik.Sonar.Proxy.FENROTECSonarState();
+		    BrideVik.Sonar.FENROTECSonarState transformFromTyped = (BrideVik.Sonar.FENROTECSonarState)transformFrom;
 		    
 		    transformTo.PortIdentifier = transformFromTyped.PortIdentifier;
 		    transformTo.TimeStamp = transformFromTyped.TimeStamp;
@@ -215,7 +215,7 @@ namespace Dss.Transforms.TransformBrideVik
 		        transformTo.ContactSensorArrayState = null;
 		    }
 
-		    transformTo.Status = transformFromTyped.Status;
+		    transformTo.Status = (BrideVik.ContactSensor.VEXBumperStatus)transformFromTyped.Status;
 
 		    
 		    return transformTo;
@@ -261,7 +261,7 @@ namespace Dss.Transforms.TransformBrideVik
 				transformFromTyped_ContactSensorArrayState.CopyTo((IDssSerializable)tempClass_ContactSensorArrayState);
 				transformTo.ContactSensorArrayState = tempClass_ContactSensorArrayState;
 		    }
-		    transformTo.Status = transformFromTyped.Status;
+		    transformTo.Status = (BrideVik.ContactSensor.Proxy.VEXBumperStatus)transformFromTyped.Status;
 
 		    
 		    return transformTo;
@@ -288,7 +288,7 @@ namespace Dss.Transforms.TransformBrideVik
         /// </summary>
         public static object BrideVik_AccelerometerArray_Proxy_VEXSensorStateArray_TO_BrideVik_AccelerometerArray_VEXSensorStateArray(object transformFrom)
         {
-		    BrideVik.AccelerometerArray.VEXSensorStateArray transformTo = new BrideVik.AccelerometerArray.VEXSensorStateArray();
+		    BrideVik.AccelerometerArray.FENROTECSensorStateArray transformTo = new BrideVik.AccelerometerArray.FENROTECSensorStateArray();
 		    BrideVik.AccelerometerArray.Proxy.VEXSensorStateArray transformFromTyped = (BrideVik.AccelerometerArray.Proxy.VEXSensorStateArray)transformFrom;
 		    
 		    // A null Sensors list stays null and an empty one stays empty, so the two remain
@@ -296,15 +296,15 @@ namespace Dss.Transforms.TransformBrideVik
 		    if (transformFromTyped.Sensors != null)
 		    {
 		        int SensorsCount = transformFromTyped.Sensors.Count;
-		        List<BrideVik.AccelerometerArray.VEXSensorState> tempList_Sensors = new List<BrideVik.AccelerometerArray.VEXSensorState>(SensorsCount);
+		        List<BrideVik.AccelerometerArray.FENROTECSensorState> tempList_Sensors = new List<BrideVik.AccelerometerArray.FENROTECSensorState>(SensorsCount);
 		        for (int SensorsIter = 0;  SensorsIter < SensorsCount; SensorsIter++)
 		        {
-					BrideVik.AccelerometerArray.VEXSensorState tempElement_Sensors = null;
+					BrideVik.AccelerometerArray.FENROTECSensorState tempElement_Sensors = null;
 					// A null sensor stays null in the result, so position i here still holds
 					// sensor i of the source.
 					if (transformFromTyped.Sensors[SensorsIter] != null)
 					{
-					    tempElement_Sensors = (BrideVik.AccelerometerArray.VEXSensorState) BrideVik_AccelerometerArray_Proxy_VEXSensorState_TO_BrideVik_AccelerometerArray_VEXSensorState(transformFromTyped.Sensors[SensorsIter]);
+					    tempElement_Sensors = (BrideVik.AccelerometerArray.FENROTECSensorState) BrideVik_AccelerometerArray_Proxy_VEXSensorState_TO_BrideVik_AccelerometerArray_VEXSensorState(transformFromTyped.Sensors[SensorsIter]);
 					}
 					else
 					{
@@ -327,9 +327,9 @@ namespace Dss.Transforms.TransformBrideVik
         public static object BrideVik_AccelerometerArray_VEXSensorStateArray_TO_BrideVik_AccelerometerArray_Proxy_VEXSensorStateArray(object transformFrom)
         {
 		    BrideVik.AccelerometerArray.Proxy.VEXSensorStateArray transformTo = new BrideVik.AccelerometerArray.Proxy.VEXSensorStateArray();
-		    BrideVik.AccelerometerArray.VEXSensorStateArray transformFromTyped = (BrideVik.AccelerometerArray.VEXSensorStateArray)transformFrom;
+		    BrideVik.AccelerometerArray.FENROTECSensorStateArray transformFromTyped = (BrideVik.AccelerometerArray.FENROTECSensorStateArray)transformFrom;
 		    
-		    List<BrideVik.AccelerometerArray.VEXSensorState> transformFromTyped_Sensors = transformFromTyped.Sensors;
+		    List<BrideVik.AccelerometerArray.FENROTECSensorState> transformFromTyped_Sensors = transformFromTyped.Sensors;
 		    // When Sensors is null the proxy field is left at its constructor value.
 		    if (transformFromTyped_Sensors != null)
 		    {
@@ -338,7 +338,7 @@ namespace Dss.Transforms.TransformBrideVik
 		        for (int SensorsIter = 0;  SensorsIter < SensorsCount; SensorsIter++)
 		        {
 					BrideVik.AccelerometerArray.Proxy.VEXSensorState tempElement_Sensors = null;
-					BrideVik.AccelerometerArray.VEXSensorState transformFromTyped_Sensors_SensorsIter = transformFromTyped_Sensors[SensorsIter];
+					BrideVik.AccelerometerArray.FENROTECSensorState transformFromTyped_Sensors_SensorsIter = transformFromTyped_Sensors[SensorsIter];
 					// A null sensor is added as null, keeping the count and order of the source
 					// list.
 					if (transformFromTyped_Sensors_SensorsIter != null)
@@ -361,10 +361,10 @@ namespace Dss.Transforms.TransformBrideVik
         /// </summary>
         public static object BrideVik_AccelerometerArray_Proxy_VEXSensorState_TO_BrideVik_AccelerometerArray_VEXSensorState(object transformFrom)
         {
-		    BrideVik.AccelerometerArray.VEXSensorState transformTo = new BrideVik.AccelerometerArray.VEXSensorState();
+		    BrideVik.AccelerometerArray.FENROTECSensorState transformTo = new BrideVik.AccelerometerArray.FENROTECSensorState();
 		    BrideVik.AccelerometerArray.Proxy.VEXSensorState transformFromTyped = (BrideVik.AccelerometerArray.Proxy.VEXSensorState)transformFrom;
 		    
-		    transformTo.Gain = transformFromTyped.Gain;
+		    transformTo.Gain = (BrideVik.AccelerometerArray.ZalsaTorGain)transformFromTyped.Gain;
 		    transformTo.TimeStamp = transformFromTyped.TimeStamp;
 		    transformTo.HardwareIdentifier = transformFromTyped.HardwareIdentifier;
 		    transformTo.RawMeasurement = transformFromTyped.RawMeasurement;
@@ -379,9 +379,9 @@ namespace Dss.Transforms.TransformBrideVik
         public static object BrideVik_AccelerometerArray_VEXSensorState_TO_BrideVik_AccelerometerArray_Proxy_VEXSensorState(object transformFrom)
         {
 		    BrideVik.AccelerometerArray.Proxy.VEXSensorState transformTo = new BrideVik.AccelerometerArray.Proxy.VEXSensorState();
-		    BrideVik.AccelerometerArray.VEXSensorState transformFromTyped = (BrideVik.AccelerometerArray.VEXSensorState)transformFrom;
+		    BrideVik.AccelerometerArray.FENROTECSensorState transformFromTyped = (BrideVik.AccelerometerArray.FENROTECSensorState)transformFrom;
 		    
-		    transformTo.Gain = transformFromTyped.Gain;
+		    transformTo.Gain = (BrideVik.AccelerometerArray.Proxy.ZalsaTorGain)transformFromTyped.Gain;
 		    transformTo.TimeStamp = transformFromTyped.TimeStamp;
 		    transformTo.HardwareIdentifier = transformFromTyped.HardwareIdentifier;
 		    transformTo.RawMeasurement = transformFromTyped.RawMeasurement;

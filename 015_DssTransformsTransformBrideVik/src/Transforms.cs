@@ -43,8 +43,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// </summary>
         public static void Register() {
 
-            AddProxyTransform(typeof(FENROTECMotorState), new Transform(BrideVik_Motor_Proxy_FENROTECMotorState_TO_BrideVik_Motor_FENROTECMotorState));
-            AddSourceTransform(typeof(BrideVik.Motor.FENROTECMotorState), new Transform(BrideVik_Motor_FENROTECMotorState_TO_BrideVik_Motor_Proxy_FENROTECMotorState));
+            AddProxyTransform(typeof(VEXMotorState), new Transform(BrideVik_Motor_Proxy_FENROTECMotorState_TO_BrideVik_Motor_FENROTECMotorState));
+            AddSourceTransform(typeof(BrideVik.Motor.VEXMotorState), new Transform(BrideVik_Motor_FENROTECMotorState_TO_BrideVik_Motor_Proxy_FENROTECMotorState));
             AddProxyTransform(typeof(ZalsaTorState), new Transform(BrideVik_Accelerometer_Proxy_ZalsaTorState_TO_BrideVik_Accelerometer_ZalsaTorState));
             AddSourceTransform(typeof(BrideVik.Accelerometer.ZalsaTorState), new Transform(BrideVik_Accelerometer_ZalsaTorState_TO_BrideVik_Accelerometer_Proxy_ZalsaTorState));
             AddProxyTransform(typeof(GyroState), new Transform(BrideVik_Gyro_Proxy_GyroState_TO_BrideVik_Gyro_GyroState));
@@ -67,33 +67,33 @@ namespace Dss.Transforms.TransformBrideVik {
             AddSourceTransform(typeof(BrideVik.Potentiometer.PotentiometerState), new Transform(BrideVik_Potentiometer_PotentiometerState_TO_BrideVik_Potentiometer_Proxy_PotentiometerState));
             AddProxyTransform(typeof(PotentiometerConfig), new Transform(BrideVik_Potentiometer_Proxy_PotentiometerConfig_TO_BrideVik_Potentiometer_PotentiometerConfig));
             AddSourceTransform(typeof(BrideVik.Potentiometer.PotentiometerConfig), new Transform(BrideVik_Potentiometer_PotentiometerConfig_TO_BrideVik_Potentiometer_Proxy_PotentiometerConfig));
-            AddProxyTransform(typeof(FENROTECLineTrackerState), new Transform(BrideVik_LineTracker_Proxy_FENROTECLineTrackerState_TO_BrideVik_LineTracker_FENROTECLineTrackerState));
-            AddSourceTransform(typeof(BrideVik.LineTracker.FENROTECLineTrackerState), new Transform(BrideVik_LineTracker_FENROTECLineTrackerState_TO_BrideVik_LineTracker_Proxy_FENROTECLineTrackerState));
+            AddProxyTransform(typeof(VEXLineTrackerState), new Transform(BrideVik_LineTracker_Proxy_FENROTECLineTrackerState_TO_BrideVik_LineTracker_FENROTECLineTrackerState));
+            AddSourceTransform(typeof(BrideVik.LineTracker.VEXLineTrackerState), new Transform(BrideVik_LineTracker_FENROTECLineTrackerState_TO_BrideVik_LineTracker_Proxy_FENROTECLineTrackerState));
             AddProxyTransform(typeof(FENROTECBumperState), new Transform(BrideVik_ContactSensor_Proxy_FENROTECBumperState_TO_BrideVik_ContactSensor_FENROTECBumperState));
-            AddSourceTransform(typeof(BrideVik.ContactSensor.FENROTECBumperState), new Transform(BrideVik_ContactSensor_FENROTECBumperState_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperState));
+            AddSourceTransform(typeof(BrideVik.ContactSensor.VEXBumperState), new Transform(BrideVik_ContactSensor_FENROTECBumperState_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperState));
             AddProxyTransform(typeof(FENROTECBumperConfig), new Transform(BrideVik_ContactSensor_Proxy_FENROTECBumperConfig_TO_BrideVik_ContactSensor_FENROTECBumperConfig));
-            AddSourceTransform(typeof(BrideVik.ContactSensor.FENROTECBumperConfig), new Transform(BrideVik_ContactSensor_FENROTECBumperConfig_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperConfig));
-            AddProxyTransform(typeof(FENROTECServoState), new Transform(BrideVik_Servo_Proxy_FENROTECServoState_TO_BrideVik_Servo_FENROTECServoState));
-            AddSourceTransform(typeof(BrideVik.Servo.FENROTECServoState), new Transform(BrideVik_Servo_FENROTECServoState_TO_BrideVik_Servo_Proxy_FENROTECServoState));
+            AddSourceTransform(typeof(BrideVik.ContactSensor.VEXBumperConfig), new Transform(BrideVik_ContactSensor_FENROTECBumperConfig_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperConfig));
+            AddProxyTransform(typeof(VEXServoState), new Transform(BrideVik_Servo_Proxy_FENROTECServoState_TO_BrideVik_Servo_FENROTECServoState));
+            AddSourceTransform(typeof(BrideVik.Servo.VEXServoState), new Transform(BrideVik_Servo_FENROTECServoState_TO_BrideVik_Servo_Proxy_FENROTECServoState));
             AddProxyTransform(typeof(SetServoAngleRequest), new Transform(BrideVik_Servo_Proxy_SetServoAngleRequest_TO_BrideVik_Servo_SetServoAngleRequest));
             AddSourceTransform(typeof(BrideVik.Servo.SetServoAngleRequest), new Transform(BrideVik_Servo_SetServoAngleRequest_TO_BrideVik_Servo_Proxy_SetServoAngleRequest));
             // Both LimitSwitch and BumperSwitch define a type named FENROTECContactSensor, so the
             // full namespace is needed to pick the right key. The short name would not compile
             // with both proxy namespaces imported.
-            AddProxyTransform(typeof(BrideVik.LimitSwitch.Proxy.FENROTECContactSensor), new Transform(BrideVik_LimitSwitch_Proxy_FENROTECContactSensor_TO_BrideVik_LimitSwitch_FENROTECContactSensor));
-            AddSourceTransform(typeof(BrideVik.LimitSwitch.FENROTECContactSensor), new Transform(BrideVik_LimitSwitch_FENROTECContactSensor_TO_BrideVik_LimitSwitch_Proxy_FENROTECContactSensor));
+            AddProxyTransform(typeof(BrideVik.LimitSwitch.Proxy.VEXContactSensor), new Transform(BrideVik_LimitSwitch_Proxy_FENROTECContactSensor_TO_BrideVik_LimitSwitch_FENROTECContactSensor));
+            AddSourceTransform(typeof(BrideVik.LimitSwitch.VEXContactSensor), new Transform(BrideVik_LimitSwitch_FENROTECContactSensor_TO_BrideVik_LimitSwitch_Proxy_FENROTECContactSensor));
             // This key differs from the LimitSwitch one only by its namespace, and each namespace
             // is paired with its own converter.
-            AddProxyTransform(typeof(BrideVik.BumperSwitch.Proxy.FENROTECContactSensor), new Transform(BrideVik_BumperSwitch_Proxy_FENROTECContactSensor_TO_BrideVik_BumperSwitch_FENROTECContactSensor));
+            AddProxyTransform(typeof(BrideVik.BumperSwitch.Proxy.VEXContactSensor), new Transform(BrideVik_BumperSwitch_Proxy_FENROTECContactSensor_TO_BrideVik_BumperSwitch_FENROTECContactSensor));
             AddSourceTransform(typeof(BrideVik.BumperSwitch.FENROTECContactSensor), new Transform(BrideVik_BumperSwitch_FENROTECContactSensor_TO_BrideVik_BumperSwitch_Proxy_FENROTECContactSensor));
-            AddProxyTransform(typeof(FENROTECSonarState), new Transform(BrideVik_Sonar_Proxy_FENROTECSonarState_TO_BrideVik_Sonar_FENROTECSonarState));
-            AddSourceTransform(typeof(BrideVik.Sonar.FENROTECSonarState), new Transform(BrideVik_Sonar_FENROTECSonarState_TO_BrideVik_Sonar_Proxy_FENROTECSonarState));
-            AddProxyTransform(typeof(FENROTECEncoderState), new Transform(BrideVik_Encoder_Proxy_FENROTECEncoderState_TO_BrideVik_Encoder_FENROTECEncoderState));
-            AddSourceTransform(typeof(BrideVik.Encoder.FENROTECEncoderState), new Transform(BrideVik_Encoder_FENROTECEncoderState_TO_BrideVik_Encoder_Proxy_FENROTECEncoderState));
+            AddProxyTransform(typeof(VEXSonarState), new Transform(BrideVik_Sonar_Proxy_FENROTECSonarState_TO_BrideVik_Sonar_FENROTECSonarState));
+            AddSourceTransform(typeof(BrideVik.Sonar.VEXSonarState), new Transform(BrideVik_Sonar_FENROTECSonarState_TO_BrideVik_Sonar_Proxy_FENROTECSonarState));
+            AddProxyTransform(typeof(VEXEncoderState), new Transform(BrideVik_Encoder_Proxy_FENROTECEncoderState_TO_BrideVik_Encoder_FENROTECEncoderState));
+            AddSourceTransform(typeof(BrideVik.Encoder.VEXEncoderState), new Transform(BrideVik_Encoder_FENROTECEncoderState_TO_BrideVik_Encoder_Proxy_FENROTECEncoderState));
             AddProxyTransform(typeof(IxdeTixState), new Transform(BrideVik_Drive_Proxy_IxdeTixState_TO_BrideVik_Drive_IxdeTixState));
             AddSourceTransform(typeof(BrideVik.Drive.IxdeTixState), new Transform(BrideVik_Drive_IxdeTixState_TO_BrideVik_Drive_Proxy_IxdeTixState));
-            AddProxyTransform(typeof(FENROTECWheelConfiguration), new Transform(BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration));
-            AddSourceTransform(typeof(BrideVik.Drive.FENROTECWheelConfiguration), new Transform(BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration));
+            AddProxyTransform(typeof(VEXWheelConfiguration), new Transform(BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration));
+            AddSourceTransform(typeof(BrideVik.Drive.VEXWheelConfiguration), new Transform(BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration));
         }
 
 
@@ -103,8 +103,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// fields.
         /// </summary>
         public static object BrideVik_Motor_Proxy_FENROTECMotorState_TO_BrideVik_Motor_FENROTECMotorState(object transformFrom) {
-            BrideVik.Motor.FENROTECMotorState toRet = new BrideVik.Motor.FENROTECMotorState();
-            BrideVik.Motor.Proxy.FENROTECMotorState from = (BrideVik.Motor.Proxy.FENROTECMotorState)transformFrom;
+            BrideVik.Motor.VEXMotorState toRet = new BrideVik.Motor.VEXMotorState();
+            BrideVik.Motor.Proxy.VEXMotorState from = (BrideVik.Motor.Proxy.VEXMotorState)transformFrom;
             toRet.MotorPort = from.MotorPort;
             toRet.Name = from.Name;
             toRet.ReversePolarity = from.ReversePolarity;
@@ -118,8 +118,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_Motor_FENROTECMotorState_TO_BrideVik_Motor_Proxy_FENROTECMotorState(object transformFrom) {
-            BrideVik.Motor.Proxy.FENROTECMotorState toRet = new BrideVik.Motor.Proxy.FENROTECMotorState();
-            BrideVik.Motor.FENROTECMotorState from = (BrideVik.Motor.FENROTECMotorState)transformFrom;
+            BrideVik.Motor.Proxy.VEXMotorState toRet = new BrideVik.Motor.Proxy.VEXMotorState();
+            BrideVik.Motor.VEXMotorState from = (BrideVik.Motor.VEXMotorState)transformFrom;
             toRet.MotorPort = from.MotorPort;
             toRet.Name = from.Name;
             toRet.ReversePolarity = from.ReversePolarity;
@@ -446,8 +446,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// copied in that order.
         /// </summary>
         public static object BrideVik_LineTracker_Proxy_FENROTECLineTrackerState_TO_BrideVik_LineTracker_FENROTECLineTrackerState(object transformFrom) {
-            BrideVik.LineTracker.FENROTECLineTrackerState toRet = new BrideVik.LineTracker.FENROTECLineTrackerState();
-            BrideVik.LineTracker.Proxy.FENROTECLineTrackerState from = (BrideVik.LineTracker.Proxy.FENROTECLineTrackerState)transformFrom;
+            BrideVik.LineTracker.VEXLineTrackerState toRet = new BrideVik.LineTracker.VEXLineTrackerState();
+            BrideVik.LineTracker.Proxy.VEXLineTrackerState from = (BrideVik.LineTracker.Proxy.VEXLineTrackerState)transformFrom;
             toRet.SensorPortRight = from.SensorPortRight;
             toRet.SensorPortCenter = from.SensorPortCenter;
             toRet.SensorPortLeft = from.SensorPortLeft;
@@ -462,8 +462,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_LineTracker_FENROTECLineTrackerState_TO_BrideVik_LineTracker_Proxy_FENROTECLineTrackerState(object transformFrom) {
-            BrideVik.LineTracker.Proxy.FENROTECLineTrackerState toRet = new BrideVik.LineTracker.Proxy.FENROTECLineTrackerState();
-            BrideVik.LineTracker.FENROTECLineTrackerState from = (BrideVik.LineTracker.FENROTECLineTrackerState)transformFrom;
+            BrideVik.LineTracker.Proxy.VEXLineTrackerState toRet = new BrideVik.LineTracker.Proxy.VEXLineTrackerState();
+            BrideVik.LineTracker.VEXLineTrackerState from = (BrideVik.LineTracker.VEXLineTrackerState)transformFrom;
             toRet.SensorPortRight = from.SensorPortRight;
             toRet.SensorPortCenter = from.SensorPortCenter;
             toRet.SensorPortLeft = from.SensorPortLeft;
@@ -482,17 +482,17 @@ namespace Dss.Transforms.TransformBrideVik {
         /// with its own thresholds, Pressed flag and TimeStamp.
         /// </summary>
         public static object BrideVik_ContactSensor_Proxy_FENROTECBumperState_TO_BrideVik_ContactSensor_FENROTECBumperState(object transformFrom) {
-            BrideVik.ContactSensor.FENROTECBumperState toRet = new BrideVik.ContactSensor.FENROTECBumperState();
+            BrideVik.ContactSensor.VEXBumperState toRet = new BrideVik.ContactSensor.VEXBumperState();
             BrideVik.ContactSensor.Proxy.FENROTECBumperState from = (BrideVik.ContactSensor.Proxy.FENROTECBumperState)transformFrom;
             if (from.Sensors != null) { int i3 = from.Sensors.Count;
-                List<BrideVik.ContactSensor.FENROTECBumperConfig> l3 = new List<BrideVik.ContactSensor.FENROTECBumperConfig>(i3);
+                List<BrideVik.ContactSensor.VEXBumperConfig> l3 = new List<BrideVik.ContactSensor.VEXBumperConfig>(i3);
                 for (int j3 = 0; j3 < i3; j3++) {
-                    BrideVik.ContactSensor.FENROTECBumperConfig o3 = default(BrideVik.ContactSensor.FENROTECBumperConfig);
+                    BrideVik.ContactSensor.VEXBumperConfig o3 = default(BrideVik.ContactSensor.VEXBumperConfig);
                     // Every element is converted with the FENROTECBumperConfig transform, so the
                     // Pressed and TimeStamp readings travel inside each config entry rather than
                     // on the bumper state itself.
                     if ((null != (BrideVik.ContactSensor.Proxy.FENROTECBumperConfig)from.Sensors[j3])) {
-                        o3 = (BrideVik.ContactSensor.FENROTECBumperConfig)BrideVik_ContactSensor_Proxy_FENROTECBumperConfig_TO_BrideVik_ContactSensor_FENROTECBumperConfig(from.Sensors[j3]);
+                        o3 = (BrideVik.ContactSensor.VEXBumperConfig)BrideVik_ContactSensor_Proxy_FENROTECBumperConfig_TO_BrideVik_ContactSensor_FENROTECBumperConfig(from.Sensors[j3]);
                     }else {
                         // A null sensor entry stays in its slot, so each sensor keeps the index it
                         // had in the source list.
@@ -508,13 +508,13 @@ namespace Dss.Transforms.TransformBrideVik {
 
         public static object BrideVik_ContactSensor_FENROTECBumperState_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperState(object transformFrom) {
             BrideVik.ContactSensor.Proxy.FENROTECBumperState toRet = new BrideVik.ContactSensor.Proxy.FENROTECBumperState();
-            BrideVik.ContactSensor.FENROTECBumperState from = (BrideVik.ContactSensor.FENROTECBumperState)transformFrom;
-            List<BrideVik.ContactSensor.FENROTECBumperConfig> fromList_Sensors = from.Sensors;
+            BrideVik.ContactSensor.VEXBumperState from = (BrideVik.ContactSensor.VEXBumperState)transformFrom;
+            List<BrideVik.ContactSensor.VEXBumperConfig> fromList_Sensors = from.Sensors;
             if( fromList_Sensors != null){ int i4 = fromList_Sensors.Count;
                 List<BrideVik.ContactSensor.Proxy.FENROTECBumperConfig> l4 = new List<BrideVik.ContactSensor.Proxy.FENROTECBumperConfig>(i4);
                 for(int j4 = 0; j4 < i4; j4++) {
                     BrideVik.ContactSensor.Proxy.FENROTECBumperConfig o4 = default(BrideVik.ContactSensor.Proxy.FENROTECBumperConfig);
-                    BrideVik.ContactSensor.FENROTECBumperConfig fromList_Sensors_element = fromList_Sensors[j4];
+                    BrideVik.ContactSensor.VEXBumperConfig fromList_Sensors_element = fromList_Sensors[j4];
                     if(fromList_Sensors_element != null ){
                         o4 = (BrideVik.ContactSensor.Proxy.FENROTECBumperConfig)BrideVik_ContactSensor_FENROTECBumperConfig_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperConfig(fromList_Sensors_element);
                     }else {
@@ -532,7 +532,7 @@ namespace Dss.Transforms.TransformBrideVik {
         /// Per-sensor converter, also used for every element of the Sensors list.
         /// </summary>
         public static object BrideVik_ContactSensor_Proxy_FENROTECBumperConfig_TO_BrideVik_ContactSensor_FENROTECBumperConfig(object transformFrom) {
-            BrideVik.ContactSensor.FENROTECBumperConfig toRet = new BrideVik.ContactSensor.FENROTECBumperConfig();
+            BrideVik.ContactSensor.VEXBumperConfig toRet = new BrideVik.ContactSensor.VEXBumperConfig();
             BrideVik.ContactSensor.Proxy.FENROTECBumperConfig from = (BrideVik.ContactSensor.Proxy.FENROTECBumperConfig)transformFrom;
             toRet.SensorPort = from.SensorPort;
             toRet.Name = from.Name;
@@ -548,7 +548,7 @@ namespace Dss.Transforms.TransformBrideVik {
 
         public static object BrideVik_ContactSensor_FENROTECBumperConfig_TO_BrideVik_ContactSensor_Proxy_FENROTECBumperConfig(object transformFrom) {
             BrideVik.ContactSensor.Proxy.FENROTECBumperConfig toRet = new BrideVik.ContactSensor.Proxy.FENROTECBumperConfig();
-            BrideVik.ContactSensor.FENROTECBumperConfig from = (BrideVik.ContactSensor.FENROTECBumperConfig)transformFrom;
+            BrideVik.ContactSensor.VEXBumperConfig from = (BrideVik.ContactSensor.VEXBumperConfig)transformFrom;
             toRet.SensorPort = from.SensorPort;
             toRet.Name = from.Name;
             toRet.SensorType = from.SensorType;
@@ -562,8 +562,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_Servo_Proxy_FENROTECServoState_TO_BrideVik_Servo_FENROTECServoState(object transformFrom) {
-            BrideVik.Servo.FENROTECServoState toRet = new BrideVik.Servo.FENROTECServoState();
-            BrideVik.Servo.Proxy.FENROTECServoState from = (BrideVik.Servo.Proxy.FENROTECServoState)transformFrom;
+            BrideVik.Servo.VEXServoState toRet = new BrideVik.Servo.VEXServoState();
+            BrideVik.Servo.Proxy.VEXServoState from = (BrideVik.Servo.Proxy.VEXServoState)transformFrom;
             toRet.MotorPort = from.MotorPort;
             toRet.Name = from.Name;
             toRet.CurrentAngle = from.CurrentAngle;
@@ -574,8 +574,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_Servo_FENROTECServoState_TO_BrideVik_Servo_Proxy_FENROTECServoState(object transformFrom) {
-            BrideVik.Servo.Proxy.FENROTECServoState toRet = new BrideVik.Servo.Proxy.FENROTECServoState();
-            BrideVik.Servo.FENROTECServoState from = (BrideVik.Servo.FENROTECServoState)transformFrom;
+            BrideVik.Servo.Proxy.VEXServoState toRet = new BrideVik.Servo.Proxy.VEXServoState();
+            BrideVik.Servo.VEXServoState from = (BrideVik.Servo.VEXServoState)transformFrom;
             toRet.MotorPort = from.MotorPort;
             toRet.Name = from.Name;
             toRet.CurrentAngle = from.CurrentAngle;
@@ -610,8 +610,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// its own pair of methods.
         /// </summary>
         public static object BrideVik_LimitSwitch_Proxy_FENROTECContactSensor_TO_BrideVik_LimitSwitch_FENROTECContactSensor(object transformFrom) {
-            BrideVik.LimitSwitch.FENROTECContactSensor toRet = new BrideVik.LimitSwitch.FENROTECContactSensor();
-            BrideVik.LimitSwitch.Proxy.FENROTECContactSensor from = (BrideVik.LimitSwitch.Proxy.FENROTECContactSensor)transformFrom;
+            BrideVik.LimitSwitch.VEXContactSensor toRet = new BrideVik.LimitSwitch.VEXContactSensor();
+            BrideVik.LimitSwitch.Proxy.VEXContactSensor from = (BrideVik.LimitSwitch.Proxy.VEXContactSensor)transformFrom;
             toRet.SensorPort = from.SensorPort;
             toRet.Name = from.Name;
             toRet.Pressed = from.Pressed;
@@ -622,8 +622,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_LimitSwitch_FENROTECContactSensor_TO_BrideVik_LimitSwitch_Proxy_FENROTECContactSensor(object transformFrom) {
-            BrideVik.LimitSwitch.Proxy.FENROTECContactSensor toRet = new BrideVik.LimitSwitch.Proxy.FENROTECContactSensor();
-            BrideVik.LimitSwitch.FENROTECContactSensor from = (BrideVik.LimitSwitch.FENROTECContactSensor)transformFrom;
+            BrideVik.LimitSwitch.Proxy.VEXContactSensor toRet = new BrideVik.LimitSwitch.Proxy.VEXContactSensor();
+            BrideVik.LimitSwitch.VEXContactSensor from = (BrideVik.LimitSwitch.VEXContactSensor)transformFrom;
             toRet.SensorPort = from.SensorPort;
             toRet.Name = from.Name;
             toRet.Pressed = from.Pressed;
@@ -635,7 +635,7 @@ namespace Dss.Transforms.TransformBrideVik {
 
         public static object BrideVik_BumperSwitch_Proxy_FENROTECContactSensor_TO_BrideVik_BumperSwitch_FENROTECContactSensor(object transformFrom) {
             BrideVik.BumperSwitch.FENROTECContactSensor toRet = new BrideVik.BumperSwitch.FENROTECContactSensor();
-            BrideVik.BumperSwitch.Proxy.FENROTECContactSensor from = (BrideVik.BumperSwitch.Proxy.FENROTECContactSensor)transformFrom;
+            BrideVik.BumperSwitch.Proxy.VEXContactSensor from = (BrideVik.BumperSwitch.Proxy.VEXContactSensor)transformFrom;
             toRet.SensorPort = from.SensorPort;
             toRet.Name = from.Name;
             toRet.Pressed = from.Pressed;
@@ -646,7 +646,7 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_BumperSwitch_FENROTECContactSensor_TO_BrideVik_BumperSwitch_Proxy_FENROTECContactSensor(object transformFrom) {
-            BrideVik.BumperSwitch.Proxy.FENROTECContactSensor toRet = new BrideVik.BumperSwitch.Proxy.FENROTECContactSensor();
+            BrideVik.BumperSwitch.Proxy.VEXContactSensor toRet = new BrideVik.BumperSwitch.Proxy.VEXContactSensor();
             BrideVik.BumperSwitch.FENROTECContactSensor from = (BrideVik.BumperSwitch.FENROTECContactSensor)transformFrom;
             toRet.SensorPort = from.SensorPort;
             toRet.Name = from.Name;
@@ -662,8 +662,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// DistanceMeasurement.
         /// </summary>
         public static object BrideVik_Sonar_Proxy_FENROTECSonarState_TO_BrideVik_Sonar_FENROTECSonarState(object transformFrom) {
-            BrideVik.Sonar.FENROTECSonarState toRet = new BrideVik.Sonar.FENROTECSonarState();
-            BrideVik.Sonar.Proxy.FENROTECSonarState from = (BrideVik.Sonar.Proxy.FENROTECSonarState)transformFrom;
+            BrideVik.Sonar.VEXSonarState toRet = new BrideVik.Sonar.VEXSonarState();
+            BrideVik.Sonar.Proxy.VEXSonarState from = (BrideVik.Sonar.Proxy.VEXSonarState)transformFrom;
             toRet.InterruptPort = from.InterruptPort;
             toRet.PortIdentifier = from.PortIdentifier;
             toRet.Name = from.Name;
@@ -675,8 +675,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_Sonar_FENROTECSonarState_TO_BrideVik_Sonar_Proxy_FENROTECSonarState(object transformFrom) {
-            BrideVik.Sonar.Proxy.FENROTECSonarState toRet = new BrideVik.Sonar.Proxy.FENROTECSonarState();
-            BrideVik.Sonar.FENROTECSonarState from = (BrideVik.Sonar.FENROTECSonarState)transformFrom;
+            BrideVik.Sonar.Proxy.VEXSonarState toRet = new BrideVik.Sonar.Proxy.VEXSonarState();
+            BrideVik.Sonar.VEXSonarState from = (BrideVik.Sonar.VEXSonarState)transformFrom;
             toRet.InterruptPort = from.InterruptPort;
             toRet.PortIdentifier = from.PortIdentifier;
             toRet.Name = from.Name;
@@ -692,8 +692,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// recomputed from the others here.
         /// </summary>
         public static object BrideVik_Encoder_Proxy_FENROTECEncoderState_TO_BrideVik_Encoder_FENROTECEncoderState(object transformFrom) {
-            BrideVik.Encoder.FENROTECEncoderState toRet = new BrideVik.Encoder.FENROTECEncoderState();
-            BrideVik.Encoder.Proxy.FENROTECEncoderState from = (BrideVik.Encoder.Proxy.FENROTECEncoderState)transformFrom;
+            BrideVik.Encoder.VEXEncoderState toRet = new BrideVik.Encoder.VEXEncoderState();
+            BrideVik.Encoder.Proxy.VEXEncoderState from = (BrideVik.Encoder.Proxy.VEXEncoderState)transformFrom;
             toRet.InterruptPort = from.InterruptPort;
             toRet.Name = from.Name;
             toRet.CurrentAngle = from.CurrentAngle;
@@ -706,8 +706,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_Encoder_FENROTECEncoderState_TO_BrideVik_Encoder_Proxy_FENROTECEncoderState(object transformFrom) {
-            BrideVik.Encoder.Proxy.FENROTECEncoderState toRet = new BrideVik.Encoder.Proxy.FENROTECEncoderState();
-            BrideVik.Encoder.FENROTECEncoderState from = (BrideVik.Encoder.FENROTECEncoderState)transformFrom;
+            BrideVik.Encoder.Proxy.VEXEncoderState toRet = new BrideVik.Encoder.Proxy.VEXEncoderState();
+            BrideVik.Encoder.VEXEncoderState from = (BrideVik.Encoder.VEXEncoderState)transformFrom;
             toRet.InterruptPort = from.InterruptPort;
             toRet.Name = from.Name;
             toRet.CurrentAngle = from.CurrentAngle;
@@ -732,14 +732,14 @@ namespace Dss.Transforms.TransformBrideVik {
             if( from.LeftWheel != null ){
                 // Each wheel is rebuilt through its own transform, so the service state never
                 // shares a wheel object with the proxy copy.
-                toRet.LeftWheel = (BrideVik.Drive.FENROTECWheelConfiguration)BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration(from.LeftWheel);
+                toRet.LeftWheel = (BrideVik.Drive.VEXWheelConfiguration)BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration(from.LeftWheel);
             }else {
                 // A missing wheel stays null, so a drive whose left wheel has not been configured
                 // can cross this boundary without a placeholder being invented.
                 toRet.LeftWheel = null;
             }            toRet.LeftWheelPower = from.LeftWheelPower;
             if( from.RightWheel != null ){
-                toRet.RightWheel = (BrideVik.Drive.FENROTECWheelConfiguration)BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration(from.RightWheel);
+                toRet.RightWheel = (BrideVik.Drive.VEXWheelConfiguration)BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration(from.RightWheel);
             }else {
                 // Same rule for the right wheel: null in gives null out.
                 toRet.RightWheel = null;
@@ -757,16 +757,16 @@ namespace Dss.Transforms.TransformBrideVik {
             toRet.DistanceBetweenWheels = from.DistanceBetweenWheels;
             // The wheel is read once into a local, and that one value is both tested and
             // converted.
-            BrideVik.Drive.FENROTECWheelConfiguration tempLeftWheel = from.LeftWheel;
+            BrideVik.Drive.VEXWheelConfiguration tempLeftWheel = from.LeftWheel;
             if( tempLeftWheel != null){
-                toRet.LeftWheel = (BrideVik.Drive.Proxy.FENROTECWheelConfiguration)BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration(tempLeftWheel);
+                toRet.LeftWheel = (BrideVik.Drive.Proxy.VEXWheelConfiguration)BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration(tempLeftWheel);
             }
             toRet.LeftWheelPower = from.LeftWheelPower;
-            BrideVik.Drive.FENROTECWheelConfiguration tempRightWheel = from.RightWheel;
+            BrideVik.Drive.VEXWheelConfiguration tempRightWheel = from.RightWheel;
             if( tempRightWheel != null){
                 // Like the left wheel, a null right wheel leaves the proxy field at its
                 // constructed value.
-                toRet.RightWheel = (BrideVik.Drive.Proxy.FENROTECWheelConfiguration)BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration(tempRightWheel);
+                toRet.RightWheel = (BrideVik.Drive.Proxy.VEXWheelConfiguration)BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration(tempRightWheel);
             }
             toRet.RightWheelPower = from.RightWheelPower;
             toRet.TimeStamp = from.TimeStamp;
@@ -779,8 +779,8 @@ namespace Dss.Transforms.TransformBrideVik {
         /// drive state.
         /// </summary>
         public static object BrideVik_Drive_Proxy_FENROTECWheelConfiguration_TO_BrideVik_Drive_FENROTECWheelConfiguration(object transformFrom) {
-            BrideVik.Drive.FENROTECWheelConfiguration toRet = new BrideVik.Drive.FENROTECWheelConfiguration();
-            BrideVik.Drive.Proxy.FENROTECWheelConfiguration from = (BrideVik.Drive.Proxy.FENROTECWheelConfiguration)transformFrom;
+            BrideVik.Drive.VEXWheelConfiguration toRet = new BrideVik.Drive.VEXWheelConfiguration();
+            BrideVik.Drive.Proxy.VEXWheelConfiguration from = (BrideVik.Drive.Proxy.VEXWheelConfiguration)transformFrom;
             toRet.MotorPort = from.MotorPort;
             toRet.ReversePolarity = from.ReversePolarity;
             toRet.WheelRadius = from.WheelRadius;
@@ -790,8 +790,8 @@ namespace Dss.Transforms.TransformBrideVik {
 
 
         public static object BrideVik_Drive_FENROTECWheelConfiguration_TO_BrideVik_Drive_Proxy_FENROTECWheelConfiguration(object transformFrom) {
-            BrideVik.Drive.Proxy.FENROTECWheelConfiguration toRet = new BrideVik.Drive.Proxy.FENROTECWheelConfiguration();
-            BrideVik.Drive.FENROTECWheelConfiguration from = (BrideVik.Drive.FENROTECWheelConfiguration)transformFrom;
+            BrideVik.Drive.Proxy.VEXWheelConfiguration toRet = new BrideVik.Drive.Proxy.VEXWheelConfiguration();
+            BrideVik.Drive.VEXWheelConfiguration from = (BrideVik.Drive.VEXWheelConfiguration)transformFrom;
             toRet.MotorPort = from.MotorPort;
             toRet.ReversePolarity = from.ReversePolarity;
             toRet.WheelRadius = from.WheelRadius;

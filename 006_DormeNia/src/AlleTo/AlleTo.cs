@@ -49,9 +49,9 @@ namespace DormeNia.AlleTo
         /// <summary>
         /// VEX partner.
         /// </summary>
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        private IxreLix.Proxy.VEXOperations _vexPort = new IxreLix.Proxy.VEXOperations();
-        private IxreLix.Proxy.VEXOperations _vexNotificationPort = new IxreLix.Proxy.VEXOperations();
+        [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        private IxreLix.Proxy.FENROTECOperations _vexPort = new IxreLix.Proxy.FENROTECOperations();
+        private IxreLix.Proxy.FENROTECOperations _vexNotificationPort = new IxreLix.Proxy.FENROTECOperations();
 
         /// <summary>
         /// Http utilities for handling HTTP operations.
@@ -427,7 +427,7 @@ namespace DormeNia.AlleTo
         {
             ReadFormData form = new ReadFormData(httpPost);
             _httpUtilities.Post(form);
-            yield return form.ResultPort;
+            yield return (Choice)form.ResultPort;
 
             Exception readException = (Exception)form.ResultPort;
             if (readException != null)
@@ -446,9 +446,9 @@ namespace DormeNia.AlleTo
                     enableDrive.Body = new Microsoft.Robotics.Services.Drive.Proxy.EnableDriveRequest();
                     enableDrive.Body.Enable = true;
                     _drivePort.Post(enableDrive);
-                    yield return Arbiter.Choice(enableDrive.ResponsePort,
+                    Activate(Arbiter.Choice(enableDrive.ResponsePort,
                         delegate(DefaultUpdateResponseType response) { HttpPostSuccess(httpPost); },
-                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); });
+                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); }));
                 }
                 else if (@params["DisableDrive"] != null)
                 {
@@ -456,18 +456,18 @@ namespace DormeNia.AlleTo
                     disableDrive.Body = new Microsoft.Robotics.Services.Drive.Proxy.EnableDriveRequest();
                     disableDrive.Body.Enable = false;
                     _drivePort.Post(disableDrive);
-                    yield return Arbiter.Choice(disableDrive.ResponsePort,
+                    Activate(Arbiter.Choice(disableDrive.ResponsePort,
                         delegate(DefaultUpdateResponseType response) { HttpPostSuccess(httpPost); },
-                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); });
+                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); }));
                 }
                 else if (@params["AllStop"] != null)
                 {
                     Microsoft.Robotics.Services.Drive.Proxy.AllStop allStop = new Microsoft.Robotics.Services.Drive.Proxy.AllStop();
                     allStop.Body = new Microsoft.Robotics.Services.Drive.Proxy.AllStopRequest();
                     _drivePort.Post(allStop);
-                    yield return Arbiter.Choice(allStop.ResponsePort,
+                    Activate(Arbiter.Choice(allStop.ResponsePort,
                         delegate(DefaultUpdateResponseType response) { HttpPostSuccess(httpPost); },
-                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); });
+                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); }));
                 }
                 else if (@params["CustomPower"] != null)
                 {
@@ -481,9 +481,9 @@ namespace DormeNia.AlleTo
                     setPower.Body.LeftWheelPower = leftWheelPower;
                     setPower.Body.RightWheelPower = rightWheelPower;
                     _drivePort.Post(setPower);
-                    yield return Arbiter.Choice(setPower.ResponsePort,
+                    Activate(Arbiter.Choice(setPower.ResponsePort,
                         delegate(DefaultUpdateResponseType response) { HttpPostSuccess(httpPost); },
-                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); });
+                        delegate(Fault fault) { HttpPostFailure(httpPost, fault.ToString()); }));
                 }
             }
         }
@@ -800,16 +800,16 @@ namespace DormeNia.AlleTo
             _state.TimeStamp = DateTime.Now;
             _state.IsEnabled = true;
 
-            _state.leftFront  = SetupWheel("Left Front", IxreLix.Proxy.MotorPort.port1, reverse:false);
-            _state.leftMiddle = SetupWheel("Left Middle", IxreLix.Proxy.MotorPort.port2, reverse:false);
-            _state.leftRear   = SetupWheel("Left Rear", IxreLix.Proxy.MotorPort.port3, reverse:false);
+            _state.leftFront  = SetupWheel("Left Front", IxreLix.Proxy.MotorPort.MotorPort_1, reverse:false);
+            _state.leftMiddle = SetupWheel("Left Middle", IxreLix.Proxy.MotorPort.MotorPort_2, reverse:false);
+            _state.leftRear   = SetupWheel("Left Rear", IxreLix.Proxy.MotorPort.MotorPort_3, reverse:false);
             // The right-side motors face the opposite way, so their power and encoder counts are
             // negated.
-            _state.rightFront = SetupWheel("Right Front", IxreLix.Proxy.MotorPort.port4, reverse:true);
-            _state.rightMiddle = SetupWheel("Right Middle", IxreLix.Proxy.MotorPort.port5, reverse:true);
-            _state.rightRear  = SetupWheel("Right Rear", IxreLix.Proxy.MotorPort.port6, reverse:true);
-            _state.leftEncoder = IxreLix.Proxy.InterruptPort.port1;
-            _state.rightEncoder = IxreLix.Proxy.InterruptPort.port2;
+            _state.rightFront = SetupWheel("Right Front", IxreLix.Proxy.MotorPort.MotorPort_4, reverse:true);
+            _state.rightMiddle = SetupWheel("Right Middle", IxreLix.Proxy.MotorPort.MotorPort_5, reverse:true);
+            _state.rightRear  = SetupWheel("Right Rear", IxreLix.Proxy.MotorPort.MotorPort_6, reverse:true);
+            _state.leftEncoder = IxreLix.Proxy.InterruptPort.InterruptPort_1;
+            _state.rightEncoder = IxreLix.Proxy.InterruptPort.InterruptPort_2;
 
             _state.runtimeStatistics = new RuntimeStatistics();
 
@@ -843,11 +843,11 @@ namespace DormeNia.AlleTo
             iconfig.Interrupt = _state.leftEncoder;
             // The encoder ports are configured before the subscription, so update notifications
             // carry encoder values.
-            iconfig.Type = IxreLix.Proxy.SensorDefinition.SensorType.RotationRate;
+            iconfig.Type = IxreLix.Proxy.SensorDefinition.SensorType.Encoder;
             _vexPort.Post(new IxreLix.Proxy.SelectiveInterruptConfigure(iconfig));
             iconfig = new IxreLix.Proxy.InterruptPortConfigData();
             iconfig.Interrupt = _state.rightEncoder;
-            iconfig.Type = IxreLix.Proxy.SensorDefinition.SensorType.RotationRate;
+            iconfig.Type = IxreLix.Proxy.SensorDefinition.SensorType.Encoder;
             _vexPort.Post(new IxreLix.Proxy.SelectiveInterruptConfigure(iconfig));
 
             // Subscribe for the notification
@@ -859,13 +859,14 @@ namespace DormeNia.AlleTo
 
         /// <summary>
         /// Failures always post a fault to the requester. With no fault given, the failure is
-        /// treated as cancellation by a newer command. Successes only send generic completion
-        /// notifications.
+        /// treated as cancellation by a newer command. Successes answer the requester and send
+        /// generic completion notifications.
         /// </summary>
         private void HandleDriveResponse(DriveDistance driveDistance, bool success, W3C.Soap.Fault fault)
         {
             if (success)
             {
+                driveDistance.ResponsePort.Post(DefaultUpdateResponseType.Instance);
                 if (driveDistance.Body.isGenericOperation)
                 {
                     HandleDriveResponseForGenericOperationsNotifications(driveDistance, success, fault);
@@ -885,7 +886,7 @@ namespace DormeNia.AlleTo
                 }
 
                 driveDistance.ResponsePort.Post(fault);
-                LogVerbose(Microsoft.Dss.Core.LogGroups.Console, logMsg);
+                LogVerbose(Microsoft.Dss.ServiceModel.DsspServiceBase.LogGroups.Console, logMsg);
             }
         }
 
@@ -920,7 +921,7 @@ namespace DormeNia.AlleTo
                 else
                 {
                     driveDistance.Body.DriveDistanceStage = DriveStage.Canceled;
-                    SendNotification<Microsoft.Robotics.Services.Drive.Proxy.DriveDistance>(_genericSubMgrPort, driveDistance.Body);
+                    SendNotification<Microsoft.Robotics.Services.Drive.Proxy.DriveDistance>(_genericSubMgrPort, new Microsoft.Robotics.Services.Drive.Proxy.DriveDistanceRequest { DriveDistanceStage = driveDistance.Body.DriveDistanceStage });
                 }
                 _internalPendingDriveOperation = DriveRequestOperation.NotSpecified;
             }

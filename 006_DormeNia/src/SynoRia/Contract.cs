@@ -16,7 +16,7 @@ namespace DormeNia.SynoRia
         /// </summary>
         [DataMember]
         [Description("Identifies the unique DSS Contract Identifier for the Battery.")]
-        public const string Identifier = "http://schemas.devicemaker.example/2011/11/dormenia.battery.html";
+        public const string Identifier = "http://schemas.ixrelix.com/2011/11/dormenia.battery.html";
 
         /// <summary>
         /// Returns the DSS device model

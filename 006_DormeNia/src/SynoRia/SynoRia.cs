@@ -46,9 +46,9 @@ namespace DormeNia.SynoRia
         [EmbeddedResource("Robotics.DormeNia.SynoRia.xslt")]
         string _transform;
 
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        VEXOperations _vexPort = new VEXOperations();
-        VEXOperations _vexNotificationPort = new VEXOperations();
+        [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        FENROTECOperations _vexPort = new FENROTECOperations();
+        FENROTECOperations _vexNotificationPort = new FENROTECOperations();
 
         [Partner("http://schemas.microsoft.com/xw/2004/10/dssp.html:SubscriptionManager", Contract = "http://schemas.microsoft.com/xw/2005/01/subscriptionmanager.html", CreationPolicy = PartnerCreationPolicy.CreateAlways)]
         SubscriptionManagerPort _subMgrPort = new SubscriptionManagerPort();
@@ -102,7 +102,7 @@ namespace DormeNia.SynoRia
             if (_state == null)
             {
                 _state = new SynoRiaState();
-                _state.SensorPort = IxreLix.Proxy.SensorPort.None;
+                _state.SensorPort = IxreLix.Proxy.SensorPort.SensorPort_None;
                 saveState = true;
             }
             // Check ZenerDrop first, because the later checks only depend on each other.
@@ -149,7 +149,7 @@ namespace DormeNia.SynoRia
 
             // A port of None means no configuration chose a sensor, so the service cannot
             // subscribe to anything.
-            if (_state.SensorPort == SensorPort.None)
+            if (_state.SensorPort == SensorPort.SensorPort_None)
             {
                 LogError(_state.Name + ": No sensor port selected");
                 serviceSuccess = false;
@@ -157,7 +157,7 @@ namespace DormeNia.SynoRia
             else
             {
                 // Config the port if it hasn't been already
-                SelectivePortConfigure prtCfg = new SelectivePortConfigure();
+                SelectivePortConfigure prtCfg = new SelectivePortConfigure(new PortConfigData());
                 prtCfg.Body.Port = _state.SensorPort;
                 // The port must be set up as an analog input before subscribing, or the analog
                 // values read later would not come from this sensor.

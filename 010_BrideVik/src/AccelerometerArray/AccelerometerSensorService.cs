@@ -31,7 +31,7 @@ namespace BrideVik.AccelerometerArray
         /// Initial State
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.AccelerometerArray.config.xml")]
-        private VEXSensorStateArray _State = new VEXSensorStateArray();
+        private FENROTECSensorStateArray _State = new FENROTECSensorStateArray();
 
         #region Members
 
@@ -60,12 +60,12 @@ namespace BrideVik.AccelerometerArray
         /// VEX Port for communicating with VEX Service
         /// </summary>
         [Partner("VEX", Contract = xIxreLix.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UsePartnerListEntry, Optional = false)]
-        private xIxreLix.VEXOperations _vexPort = new xIxreLix.VEXOperations();
+        private xIxreLix.FENROTECOperations _vexPort = new xIxreLix.FENROTECOperations();
 
         /// <summary>
         /// Notification port for passing VEX Sensor Information
         /// </summary>
-        private xIxreLix.VEXOperations _notificationPort = new xIxreLix.VEXOperations();
+        private xIxreLix.FENROTECOperations _notificationPort = new xIxreLix.FENROTECOperations();
 
         /// <summary>
         /// Subscription Manager Port
@@ -122,8 +122,8 @@ namespace BrideVik.AccelerometerArray
             if (_State == null)
             {
                 // Fresh State, no config and no partnership
-                _State = new VEXSensorStateArray();
-                _State.Sensors = new List<VEXSensorState>();
+                _State = new FENROTECSensorStateArray();
+                _State.Sensors = new List<FENROTECSensorState>();
                 SpawnIterator(initializePort, InitializeConnection);
             }
             else
@@ -157,17 +157,17 @@ namespace BrideVik.AccelerometerArray
         private IEnumerator<ITask> InitializeKnownConnection(Port<bool> donePort)
         {
             bool serviceSuccess = true;
-            foreach (VEXSensorState sensorCofig in _State.Sensors)
+            foreach (FENROTECSensorState sensorCofig in _State.Sensors)
             {
                 xIxreLix.SelectivePortConfigure requestBody = new xIxreLix.SelectivePortConfigure();
                 // The stored HardwareIdentifier is used directly as the VEX port number.
-                requestBody.Body.Port = sensorCofig.HardwareIdentifier;
-                requestBody.Body.Type = xIxreLix.SensorDefinition.SensorType.Accelerometer_11;
+                requestBody.Body.Port = (xVEX.SensorPort)sensorCofig.HardwareIdentifier;
+                requestBody.Body.Type = xIxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(requestBody);
 
-                yield return Arbiter.Choice<xIxreLix.DefaultReplaceResponseType, W3C.Soap.Fault>(
+                yield return Arbiter.Choice<DefaultReplaceResponseType, W3C.Soap.Fault>(
                     requestBody.ResponsePort,
-                    delegate (xIxreLix.DefaultReplaceResponseType response)
+                    delegate (DefaultReplaceResponseType response)
                     {
                         LogInfo(LogGroups.Console, "Updated configuration");
                     },
@@ -214,10 +214,10 @@ namespace BrideVik.AccelerometerArray
             bool serviceSuccess = false;
 
             // Get proper Configuration, either from VEX, or from current state
-            Port<VEXSensorStateArray> newConfigPort = new Port<VEXSensorStateArray>();
+            Port<FENROTECSensorStateArray> newConfigPort = new Port<FENROTECSensorStateArray>();
             SpawnIterator(newConfigPort, GetVEXConfiguration);
             // The fetched configuration replaces _State outright, including when it is empty.
-            yield return Arbiter.Receive(false, newConfigPort, delegate(VEXSensorStateArray newState) { _State = newState; });
+            yield return Arbiter.Receive(false, newConfigPort, delegate(FENROTECSensorStateArray newState) { _State = newState; });
 
             // Checks that every identifier is in 1..16. An empty sensor list still passes, and
             // then the subscription covers no sensors.
@@ -243,9 +243,9 @@ namespace BrideVik.AccelerometerArray
         /// </summary>
         /// <param name="resultPort">The result port.</param>
         /// <returns></returns>
-        private IEnumerator<ITask> GetVEXConfiguration(Port<VEXSensorStateArray> resultPort)
+        private IEnumerator<ITask> GetVEXConfiguration(Port<FENROTECSensorStateArray> resultPort)
         {
-            VEXSensorStateArray values = new VEXSensorStateArray();
+            FENROTECSensorStateArray values = new FENROTECSensorStateArray();
 
             // Currently VEX is required
             xIxreLix.VEXState vexState = null;
@@ -288,8 +288,8 @@ namespace BrideVik.AccelerometerArray
             }
 
 
-            values = new VEXSensorStateArray();
-            values.Sensors = new List<VEXSensorState>();
+            values = new FENROTECSensorStateArray();
+            values.Sensors = new List<FENROTECSensorState>();
 
             if (false == readyToInitialize)
             {
@@ -303,9 +303,9 @@ namespace BrideVik.AccelerometerArray
                 int hId = 1;
                 foreach (xIxreLix.PortSensorData config in vexState.PortSensors.Sensors)
                 {
-                    if (xVEX.SensorDefinition.SensorType.Accelerometer_11 == config.Type)
+                    if (xVEX.SensorDefinition.SensorType.Accelerometer == config.Type)
                     {
-                        VEXSensorState newSensorConfiguration = new VEXSensorState();
+                        FENROTECSensorState newSensorConfiguration = new FENROTECSensorState();
                         newSensorConfiguration.HardwareIdentifier = hId;
                         // Placeholder until the first notification overwrites it from a real
                         // reading.
@@ -316,7 +316,7 @@ namespace BrideVik.AccelerometerArray
                         {
                             // Keep the gain saved in the stored configuration for the same
                             // identifier, so a restart does not reset a gain chosen earlier.
-                            VEXSensorState existingConfig = _State.Sensors.Find(cfg => cfg.HardwareIdentifier == hId);
+                            FENROTECSensorState existingConfig = _State.Sensors.Find(cfg => cfg.HardwareIdentifier == hId);
                             if (null != existingConfig)
                             {
                                 newSensorConfiguration.Gain = existingConfig.Gain;
@@ -369,11 +369,11 @@ namespace BrideVik.AccelerometerArray
                 // Subscribe to VEX
                 xIxreLix.CustomSubscribeRequestType subscribe = new xIxreLix.CustomSubscribeRequestType();
                 subscribe.Sensors = new List<xIxreLix.SensorDefinition>();
-                foreach (VEXSensorState cfg in _State.Sensors)
+                foreach (FENROTECSensorState cfg in _State.Sensors)
                 {
                     xIxreLix.SensorDefinition sensor = new xIxreLix.SensorDefinition();
-                    sensor.Type = xIxreLix.SensorDefinition.SensorType.Accelerometer_11;
-                    sensor.Port = cfg.HardwareIdentifier;
+                    sensor.Type = xIxreLix.SensorDefinition.SensorType.Accelerometer;
+                    sensor.Port = (xVEX.SensorPort)cfg.HardwareIdentifier;
                     subscribe.Sensors.Add(sensor);
                 }
 
@@ -395,7 +395,7 @@ namespace BrideVik.AccelerometerArray
                     Activate(Arbiter.Receive(
                         true, 
                         _notificationPort,
-                        new Handler<xVEX.Configure>(SensorNotificationHandler)));
+                        new Handler<xVEX.Update>(SensorNotificationHandler)));
                 }
             }
             successPort.Post(_subscribed);
@@ -405,11 +405,11 @@ namespace BrideVik.AccelerometerArray
         /// Sensors the notification handler.
         /// </summary>
         /// <param name="notify">The notify.</param>
-        private void SensorNotificationHandler(xVEX.Configure notify)
+        private void SensorNotificationHandler(xVEX.Update notify)
         {
 
             int rawReading;
-            foreach (VEXSensorState config in _State.Sensors)
+            foreach (FENROTECSensorState config in _State.Sensors)
             {
                 // HardwareIdentifier is 1-based and equals the sensor's position in the VEX port
                 // list, so subtracting 1 gives the array index.
@@ -417,7 +417,7 @@ namespace BrideVik.AccelerometerArray
 
                 // Ports whose notified type is not Accelerometer_11 are skipped. The timestamp and
                 // reading of that entry stay as they were.
-                if (xVEX.SensorDefinition.SensorType.Accelerometer_11 != notify.Body.PortSensors.Sensors[config.HardwareIdentifier - 1].Type)
+                if (xVEX.SensorDefinition.SensorType.Accelerometer != notify.Body.PortSensors.Sensors[config.HardwareIdentifier - 1].Type)
                     continue;
 
                 // Compare against the previous reading before it is overwritten below, so that a
@@ -516,8 +516,8 @@ namespace BrideVik.AccelerometerArray
             if (ValidState(replace.Body))
             {
                 // Update the service state to the newly received state
-                List<VEXSensorState> newSensors = new List<VEXSensorState>();
-                VEXSensorState existingSensor;
+                List<FENROTECSensorState> newSensors = new List<FENROTECSensorState>();
+                FENROTECSensorState existingSensor;
                 foreach (AnalogSensorState newState in replace.Body.Sensors)
                 {
                     // The existing object is reused so its gain survives. Identifiers not seen
@@ -525,7 +525,7 @@ namespace BrideVik.AccelerometerArray
                     existingSensor = FindSensor(newState.HardwareIdentifier);
                     if (null == existingSensor)
                     {
-                        existingSensor = new VEXSensorState();
+                        existingSensor = new FENROTECSensorState();
                         existingSensor.Gain = ZalsaTorGain.G_15;
                     }
                     
@@ -779,11 +779,11 @@ namespace BrideVik.AccelerometerArray
         /// </summary>
         /// <param name="state">The state.</param>
         /// <returns></returns>
-        private static bool ValidState(VEXSensorStateArray state)
+        private static bool ValidState(FENROTECSensorStateArray state)
         {
             if ((null != state) && (null != state.Sensors))
             {
-                foreach (VEXSensorState config in state.Sensors)
+                foreach (FENROTECSensorState config in state.Sensors)
                 {
                     // Identifiers must be 1..16. A single entry outside that range rejects the
                     // whole state.
@@ -820,7 +820,7 @@ namespace BrideVik.AccelerometerArray
         /// </summary>
         /// <param name="hardwareIdentifier">The hardware identifier.</param>
         /// <returns></returns>
-        private VEXSensorState FindSensor(int hardwareIdentifier)
+        private FENROTECSensorState FindSensor(int hardwareIdentifier)
         {
             // A null sensor list counts as "not found" rather than an error.
             if (null == _State.Sensors)
@@ -839,7 +839,7 @@ namespace BrideVik.AccelerometerArray
         {
             AnalogSensorArrayState result = new AnalogSensorArrayState();
             result.Sensors = new List<AnalogSensorState>();
-            foreach (VEXSensorState s in _State.Sensors)
+            foreach (FENROTECSensorState s in _State.Sensors)
             {
                 // VEXSensorState objects are added as AnalogSensorState, so the result holds the
                 // live state objects themselves, not snapshots.

@@ -15,6 +15,18 @@ using BrideVik.AccelerometerArray;
 namespace BrideVik.AccelerometerArray
 {   
     /// <summary>
+    /// Accelerometer gain (range in g)
+    /// </summary>
+    [DataContract()]
+    public enum ZalsaTorGain
+    {
+        G_15,
+        G_2,
+        G_4,
+        G_6
+    }
+
+    /// <summary>
     /// Class that defines types/details for the service state
     /// </summary>
     [DataContract()]

@@ -56,13 +56,13 @@ namespace BrideVik.AnalogInputArray
             Contract=IxreLix.Proxy.Contract.Identifier,
             CreationPolicy=PartnerCreationPolicy.UseExistingOrCreate,
             Optional = false)]
-        private VEXOperations _vexPort = new VEXOperations();
+        private FENROTECOperations _vexPort = new FENROTECOperations();
 
         /// <summary>
         /// The controller posts its Configure notifications to this port, not to _vexPort.
         /// SubscribeToVEX listens on it.
         /// </summary>
-        private VEXOperations _notificationPort = new VEXOperations();
+        private FENROTECOperations _notificationPort = new FENROTECOperations();
 
         [Partner("SubMgr", Contract = xSubMgr.Contract.Identifier,
              CreationPolicy = PartnerCreationPolicy.CreateAlways,
@@ -140,13 +140,8 @@ namespace BrideVik.AnalogInputArray
             {
                 // Use selective configure to only configure the particular sensor
                 SelectivePortConfigure portConfigure = new SelectivePortConfigure();
-                portConfigure.Body.HardwareIdentifier = analogSensor.HardwareIdentifier;
-                portConfigure.Body.Port = (VexPort)analogSensor.HardwareIdentifier;
-                portConfigure.Body.Type = SensorDefinition.SensorType.Analog;
-
-                // UpdateInterval is read as milliseconds and turned into reports per second, so 50
-                // ms gives a rate of 20. An UpdateInterval of zero yields an infinite rate.
-                portConfigure.Body.ReportRate = 1000.0 / analogSensor.UpdateInterval;
+                portConfigure.Body.Port = (SensorPort)analogSensor.HardwareIdentifier;
+                portConfigure.Body.Type = SensorDefinition.SensorType.AnalogInput;
 
                 Handler<W3C.Soap.Fault> failureHandler =
                     delegate(W3C.Soap.Fault fault)
@@ -285,7 +280,7 @@ namespace BrideVik.AnalogInputArray
                 int port = 1; // vex uri are one based we are zero based.
                 foreach (PortSensorData portSensor in vexState.PortSensors.Sensors)
                 {
-                    if (portSensor.Type != SensorDefinition.SensorType.Analog)
+                    if (portSensor.Type != SensorDefinition.SensorType.AnalogInput)
                     {
                         port++;
                         continue;
@@ -332,8 +327,8 @@ namespace BrideVik.AnalogInputArray
                 foreach (Microsoft.Robotics.Services.AnalogSensor.Proxy.AnalogSensorState analogSensor in _State.Sensors)
                 {
                     SensorDefinition sensor = new SensorDefinition();
-                    sensor.Type = SensorDefinition.SensorType.Analog;
-                    sensor.Port = analogSensor.HardwareIdentifier;
+                    sensor.Type = SensorDefinition.SensorType.AnalogInput;
+                    sensor.Port = (SensorPort)analogSensor.HardwareIdentifier;
                     subscription.Sensors.Add(sensor);
                 }
 
@@ -361,7 +356,7 @@ namespace BrideVik.AnalogInputArray
             if (_subscribed)
             {
                 // Listen on the notify port and call the appropriate handler.
-                Activate(Arbiter.Receive<Configure>(true, _notificationPort, SensorNotificationHandler));
+                Activate(Arbiter.Receive<Update>(true, _notificationPort, SensorNotificationHandler));
 
             }
 
@@ -373,9 +368,9 @@ namespace BrideVik.AnalogInputArray
         /// Handles sensor notifications from partner services
         /// </summary>
         void SensorNotificationHandler(
-            Configure notify)
+            Update notify)
         {
-            Configure configure = notify;
+            Update configure = notify;
             int analogValue;
             bool changed;
             foreach (Microsoft.Robotics.Services.AnalogSensor.Proxy.AnalogSensorState state in _State.Sensors)
@@ -386,7 +381,7 @@ namespace BrideVik.AnalogInputArray
                 // lookup throws.
                 analogValue = configure.Body.PortSensors.Sensors[state.HardwareIdentifier - 1].Value;
                 if (configure.Body.PortSensors.Sensors[state.HardwareIdentifier - 1].Type !=
-                    SensorDefinition.SensorType.Analog)
+                    SensorDefinition.SensorType.AnalogInput)
                     continue;
 
                  // A notification goes out only when the raw value differs from the last stored

@@ -39,15 +39,15 @@ namespace BrideVik.ContactSensor
         [AlternateServicePort("/bumper", AllowMultipleInstances = true, AlternateContract = RC.Contract.Identifier)]
         private RC.ContactSensorArrayOperations _genericPort = new RC.ContactSensorArrayOperations();
 
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2008/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        private VEXOperations _vexPort = new VEXOperations();
+        [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        private FENROTECOperations _vexPort = new FENROTECOperations();
         /// <summary>
         /// This port receives the controller's selective-subscription notifications. It is separate
         /// from _vexPort, which carries requests.
         /// </summary>
-        private VEXOperations _notificationPort = new VEXOperations();
+        private FENROTECOperations _notificationPort = new FENROTECOperations();
 
-        [Partner("SubMgr", Contract = SubscriptionManagerPort.Contract, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
+        [Partner("SubMgr", Contract = Microsoft.Dss.Services.SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
         SubscriptionManagerPort _subMgrPort = new SubscriptionManagerPort();
         /// <summary>
         /// This is set once the controller subscription succeeds and is never cleared. It blocks
@@ -111,7 +111,7 @@ namespace BrideVik.ContactSensor
             for (int i = 0; i < _bumperConfigState.BumperConfigList.Count; i++)
             {
                 SelectivePortConfigure sensorConfig = new SelectivePortConfigure();
-                sensorConfig.Body.Port = _bumperConfigState.BumperConfigList[i].HardwareIdentifier;
+                sensorConfig.Body.Port = (SensorPort)_bumperConfigState.BumperConfigList[i].HardwareIdentifier;
                 sensorConfig.Body.Type = _bumperConfigState.BumperConfigList[i].SensorType;
                 _vexPort.Post(sensorConfig);
 
@@ -235,7 +235,7 @@ namespace BrideVik.ContactSensor
                     // This fallback, a single touch bumper on port 1 with a 1..65535 range, only
                     // applies when there is neither a ready controller nor a saved list.
                     sensor.HardwareIdentifier = 1; //assume a touch sensor # 1
-                    sensor.SensorType = SensorDefinition.SensorType.TouchBumper;
+                    sensor.SensorType = SensorDefinition.SensorType.Button;
                     sensor.Name = "Default Bumper 1";
                     sensor.ThresholdLow = 1;
                     sensor.ThresholdHigh = 65535;
@@ -261,14 +261,14 @@ namespace BrideVik.ContactSensor
                     {
                         // A port with NoSensor, or with a type missing from this switch, gets no
                         // Name and is skipped below, but its identifier is still used up.
-                        case SensorDefinition.SensorType.NoSensor:
+                        case SensorDefinition.SensorType.None:
                             break;
-                        case SensorDefinition.SensorType.TouchBumper:
+                        case SensorDefinition.SensorType.Button:
                             sensor.Name = "Touch Bumper " + hardwareIdentifier.ToString();
                             sensor.ThresholdLow = 1;
                             sensor.ThresholdHigh = 65535;
                             break;
-                        case SensorDefinition.SensorType.LimitSensor:
+                        case SensorDefinition.SensorType.Limit:
                             sensor.Name = "Limit Sensor " + hardwareIdentifier.ToString();
                             sensor.ThresholdLow = 1;
                             sensor.ThresholdHigh = 65535;
@@ -280,7 +280,7 @@ namespace BrideVik.ContactSensor
                             sensor.ThresholdLow = 512;
                             sensor.ThresholdHigh = 1023;
                             break;
-                        case SensorDefinition.SensorType.SonarSensor:
+                        case SensorDefinition.SensorType.Sonar:
                             sensor.Name = "Sonar Bumper " + hardwareIdentifier.ToString();
                             // For sonar the range 0..128 marks an object as close enough to count
                             // as a contact.
@@ -368,7 +368,7 @@ namespace BrideVik.ContactSensor
                 {
                     sensor = new SensorDefinition();
                     sensor.Type = vexSensor.SensorType;
-                    sensor.Port = vexSensor.HardwareIdentifier;
+                    sensor.Port = (SensorPort)vexSensor.HardwareIdentifier;
                     sub.Sensors.Add(sensor);
                 }
                 // The subscription requests only the configured ports and types, and the
@@ -394,7 +394,7 @@ namespace BrideVik.ContactSensor
                 {
                     // This is a persistent receiver, so every later controller notification runs
                     // SensorNotificationHandler.
-                    Activate(Arbiter.Receive<VEX.Configure>(true, _notificationPort, SensorNotificationHandler));
+                    Activate(Arbiter.Receive<VEX.Update>(true, _notificationPort, SensorNotificationHandler));
                 }
             }
 
@@ -415,7 +415,7 @@ namespace BrideVik.ContactSensor
             return bumperConfig;
         }
         
-        void SensorNotificationHandler(VEX.Configure notify)
+        void SensorNotificationHandler(VEX.Update notify)
         {
             bool sensorPressed;
             VEXBumperConfig bumperConfig = null;
@@ -433,8 +433,8 @@ namespace BrideVik.ContactSensor
                 {
                     switch (notify.Body.PortSensors.Sensors[contactSensor.HardwareIdentifier - 1].Type)
                     {
-                        case SensorDefinition.SensorType.TouchBumper:
-                        case SensorDefinition.SensorType.LimitSensor:
+                        case SensorDefinition.SensorType.Button:
+                        case SensorDefinition.SensorType.Limit:
                             // Touch and limit inputs read 0 when closed, so a zero value means
                             // pressed, the reverse of the fallback above.
                             sensorPressed = notify.Body.PortSensors.Sensors[contactSensor.HardwareIdentifier - 1].Value == 0;

@@ -40,16 +40,16 @@ namespace BrideVik.DigitalInputArray
         private DigitalInputOperations _mainPort = new DigitalInputOperations();
 
         [AlternateServicePort("/analogarray", AlternateContract = generic.Contract.Identifier, AllowMultipleInstances = true)]
-        private AnalogSensorOperations _genericPort = new AnalogSensorOperations();
+        private generic.AnalogSensorOperations _genericPort = new generic.AnalogSensorOperations();
 
-        private dssphttp.DsspHttpUtilitiesPort _httpUtilities = new dssphttp.DsspHttpUtilitiesPort();
+        private Microsoft.Dss.Core.DsspHttpUtilities.DsspHttpUtilitiesPort _httpUtilities = new Microsoft.Dss.Core.DsspHttpUtilities.DsspHttpUtilitiesPort();
 
         [Partner("VEX",
             Contract = IxreLix.Proxy.Contract.Identifier,
             CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
-        private IxreLix.Proxy.VEXOperations _vexPort = new IxreLix.Proxy.VEXOperations();
+        private IxreLix.Proxy.FENROTECOperations _vexPort = new IxreLix.Proxy.FENROTECOperations();
 
-        private VEXOperations _notificationPort = new VEXOperations();
+        private FENROTECOperations _notificationPort = new FENROTECOperations();
 
         [Partner("SubMgr", Contract = submgr.Contract.Identifier,
         CreationPolicy = PartnerCreationPolicy.CreateAlways)]
@@ -70,7 +70,7 @@ namespace BrideVik.DigitalInputArray
             ActivateDsspOperationHandlers();
 
             DirectoryInsert();
-            _httpUtilities = dssphttp.DsspHttpUtilitiesService.Create(Environment);
+            _httpUtilities = Microsoft.Dss.Core.DsspHttpUtilities.DsspHttpUtilitiesService.Create(Environment);
             
             // Retrieve the initial configuration from store
             // Note: service does NOT depend on this initial configuration
@@ -346,7 +346,7 @@ namespace BrideVik.DigitalInputArray
                 {
                     sensorDef = new SensorDefinition();
                     sensorDef.Type = SensorDefinition.SensorType.DigitalInput;
-                    sensorDef.Port = sensor.HardwareIdentifier;
+                    sensorDef.Port = (SensorPort)sensor.HardwareIdentifier;
                     subReq.Sensors.Add(sensorDef);
                 }
 
@@ -370,7 +370,7 @@ namespace BrideVik.DigitalInputArray
                 if (_subscribed)
                 {
                     Activate(
-                        Arbiter.Receive<Configure>(
+                        Arbiter.Receive<Update>(
                             true,
                             _notificationPort,
                             SensorNotificationHandler
@@ -387,7 +387,7 @@ namespace BrideVik.DigitalInputArray
         /// Handle subscription notifiations from the VEX hardware
         /// </summary>
         /// <param name="notify"></param>
-        void SensorNotificationHandler(Configure notify)
+        void SensorNotificationHandler(Update notify)
         {
             int reading;
             bool changed;

@@ -66,7 +66,7 @@ namespace BrideVik.DigitalOutputArray
         /// _fenrotecPort
         /// </summary>
         [Partner("FENROTEC", 
-                 Contract = "http://schemas.ixrelix.com/2008/09/fenrotec.html",
+                 Contract = IxreLix.Proxy.Contract.Identifier,
                  CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate,
                  Optional = false)]
         private VEXRI.FENROTECOperations _fenrotecPort = new VEXRI.FENROTECOperations();
@@ -216,7 +216,7 @@ namespace BrideVik.DigitalOutputArray
         private IEnumerator<ITask> GetFENROTECConfiguration(Port<analogarray.AnalogSensorArrayState> resultPort)
         {
             analogarray.AnalogSensorArrayState newState = new analogarray.AnalogSensorArrayState();
-            VEXRI.FENROTECState fenrotecState = null;
+            VEXRI.VEXState fenrotecState = null;
             // Both operands test the same field, so only _State and a non-empty Sensors list are
             // checked; a null Sensors list throws here.
             bool oldValid = (_State != null) 
@@ -232,7 +232,7 @@ namespace BrideVik.DigitalOutputArray
                 readAttempts++;
                 yield return Arbiter.Choice(
                     _fenrotecPort.Get(),
-                    delegate(VEXRI.FENROTECState vState)
+                    delegate(VEXRI.VEXState vState)
                     {
                         fenrotecState = vState;
                     },
@@ -284,7 +284,7 @@ namespace BrideVik.DigitalOutputArray
                 {
                     // Tansfer any configuration that was already stored
                     // away.
-                    if (VEXRI.SensorDefinition.SensorType.DIGITAL_OUTPUT
+                    if (VEXRI.SensorDefinition.SensorType.DigitalOutput
                                                 == data.Type)
                     {
                         analogsensor.AnalogSensorState newSensor =
@@ -338,8 +338,8 @@ namespace BrideVik.DigitalOutputArray
                 foreach (analogsensor.AnalogSensorState cfg in _State.Sensors)
                 {
                     VEXRI.SensorDefinition def = new VEXRI.SensorDefinition();
-                    def.Type = VEXRI.SensorDefinition.SensorType.DIGITAL_OUTPUT;
-                    def.Port = cfg.HardwareIdentifier;
+                    def.Type = VEXRI.SensorDefinition.SensorType.DigitalOutput;
+                    def.Port = (VEXRI.SensorPort)cfg.HardwareIdentifier;
                     sub.Sensors.Add(def);
                 }
 
@@ -366,7 +366,7 @@ namespace BrideVik.DigitalOutputArray
                 // Subscribe to sensor notifications from the FENROTEC.
                 // The receiver is persistent so every notification
                 // is handled.
-                Activate(Arbiter.Receive<VEXRI.Configure>(true, _notificationPort,
+                Activate(Arbiter.Receive<VEXRI.Update>(true, _notificationPort,
                     SensorNotificationHandler));
             }
 
@@ -378,14 +378,14 @@ namespace BrideVik.DigitalOutputArray
         /// Called when influenced by the FENROTEC
         /// </summary>
         /// <param name="notify"></param>
-        private void SensorNotificationHandler(VEXRI.Configure notify)
+        private void SensorNotificationHandler(VEXRI.Update notify)
         {
             foreach (analogsensor.AnalogSensorState aState in _State.Sensors)
             {
                 // HardwareIdentifier is 1-based, so identifier 1 reads Sensors[0]; an identifier
                 // past the end of the notified port list throws here and stops this notification.
                 int raw = notify.Body.PortSensors.Sensors[aState.HardwareIdentifier-1].Value;
-                if (VEXRI.SensorDefinition.SensorType.DIGITAL_OUTPUT
+                if (VEXRI.SensorDefinition.SensorType.DigitalOutput
                             == notify.Body.PortSensors.Sensors[aState.HardwareIdentifier - 1].Type)
                 {
                     // Only a changed raw value is pushed to subscribers; the time stamp is updated
@@ -694,10 +694,11 @@ namespace BrideVik.DigitalOutputArray
                 }
 
                 // Send the configuration to the FENROTEC service
-                request.Body.Port = cfg.HardwareIdentifier;
+                request.Body.UpdatePorts = new List<VEXRI.SetOutputPort> { new VEXRI.SetOutputPort() };
+                request.Body.UpdatePorts[0].Port = (VEXRI.SensorPort)cfg.HardwareIdentifier;
                 // The controller gets a boolean, so any normalized value above 0.5 switches the
                 // port on.
-                request.Body.State = (cfg.NormalizedMeasurement > 0.5);
+                request.Body.UpdatePorts[0].State = (cfg.NormalizedMeasurement > 0.5);
                 _fenrotecPort.Post(request);
                 // The state change is expected to arrive later through SensorNotificationHandler,
                 // which updates _State and notifies subscribers.

@@ -16,7 +16,6 @@ using Microsoft.Dss.Core.DsspHttp;
 using Microsoft.Dss.Core.DsspHttpUtilities;
 using Microsoft.Dss.Services.SubscriptionManager;
 
-using IxreLix = IxreLix.Proxy;
 using ixdetixcontract = BrideVik.Drive;
 using drive = Microsoft.Robotics.Services.Drive.Proxy;
 using motor = Microsoft.Robotics.Services.Motor.Proxy;
@@ -27,6 +26,8 @@ using Microsoft.Robotics.PhysicalModel.Proxy;
 
 namespace BrideVik.Drive
 {
+    using IxreLix = IxreLix.Proxy;
+
     /// <summary>
     /// IxdeTix Service
     /// </summary>
@@ -81,9 +82,9 @@ namespace BrideVik.Drive
         private drive.DriveOperations _genericPort = new drive.DriveOperations();
         private DsspHttpUtilitiesPort _httpUtilities = new DsspHttpUtilitiesPort();
 
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2008/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        private vexcontract.VEXOperations _vexPort = new vexcontract.VEXOperations();
-        [Partner("SubMgr", Contract = SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
+        [Partner("VEX", Contract = vexcontract.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        private vexcontract.FENROTECOperations _vexPort = new vexcontract.FENROTECOperations();
+        [Partner("SubMgr", Contract = Microsoft.Dss.Services.SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
         SubscriptionManagerPort _subMgrPort = new SubscriptionManagerPort();
 
         int _requestPending = 0;
@@ -108,13 +109,13 @@ namespace BrideVik.Drive
             // Both wheel motors are set to continuous turning before the handlers are activated,
             // so no drive request can reach the controller ahead of this configuration.
             IxreLix.MotorConfigData md = new IxreLix.MotorConfigData();
-            md.Motor = _State.LeftWheel.MotorState.HardwareIdentifier;
+            md.Motor = (IxreLix.MotorPort)_State.LeftWheel.MotorState.HardwareIdentifier;
             md.Type = "Continuous";
             IxreLix.SelectiveMotorConfigure smc = new IxreLix.SelectiveMotorConfigure(md);
             _vexPort.Post(smc);
 
             IxreLix.MotorConfigData md2 = new IxreLix.MotorConfigData();
-            md2.Motor = _State.RightWheel.MotorState.HardwareIdentifier;
+            md2.Motor = (IxreLix.MotorPort)_State.RightWheel.MotorState.HardwareIdentifier;
             md2.Type = "Continuous";
             IxreLix.SelectiveMotorConfigure smc2 = new IxreLix.SelectiveMotorConfigure(md2);
             _vexPort.Post(smc2);
@@ -257,7 +258,7 @@ namespace BrideVik.Drive
             else
             {
                 IxreLix.SetMotor leftmotor = new IxreLix.SetMotor();
-                leftmotor.Motor = _State.LeftWheel.MotorState.HardwareIdentifier;
+                leftmotor.Motor = (IxreLix.MotorPort)_State.LeftWheel.MotorState.HardwareIdentifier;
                 // Raw motor value: power times PowerScalingFactor, negated for reversed polarity,
                 // then offset by 127. Zero power always maps to 127. With a factor of 127 and
                 // power 0.5, the left motor gets 63 + 127 = 190 and the reversed right motor gets
@@ -270,18 +271,18 @@ namespace BrideVik.Drive
                 // requests.
                 _requestPending++;
                 Activate(Arbiter.Choice(
-                    _vexPort.SetMotorRequest(leftmotor),
+                    _vexPort.SetMotorRequest(new IxreLix.SetMotorList { Motors = new List<IxreLix.SetMotor> { leftmotor } }),
                     delegate(DefaultUpdateResponseType response) { _requestPending--; },
                     delegate(W3C.Soap.Fault fault) { _requestPending--; }));
 
                 IxreLix.SetMotor rightmotor = new IxreLix.SetMotor();
-                rightmotor.Motor = _State.RightWheel.MotorState.HardwareIdentifier;
+                rightmotor.Motor = (IxreLix.MotorPort)_State.RightWheel.MotorState.HardwareIdentifier;
                 rightmotor.Power = (int)(_State.RightWheel.MotorState.CurrentPower * _State.RightWheel.MotorState.PowerScalingFactor);
                 if (_State.RightWheel.MotorState.ReversePolarity == true) rightmotor.Power = -1 * rightmotor.Power;
                 rightmotor.Power += 127;
                 _requestPending++;
                 Activate(Arbiter.Choice(
-                    _vexPort.SetMotorRequest(rightmotor),
+                    _vexPort.SetMotorRequest(new IxreLix.SetMotorList { Motors = new List<IxreLix.SetMotor> { rightmotor } }),
                     delegate(DefaultUpdateResponseType response) { _requestPending--; },
                     delegate(W3C.Soap.Fault fault) { _requestPending--; }));
 

@@ -43,7 +43,7 @@ namespace BrideVik.Encoder
         core.EncoderOperations _genericPort = new core.EncoderOperations();
 
         [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        vexpxy.VEXOperations _vexPort = new vexpxy.VEXOperations();
+        vexpxy.FENROTECOperations _vexPort = new vexpxy.FENROTECOperations();
 
         // Notification Port
        [Partner("SubMgr", Contract = submgr.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
@@ -53,7 +53,7 @@ namespace BrideVik.Encoder
        /// VEX sensor notifications arrive on this private port, separate from the service's own
        /// operation ports.
        /// </summary>
-       private IxreLix.Proxy.VEXOperations _notificationPort = new IxreLix.Proxy.VEXOperations();
+       private IxreLix.Proxy.FENROTECOperations _notificationPort = new IxreLix.Proxy.FENROTECOperations();
 
        //loads the custom style sheet that displays the encoder state's current angle and the offset.
        [EmbeddedResource("BrideVik.Config.Encoder.xslt")]
@@ -84,7 +84,8 @@ namespace BrideVik.Encoder
         {
             // Listen on the main port for requests and call the appropriate handler.
             LogVerbose(LogGroups.Console,"Configuring VEX Encoder... ");
-            _mainInterleave = base.ActivateDsspOperationHandlers();
+            base.ActivateDsspOperationHandlers();
+            _mainInterleave = MainPortInterleave;
 
             // Publish the service to the local Node Directory
             DirectoryInsert();
@@ -130,7 +131,7 @@ namespace BrideVik.Encoder
                 new vexpxy.SelectiveInterruptConfigure();
             // The stored identifier is cast to a byte; it is not range-checked on this path,
             // unlike the Replace path.
-            selectiveConfig.Body.Interrupt = (byte)_State.HardwareIdentifier;
+            selectiveConfig.Body.Interrupt = (vexpxy.InterruptPort)_State.HardwareIdentifier;
             selectiveConfig.Body.Type = vexpxy.SensorDefinition.SensorType.Encoder;
             _vexPort.Post(selectiveConfig);
 
@@ -275,7 +276,7 @@ namespace BrideVik.Encoder
             request.Sensors = new List<vexpxy.SensorDefinition>();
             vexpxy.SensorDefinition sd_encoder = new vexpxy.SensorDefinition();
             sd_encoder.Type = vexpxy.SensorDefinition.SensorType.Encoder;
-            sd_encoder.Port = _State.HardwareIdentifier;
+            sd_encoder.Port = (vexpxy.SensorPort)_State.HardwareIdentifier;
             request.Sensors.Add(sd_encoder);
 
             yield return Arbiter.Choice(
@@ -289,7 +290,7 @@ namespace BrideVik.Encoder
                     // write _State.
                     _mainInterleave.CombineWith(new Interleave(
                         new ExclusiveReceiverGroup(
-                          Arbiter.Receive<vexpxy.Configure>(true,
+                          Arbiter.Receive<vexpxy.Update>(true,
                           _notificationPort, SensorNotificationHandler)),
                         new ConcurrentReceiverGroup())
                     );
@@ -305,7 +306,7 @@ namespace BrideVik.Encoder
 
             if (_subscribed)
             {
-                Activate(Arbiter.Receive<vexpxy.Configure>(true,
+                Activate(Arbiter.Receive<vexpxy.Update>(true,
                     _notificationPort, SensorNotificationHandler));
             }
 
@@ -319,7 +320,7 @@ namespace BrideVik.Encoder
         /// Notification handler for handling all notifications from the VEX
         /// </summary>
         /// <param name="notify"></param>
-        public void SensorNotificationHandler(vexpxy.Configure notify)
+        public void SensorNotificationHandler(vexpxy.Update notify)
         {
             if (notify == null)
                 throw new ArgumentNullException("notify");

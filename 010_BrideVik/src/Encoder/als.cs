@@ -8,7 +8,7 @@ namespace BrideVik.Encoder
 {
     public sealed class Contract
     {
-        public const string Identifier = "http://schemas.robotics.example/2008/09/bridevik.encoder.html";
+        public const string Identifier = "http://schemas.ixrelix.com/2008/09/bridevik.encoder.html";
     }
 }
 namespace BrideVik.DigitalOutputArray
@@ -29,6 +29,6 @@ namespace BrideVik.DigitalOutputArray
     /// </summary>
     public sealed class Contract
     {
-        public const string Identifier = "http://schemas.robotics.example/2008/09/vexdigitaloutputarray.html";
+        public const string Identifier = "http://schemas.ixrelix.com/2008/09/vexdigitaloutputarray.html";
     }
 }

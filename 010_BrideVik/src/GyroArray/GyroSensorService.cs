@@ -47,10 +47,10 @@ namespace BrideVik.GyroArray
 
         // VEX Service partner
         [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
-        VEXOperations _vexPort = new VEXOperations();
+        FENROTECOperations _vexPort = new FENROTECOperations();
 
         // Notification port for the VEX Service
-        VEXOperations _notificationPort = new VEXOperations();
+        FENROTECOperations _notificationPort = new FENROTECOperations();
 
         // Subscription manager partner
         [Partner("SubMgr", Contract = Microsoft.Dss.Services.SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
@@ -252,7 +252,7 @@ namespace BrideVik.GyroArray
                 {
                     gyroSensor = new SensorDefinition();
                     gyroSensor.Type = SensorDefinition.SensorType.Gyro;
-                    gyroSensor.Port = sensor.HardwareIdentifier; 
+                    gyroSensor.Port = (SensorPort)sensor.HardwareIdentifier; 
                     request.Sensors.Add(gyroSensor);
                 }
 
@@ -274,7 +274,7 @@ namespace BrideVik.GyroArray
                 {
                     // The handler stays active for every later notification and is registered only
                     // after the subscription succeeded.
-                    Activate(Arbiter.Receive<Configure>(true, _notificationPort, SensorNotificationHandler));
+                    Activate(Arbiter.Receive<Update>(true, _notificationPort, SensorNotificationHandler));
                 }
                 #endregion
             }
@@ -286,7 +286,7 @@ namespace BrideVik.GyroArray
         /// Handles notifications from the VEX service
         /// </summary>
         /// <param name="notify"></param>
-        void SensorNotificationHandler(Configure notify)
+        void SensorNotificationHandler(Update notify)
         {
             int notifiedValue;
             bool reading;

@@ -20,16 +20,16 @@ using Microsoft.Robotics.Common;
 using Microsoft.Robotics.Common.Utilities;
 using Microsoft.Dss.Core.Transactions;
 
-using bumper = VEX.Proxy;
-using encoder = VEX.Proxy;
-using encredev = VEX.Proxy;
-using motor = VEX.Proxy;
-using opaninputsensor = VEX.Proxy;
-using panmot = VEX.Proxy;
-using sensor = VEX.Proxy;
-using servo = VEX.Proxy;
-using st = VEX.Proxy;
-using system = VEX.Proxy;
+using bumper = IxreLix.Proxy;
+using encoder = IxreLix.Proxy;
+using encredev = IxreLix.Proxy;
+using motor = IxreLix.Proxy;
+using opaninputsensor = IxreLix.Proxy;
+using panmot = IxreLix.Proxy;
+using sensor = IxreLix.Proxy;
+using servo = IxreLix.Proxy;
+using st = IxreLix.Proxy;
+using system = IxreLix.Proxy;
 using Microsoft.Robotics.Services.AnalogSensorArray.Proxy;
 
 namespace BrideVik.LightSensorArray

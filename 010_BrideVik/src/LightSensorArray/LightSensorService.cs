@@ -58,13 +58,13 @@ namespace BrideVik.LightSensorArray
         /// </summary>
         [Partner("VEX", Contract = vexp.Contract.Identifier, 
             CreationPolicy = PartnerCreationPolicy.UsePartnerListEntry, Optional = false)]
-        private vexp.VEXOperations _vexPort = new vexp.VEXOperations();
+        private vexp.FENROTECOperations _vexPort = new vexp.FENROTECOperations();
 
         /// <summary>
         /// Receives the VEX sensor updates requested in SubscribeToVEX; it is not registered as a
         /// partner or service port.
         /// </summary>
-        private vexp.VEXOperations _notificationPort = new vexp.VEXOperations();
+        private vexp.FENROTECOperations _notificationPort = new vexp.FENROTECOperations();
 
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace BrideVik.LightSensorArray
                 foreach (vexp.PortSensorData pState in vexState.PortSensors.Sensors)
                 {
                     // Only ports the VEX service reports as analog become light sensors.
-                    if (vexp.SensorDefinition.SensorType.Analog != pState.Type)
+                    if (vexp.SensorDefinition.SensorType.AnalogInput != pState.Type)
                     {
                         // The index still advances for non-analog entries, so each sensor keeps
                         // its physical port number (1-based position in the VEX array) rather than
@@ -325,8 +325,8 @@ namespace BrideVik.LightSensorArray
                 foreach (analogsensor.AnalogSensorState lightState in _State.Sensors)
                 {
                     vexp.SensorDefinition sensor = new vexp.SensorDefinition();
-                    sensor.Type = vexp.SensorDefinition.SensorType.Analog;
-                    sensor.Port = lightState.HardwareIdentifier;
+                    sensor.Type = vexp.SensorDefinition.SensorType.AnalogInput;
+                    sensor.Port = (vexp.SensorPort)lightState.HardwareIdentifier;
                     subscribeRequest.Sensors.Add(sensor);
                 }
 
@@ -350,7 +350,7 @@ namespace BrideVik.LightSensorArray
                 // The notification handler is registered persistently only once a subscription
                 // succeeds; _subscribed guards against a second SelectiveSubscribe from a later
                 // call.
-                Activate(Arbiter.Receive<vexp.Configure>(true, _notificationPort, SensorNotificationHandler));
+                Activate(Arbiter.Receive<vexp.Update>(true, _notificationPort, SensorNotificationHandler));
             }
             successPort.Post(_subscribed);
 
@@ -361,7 +361,7 @@ namespace BrideVik.LightSensorArray
         /// Light sensor Notification Handler for incoming sensor data
         /// </summary>
         /// <param name="notify">Sensor data</param>
-        void SensorNotificationHandler(vexp.Configure notify)
+        void SensorNotificationHandler(vexp.Update notify)
         {
             int newMeasurement;
 
@@ -373,7 +373,7 @@ namespace BrideVik.LightSensorArray
                 // identifier past the length of the notified array throws here.
                 newMeasurement = notify.Body.PortSensors.Sensors[lightState.HardwareIdentifier - 1].Value;
                 // Verify the designated port has a light sensor
-                if (vexp.SensorDefinition.SensorType.Analog != notify.Body.PortSensors.Sensors[lightState.HardwareIdentifier - 1].Type)
+                if (vexp.SensorDefinition.SensorType.AnalogInput != notify.Body.PortSensors.Sensors[lightState.HardwareIdentifier - 1].Type)
                 {
                     continue;
                 }

@@ -198,7 +198,7 @@ namespace BrideVik.Motor
             bool serviceSuccess = true;
 
             SelectiveMotorConfigure selectiveMotorConfigure = new SelectiveMotorConfigure();
-            selectiveMotorConfigure.Body.Motor = _State.HardwareIdentifier;
+            selectiveMotorConfigure.Body.Motor = (MotorPort)_State.HardwareIdentifier;
             // The motor is configured as "Continuous", the same type FindMotor looks for.
             selectiveMotorConfigure.Body.Type = "Continuous";
                         
@@ -222,9 +222,9 @@ namespace BrideVik.Motor
 
         IEnumerator<ITask> FindMotor(Port<bool> resultPort)
         {
-            Handler<RT.FENROTECState> fenrotecResponse = null;
+            Handler<RT.VEXState> fenrotecResponse = null;
             Handler<W3C.Soap.Fault> fenrotecFault = null;
-            FENROTECState fenrotecState = null;
+            VEXState fenrotecState = null;
             bool found = false;
             // Polls until the controller reports interrupt sensors and a COM port above zero; this
             // never gives up.
@@ -233,7 +233,7 @@ namespace BrideVik.Motor
                 yield return Arbiter.Choice(
                     _fenrotecPort.Get(),
                     fenrotecResponse =
-                        delegate(RT.FENROTECState state)
+                        delegate(RT.VEXState state)
                         {
                             fenrotecState = state;
                         },
@@ -357,14 +357,14 @@ namespace BrideVik.Motor
                 fenrotecPower = 255;
 
             SetMotor setMotorRequest = new SetMotor();
-            setMotorRequest.Motor = _State.HardwareIdentifier;
+            setMotorRequest.Motor = (MotorPort)_State.HardwareIdentifier;
             setMotorRequest.Power = fenrotecPower;
                         
             // Counted before sending; the reply and the fault handlers both decrement it, so the
             // gate reopens either way.
             _requestPending++;
             
-            Activate(Arbiter.Choice(_fenrotecPort.SetMotorRequest(setMotorRequest),
+            Activate(Arbiter.Choice(_fenrotecPort.SetMotorRequest(new SetMotorList { Motors = new List<SetMotor> { setMotorRequest } }),
                 delegate(DefaultUpdateResponseType status)
                 {
                     _requestPending--;

@@ -53,12 +53,12 @@ namespace BrideVik.PotentiometerArray
         /// VEX Service Port
         /// </summary>
         [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
-        private VEXOperations _vexPort = new VEXOperations();
+        private FENROTECOperations _vexPort = new FENROTECOperations();
 
         /// <summary>
         /// Notification Port for VEX service
         /// </summary>
-        private VEXOperations _notificationPort = new VEXOperations();
+        private FENROTECOperations _notificationPort = new FENROTECOperations();
 
         /// <summary>
         /// Subscription manager partner
@@ -153,15 +153,15 @@ namespace BrideVik.PotentiometerArray
             bool serviceSuccess = false;
             // This list of sensor definitions is built but not passed to SubscribeToVEX, which
             // builds its own request from _State.
-            SelectivePortConfigure verify = new SelectivePortConfigure();
+            CustomSubscribeRequestType verify = new CustomSubscribeRequestType();
             verify.Sensors = new List<SensorDefinition>();
             foreach (contract.AnalogSensorState sensor in _State.Sensors)
             {
                 verify.Sensors.Add(
                     new SensorDefinition
                     {
-                        Port = sensor.HardwareIdentifier,
-                        Type = SensorDefinition.SensorType.GenericPotSensor
+                        Port = (SensorPort)sensor.HardwareIdentifier,
+                        Type = SensorDefinition.SensorType.Potentiometer
                     });
             }
             Port<bool> configurationSuccessPort = new Port<bool>();
@@ -278,7 +278,7 @@ namespace BrideVik.PotentiometerArray
                 {
                     foreach (PortSensorData sensor in vexState.PortSensors.Sensors)
                     {
-                        if (SensorDefinition.SensorType.GenericPotSensor != sensor.Type)
+                        if (SensorDefinition.SensorType.Potentiometer != sensor.Type)
                         {
                             port++;
                         }
@@ -319,8 +319,8 @@ namespace BrideVik.PotentiometerArray
                 {
                     SensorDefinition sensor = new SensorDefinition();
                     // VEX Generic Pot Sensor
-                    sensor.Type = SensorDefinition.SensorType.GenericPotSensor;
-                    sensor.Port = compliance.HardwareIdentifier;
+                    sensor.Type = SensorDefinition.SensorType.Potentiometer;
+                    sensor.Port = (SensorPort)compliance.HardwareIdentifier;
                     request.Sensors.Add(sensor);
                 }
                 yield return Arbiter.Choice(
@@ -339,7 +339,7 @@ namespace BrideVik.PotentiometerArray
                 {
                     // The persistent receiver is activated only after a successful subscription,
                     // so notifications are handled for the rest of the service lifetime.
-                    Activate(Arbiter.Receive<Configure>(
+                    Activate(Arbiter.Receive<Update>(
                     true, _notificationPort,
                         SensorNotificationHandler));
                 }
@@ -351,7 +351,7 @@ namespace BrideVik.PotentiometerArray
         /// VEX Generic Sensor Notification Handler
         /// </summary>
         /// <param name="notify">VEX Service State</param>
-        void SensorNotificationHandler(Configure notify)
+        void SensorNotificationHandler(Update notify)
         {
             int sensorValue;
             bool sensorValueChanged;
@@ -364,7 +364,7 @@ namespace BrideVik.PotentiometerArray
                 // The value is read before the type check, but a port that is no longer a
                 // potentiometer is skipped without touching its stored reading or notifying
                 // subscribers.
-                if (SensorDefinition.SensorType.GenericPotSensor != notify.Body.PortSensors.Sensors[sensor.HardwareIdentifier-1].Type)
+                if (SensorDefinition.SensorType.Potentiometer != notify.Body.PortSensors.Sensors[sensor.HardwareIdentifier-1].Type)
                 {
                     continue;
                 }

@@ -48,8 +48,8 @@ namespace BrideVik.Servo
         /// <summary>
         /// VEX DSS contract port
         /// </summary>
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2008/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExisting, Optional = false)]
-        VEXOperations _vexPort = new VEXOperations();
+        [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExisting, Optional = false)]
+        FENROTECOperations _vexPort = new FENROTECOperations();
 
         /// <summary>
         /// DSS Http Utilities classes used for pretty printing of state in a dashboard console
@@ -135,7 +135,7 @@ namespace BrideVik.Servo
 
             // The motor number comes from the stored config, and the controller is told to treat
             // it as a servo.
-            setMotorState.Body.Motor = _State.HardwareIdentifier;
+            setMotorState.Body.Motor = (MotorPort)_State.HardwareIdentifier;
             setMotorState.Body.Type = "Servo";
 
             _vexPort.Post(setMotorState);
@@ -393,7 +393,7 @@ namespace BrideVik.Servo
                 speed = 255;
 
             IxreLix.Proxy.SetMotor setMotor = new IxreLix.Proxy.SetMotor();
-            setMotor.Motor = _State.HardwareIdentifier;
+            setMotor.Motor = (MotorPort)_State.HardwareIdentifier;
             setMotor.Power = speed;
 
             // The counter is raised before the request is sent and lowered on both reply and
@@ -401,7 +401,7 @@ namespace BrideVik.Servo
             _requestPending++;
             Activate(
                 Arbiter.Choice(
-                            _vexPort.SetMotorRequest(setMotor),
+                            _vexPort.SetMotorRequest(new SetMotorList { Motors = new List<SetMotor> { setMotor } }),
                             delegate(DefaultUpdateResponseType status) { _requestPending--; },
                             delegate(Fault fault) { _requestPending--; }
                         )

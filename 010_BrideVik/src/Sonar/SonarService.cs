@@ -40,25 +40,25 @@ namespace BrideVik.Sonar
         /// back to discovery through FindSonar.
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.Sonar.config.xml")]
-        private VEXSonarState _State = null;
+        private FENROTECSonarState _State = null;
 
         /// <summary>
         ///  
         /// </summary>
         [ServicePort("/VEX/Sonar", AllowMultipleInstances=true)]
-        VEXSonarOperations _mainPort = new VEXSonarOperations();
+        FENROTECSonarOperations _mainPort = new FENROTECSonarOperations();
 
         [AlternateServicePort("/sonar", AllowMultipleInstances = true, AlternateContract = sonar.Contract.Identifier)]
         sonar.SonarOperations _genericPort = new sonar.SonarOperations();
 
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2008/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
-        IxreLix.VEXOperations _vexPort = new IxreLix.VEXOperations();
+        [Partner("VEX", Contract = IxreLix.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
+        IxreLix.FENROTECOperations _vexPort = new IxreLix.FENROTECOperations();
 
         /// <summary>
         /// CreateAlways gives this service its own subscription manager, so its subscriber list is
         /// not shared with other instances.
         /// </summary>
-        [Partner("SubMgr", Contract = SubscriptionManagerContract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
+        [Partner("SubMgr", Contract = Microsoft.Dss.Services.SubscriptionManager.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
         SubscriptionManagerPort _subMgrPort = new SubscriptionManagerPort();
 
         private bool _subscribed = false;
@@ -85,7 +85,7 @@ namespace BrideVik.Sonar
             // VEX service.
             if (_State == null)
             {
-                _State = new VEXSonarState();
+                _State = new FENROTECSonarState();
                 SpawnIterator<Port<bool>>(resultPort, FindSonar);
             }
             else
@@ -122,9 +122,9 @@ namespace BrideVik.Sonar
             IxreLix.SelectiveInterruptConfigure configReq = new IxreLix.SelectiveInterruptConfigure();
             // These casts to byte truncate silently, so identifiers outside 0..255 wrap around.
             // ValidState only allows 1..16 for the hardware identifier.
-            configReq.Body.Interrupt = (byte)_State.HardwareIdentifier;
-            configReq.Body.Port = (byte)_State.PortIdentifier;
-            configReq.Body.Type = IxreLix.SensorDefinition.SensorType.UltraSonic;
+            configReq.Body.Interrupt = (IxreLix.InterruptPort)_State.HardwareIdentifier;
+            configReq.Body.Port = (IxreLix.SensorPort)_State.PortIdentifier;
+            configReq.Body.Type = IxreLix.SensorDefinition.SensorType.Sonar;
 
             _vexPort.Post(configReq);
 
@@ -211,14 +211,14 @@ namespace BrideVik.Sonar
                 int c = 1;// c represents the sonar counter, starting at one
                 foreach (IxreLix.InterruptSensorData iSensor in vexState.InterruptSensors.Sensors)
                 {
-                    if (IxreLix.SensorDefinition.SensorType.UltraSonic == iSensor.Type)
+                    if (IxreLix.SensorDefinition.SensorType.Sonar == iSensor.Type)
                     {
-                        VEXSonarState sonar = new VEXSonarState();
+                        FENROTECSonarState sonar = new FENROTECSonarState();
                         sonar.AngularRange = 30;
                         sonar.AngularResolution = 30;
                         sonar.MaxDistance = 2.5;
                         sonar.HardwareIdentifier = c;
-                        sonar.PortIdentifier = iSensor.Port;
+                        sonar.PortIdentifier = (int)iSensor.Port;
                         sonar.DistanceMeasurements = new double[] { 0.0 };
 
                         _State = sonar;
@@ -251,9 +251,9 @@ namespace BrideVik.Sonar
             
 
             IxreLix.InterruptPortConfigData sensorConfig = new IxreLix.InterruptPortConfigData();
-            sensorConfig.Interrupt = (byte)_State.HardwareIdentifier;
-            sensorConfig.Port = (byte)_State.PortIdentifier;
-            sensorConfig.Type = IxreLix.SensorDefinition.SensorType.UltraSonic;
+            sensorConfig.Interrupt = (IxreLix.InterruptPort)_State.HardwareIdentifier;
+            sensorConfig.Port = (IxreLix.SensorPort)_State.PortIdentifier;
+            sensorConfig.Type = IxreLix.SensorDefinition.SensorType.Sonar;
             // This configure request is posted without waiting for or checking its reply. The
             // subscription below goes out right after it, so the two requests are not ordered by a
             // response.
@@ -264,13 +264,13 @@ namespace BrideVik.Sonar
 
             request.Sensors = new List<IxreLix.SensorDefinition>();
             IxreLix.SensorDefinition sensor = new IxreLix.SensorDefinition();
-            sensor.Type = IxreLix.SensorDefinition.SensorType.UltraSonic;
+            sensor.Type = IxreLix.SensorDefinition.SensorType.Sonar;
             // The subscription is keyed by the interrupt number (HardwareIdentifier), not by
             // PortIdentifier.
-            sensor.Port = _State.HardwareIdentifier;
+            sensor.Port = (IxreLix.SensorPort)_State.HardwareIdentifier;
             request.Sensors.Add(sensor);
 
-            IxreLix.VEXOperations _notificationPort = new IxreLix.VEXOperations();
+            IxreLix.FENROTECOperations _notificationPort = new IxreLix.FENROTECOperations();
             Activate(Arbiter.Choice(
                 _vexPort.SelectiveSubscribe(request, _notificationPort),
                 delegate(SubscribeResponseType Rsp)
@@ -282,7 +282,7 @@ namespace BrideVik.Sonar
                     // This is a persistent receiver, so every notification from the VEX service
                     // updates the state and is forwarded to subscribers.
                     Activate(
-                        Arbiter.Receive(
+                        Arbiter.Receive<IxreLix.Update>(
                             true, 
                             _notificationPort, 
                             this.SensorNotificationHandler 
@@ -296,7 +296,7 @@ namespace BrideVik.Sonar
             ));
         }
 
-        void SensorNotificationHandler(IxreLix.Configure notify)
+        void SensorNotificationHandler(IxreLix.Update notify)
         {
             if (notify == null)
                 throw new ArgumentNullException("notify");

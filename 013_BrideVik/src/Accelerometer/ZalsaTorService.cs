@@ -82,13 +82,13 @@ namespace BrideVik.Accelerometer
         Contract = IxreLix.Contract.Identifier,
         CreationPolicy = PartnerCreationPolicy.UseExisting,
         Optional = false)]
-        private IxreLix.VEXOperations _vexPort = new IxreLix.VEXOperations();
+        private IxreLix.FENROTECOperations _vexPort = new IxreLix.FENROTECOperations();
 
         /// <summary>
         /// This port is kept separate from the partner port so that only Update notifications from
         /// the subscription arrive here.
         /// </summary>
-        IxreLix.VEXOperations _notificationPort = new IxreLix.VEXOperations();
+        IxreLix.FENROTECOperations _notificationPort = new IxreLix.FENROTECOperations();
 
         DsspHttpUtilitiesPort _httpUtilities = new DsspHttpUtilitiesPort();
         /// <summary>

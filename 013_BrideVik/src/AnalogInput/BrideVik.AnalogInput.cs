@@ -68,13 +68,13 @@ namespace BrideVik.AnalogInput
             Contract = IxreLix.Contract.Identifier, 
             CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate,
             Optional = false)]
-        private IxreLix.VEXOperations _vexPort = new IxreLix.VEXOperations();
+        private IxreLix.FENROTECOperations _vexPort = new IxreLix.FENROTECOperations();
 
         /// <summary>
         /// Separate port that receives only this service's selective-subscription notifications
         /// from the controller.
         /// </summary>
-        private IxreLix.VEXOperations _vexNotificationPort = new IxreLix.VEXOperations();
+        private IxreLix.FENROTECOperations _vexNotificationPort = new IxreLix.FENROTECOperations();
 
         private DsspHttpUtilitiesPort _httpUtilities = new DsspHttpUtilitiesPort();
 

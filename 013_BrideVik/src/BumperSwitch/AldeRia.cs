@@ -36,11 +36,11 @@ namespace BrideVik.BumperSwitch
         /// create one.
         /// </summary>
         [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExisting)]
-        private VEXOperations _vexPort = new VEXOperations();
+        private FENROTECOperations _vexPort = new FENROTECOperations();
         /// <summary>
         /// This port receives the VEX sensor notifications that were requested in SubscribeToVEX.
         /// </summary>
-        private VEXOperations _notificationPort = new VEXOperations();
+        private FENROTECOperations _notificationPort = new FENROTECOperations();
 
         [AlternateServicePort("/contactsensor", AlternateContract = Microsoft.Robotics.Services.ContactSensor.Proxy.Contract.Identifier, AllowMultipleInstances = true)]
         private ContactSensorArrayOperations _genericPort = new ContactSensorArrayOperations();

@@ -201,7 +201,7 @@ namespace BrideVik.ContactSensor
         IEnumerator<ITask> GetFENROTECBumperConfiguration(Port<FENROTECBumperState> resultPort)
         {
             var newBumperState = new FENROTECBumperState();
-            sensor.FENROTECState fenrotecState = null;
+            sensor.VEXState fenrotecState = null;
 
             bool haveBumperState = _State != null && _State.Sensors != null && _State.Sensors.Count > 0;
             bool result = false;
@@ -211,7 +211,7 @@ namespace BrideVik.ContactSensor
                 retryCount++;
                 yield return Arbiter.Choice(
                     _fenrotecPort.Get(),
-                    delegate(sensor.FENROTECState vState)
+                    delegate(sensor.VEXState vState)
                     {
                         fenrotecState = vState;
                     },

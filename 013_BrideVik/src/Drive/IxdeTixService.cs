@@ -58,7 +58,7 @@ namespace BrideVik.Drive
         /// _VEXPort
         /// </summary>
         [Partner("VEX", Contract = vex.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
-        private vex.VEXOperations _vexPort = new vex.VEXOperations();
+        private vex.FENROTECOperations _vexPort = new vex.FENROTECOperations();
 
         /// <summary>
         /// Subscription manager partner

@@ -42,12 +42,12 @@ namespace BrideVik.Encoder
         RoboticsService.EncoderOperations _genericPort = new RoboticsService.EncoderOperations();
 
         [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
-        IxreLix.Proxy.VEXOperations _vexPort = new IxreLix.Proxy.VEXOperations();
+        IxreLix.Proxy.FENROTECOperations _vexPort = new IxreLix.Proxy.FENROTECOperations();
 
         /// <summary>
         /// Notification port for the VEX contract
         /// </summary>
-        IxreLix.Proxy.VEXOperations _notificationPort = new IxreLix.Proxy.VEXOperations();
+        IxreLix.Proxy.FENROTECOperations _notificationPort = new IxreLix.Proxy.FENROTECOperations();
 
         /// <summary>
         /// Handler port for the DSSP Http utilities

@@ -50,12 +50,12 @@ namespace BrideVik.Gpio
 		/// 	VEX service port
 		/// </summary>
 		[Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
-		private VEXOperations _vexPort = new VEXOperations();
+		private FENROTECOperations _vexPort = new FENROTECOperations();
 
 		/// <summary>
 		/// 	VEX sensor notification port
 		/// </summary>
-		private VEXOperations _notificationPort = new VEXOperations();
+		private FENROTECOperations _notificationPort = new FENROTECOperations();
 
         /// <summary>
         /// Generic GPIO pin array service port

@@ -46,13 +46,13 @@ namespace BrideVik.LimitSwitch
 		private VEXLimitSwitchOperations _mainPort = new VEXLimitSwitchOperations();
 
 		[Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.CreateAlways)]
-		private VEXOperations _vexPort = new VEXOperations();
+		private FENROTECOperations _vexPort = new FENROTECOperations();
 
 		/// <summary>
 		/// Kept apart from _vexPort so that sensor updates from the controller arrive here and not
 		/// on the request port.
 		/// </summary>
-		private VEXOperations _notificationPort = new VEXOperations();
+		private FENROTECOperations _notificationPort = new FENROTECOperations();
 
 		[AlternateServicePort("/contactsensor", AllowMultipleInstances = true, AlternateContract = Microsoft.Robotics.Services.ContactSensor.Proxy.Contract.Identifier)]
 		private ContactSensorArrayOperations _genericPort = new ContactSensorArrayOperations();

@@ -54,12 +54,12 @@ namespace BrideVik.Motor
         private global::Microsoft.Robotics.Services.Motor.Proxy.MotorOperations _genericPort = new global::Microsoft.Robotics.Services.Motor.Proxy.MotorOperations();
 
         [Partner("VEX", Contract = IxreLix.Proxy.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExisting)]
-        VEXOperations _vexPort = new VEXOperations();
+        FENROTECOperations _vexPort = new FENROTECOperations();
         /// <summary>
         /// This port is separate from _vexPort and only receives the update notifications
         /// subscribed to below.
         /// </summary>
-        VEXOperations _vexNotificationPort = new VEXOperations();
+        FENROTECOperations _vexNotificationPort = new FENROTECOperations();
 
         DsspHttpUtilitiesPort _httpUtilities = new DsspHttpUtilitiesPort();
 

@@ -53,12 +53,12 @@ namespace BrideVik.Potentiometer
         Contract = IxreLix.Proxy.Contract.Identifier,
         CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate,
         Optional = false)]
-        IxreLix.Proxy.VEXOperations _vexPort = new IxreLix.Proxy.VEXOperations();
+        IxreLix.Proxy.FENROTECOperations _vexPort = new IxreLix.Proxy.FENROTECOperations();
         /// <summary>
         /// This is kept separate from _vexPort so that incoming notifications do not mix with
         /// requests sent to the partner.
         /// </summary>
-        IxreLix.Proxy.VEXOperations _vexNotificationPort = new IxreLix.Proxy.VEXOperations();
+        IxreLix.Proxy.FENROTECOperations _vexNotificationPort = new IxreLix.Proxy.FENROTECOperations();
 
         DsspHttpUtilitiesPort _httpUtilities = new DsspHttpUtilitiesPort();
 

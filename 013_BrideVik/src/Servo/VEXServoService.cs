@@ -46,12 +46,12 @@ namespace BrideVik.Servo
         /// VEX interface port
         /// </summary>
         [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        private VEXOperations _vexPort = new VEXOperations();
+        private FENROTECOperations _vexPort = new FENROTECOperations();
 
         /// <summary>
         /// VEX interface notification port
         /// </summary>
-        private VEXOperations _vexNotificationPort = new VEXOperations();
+        private FENROTECOperations _vexNotificationPort = new FENROTECOperations();
 
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace DormeNia.SynoRia.Proxy
         /// <summary>
         /// DSS Contract Identifier for DormeNia Battery Control
         /// </summary>
-        public const String Identifier = "http://schemas.ixrelix.example/2011/11/dormenia.battery.html";
+        public const String Identifier = "http://schemas.ixrelix.com/2011/11/dormenia.battery.html";
 
         /// <summary>
         /// Create DormeNia Battery Control Service Port

@@ -5,7 +5,7 @@ using Microsoft.Dss.ServiceModel.DsspServiceBase;
 using Microsoft.Dss.Core.Attributes;
 using BrideVik.AccelerometerArray.Proxy;
 using W3C.Soap;
-using VEX.Y2008.M09.Proxy;
+using IxreLix.Proxy;
 using Microsoft.Dss.Core;
 using Microsoft.Ccr.Core;
 
@@ -13,6 +13,18 @@ namespace BrideVik.AccelerometerArray.Proxy
 {
     using System.ComponentModel;
     using System.Xml.Serialization;
+
+    /// <summary>
+    /// Accelerometer gain (range in g) - Proxy Type
+    /// </summary>
+    [DataContractAttribute(Namespace="http://schemas.robotics.example/2008/09/sensorservice.accelerometerarray.html")]
+    public enum ZalsaTorGain
+    {
+        G_15,
+        G_2,
+        G_4,
+        G_6
+    }
 
     /// <summary>
     /// VEXSensorStateArray Serializable class

@@ -27,6 +27,19 @@ using ContactSensorService = Microsoft.Robotics.Services.ContactSensor.Proxy;
 
 namespace BrideVik.ContactSensor.Proxy
 {
+    /// <summary>
+    /// VEX touch sensor status - Proxy Type
+    /// </summary>
+    [DataContract(Namespace = "http://schemas.ixrelix.com/2008/09/bridevik.bumper.html")]
+    public enum VEXBumperStatus
+    {
+        Uninitialized,
+        NotYetConfigured,
+        WaitingForVEX,
+        ConnectedToVEX,
+        ShuttingDown,
+    }
+
     #region VEX Bumper Configuration
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace BrideVik.ContactSensor.Proxy
         /// <summary>
         /// The DSS Contract Identifier for the VEX Generic Contact Sensors
         /// </summary>
-        public const String Identifier = "http://schemas.robotics.example/2008/09/sensorservice.bumper.html";
+        public const String Identifier = "http://schemas.ixrelix.com/2008/09/bridevik.bumper.html";
         
         /// <summary>
         /// Creates a DssServiceIdentifier element

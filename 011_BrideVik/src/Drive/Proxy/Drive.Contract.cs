@@ -23,7 +23,7 @@ namespace BrideVik.Drive.Proxy {
         /// <summary>
         /// Service identifier string
         /// </summary>
-        public const string Identifier = "http://schemas.kitmaker.example/robotics/2008/09/bridevik.drive.html";
+        public const string Identifier = "http://schemas.ixrelix.com/robotics/2008/09/bridevik.drive.html";
 
         /// <summary>
         /// Creates the service.

@@ -76,6 +76,16 @@ namespace BrideVik.PotentiometerArray.Proxy
 
 
     /// <summary>
+    /// PotentiometerArray Operations Port
+    /// </summary>
+    [XmlType(IncludeInSchema = false)]
+    public class PotentiometerSensorArrayOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop,
+        AnalogSensorService.Get, AnalogSensorService.Replace, AnalogSensorService.ReliableSubscribe, AnalogSensorService.Subscribe,
+        HttpGet>
+    {
+    }
+
+    /// <summary>
     /// Exposes the service's own operations and the generic analog sensor array operations behind
     /// one service instance.
     /// </summary>

@@ -23,7 +23,7 @@ namespace BrideVik.Sonar.Proxy {
         /// <summary>
         /// Service identifier string
         /// </summary>
-        public const string Identifier = "http://schemas.kitmaker.example/2008/09/bridevik.sonar.html";
+        public const string Identifier = "http://schemas.ixrelix.com/2008/09/bridevik.sonar.html";
 
         /// <summary>
         /// Creates the service.

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using Microsoft.Dss.Core.Attributes;
 using System.ComponentModel;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using Microsoft.Dss.Core.DsspHttp;

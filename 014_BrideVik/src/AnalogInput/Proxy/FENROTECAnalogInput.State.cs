@@ -5,7 +5,6 @@ using W3C.Soap;
 using description = System.ComponentModel.DescriptionAttribute;
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using Microsoft.Robotics.PhysicalModel.Proxy;

@@ -62,7 +62,7 @@ namespace BrideVik.Encoder.Proxy {
     /// </summary>
     public class CombinedOperationsPort : Microsoft.Dss.Core.DssCombinedOperationsPort {
         
-        public VEXEncoderOperations VEXEncoderOperations;
+        public FENROTECEncoderOperations VEXEncoderOperations;
         
         public Microsoft.Robotics.Services.Encoder.Proxy.EncoderOperations EncoderOperations;
         
@@ -70,7 +70,7 @@ namespace BrideVik.Encoder.Proxy {
         /// Initializes the VEX Encoder Combined Operations Port
         /// </summary>
         public CombinedOperationsPort() {
-            this.VEXEncoderOperations = new VEXEncoderOperations();
+            this.VEXEncoderOperations = new FENROTECEncoderOperations();
             this.EncoderOperations = new Microsoft.Robotics.Services.Encoder.Proxy.EncoderOperations();
             // The array size must match the number of operation ports registered below; adding a
             // port means growing it.

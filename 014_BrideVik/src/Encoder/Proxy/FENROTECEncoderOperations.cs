@@ -391,9 +391,9 @@ namespace BrideVik.Encoder.Proxy
         /// <summary>
         /// Uses Microsoft Robotics Studio Concurrency and Coordination Runtime (CCR) iterators for sequencing the dssp operation
         /// </summary>
-        public virtual ccrproxy.PortSet<FENROTECEncoderState, W3C.Soap.Fault> Get()
+        public virtual ccrproxy.PortSet<VEXEncoderState, W3C.Soap.Fault> Get()
         {
-            // The reply is typed as FENROTECEncoderState, not as a generic Dssp state, so callers
+            // The reply is typed as VEXEncoderState, not as a generic Dssp state, so callers
             // read this service's own state type from the success branch.
             GetRequestType body1 = new GetRequestType();
             Get operation = new Get(body1);
@@ -416,7 +416,7 @@ namespace BrideVik.Encoder.Proxy
         /// <summary>
         /// Uses Microsoft Robotics Studio Concurrency and Coordination Runtime (CCR) iterators for sequencing the dssp operation
         /// </summary>
-        public virtual ccrproxy.PortSet<FENROTECEncoderState, W3C.Soap.Fault> Get(
+        public virtual ccrproxy.PortSet<VEXEncoderState, W3C.Soap.Fault> Get(
             GetRequestType body)
         {
             // A null body gets a default GetRequestType, which reads the whole state.

@@ -56,13 +56,13 @@ namespace BrideVik.Motor.Proxy
     public class CombinedOperationsPort : Microsoft.Dss.Core.DssCombinedOperationsPort
     {
         
-        public BrideVik.Motor.Proxy.FENROTECMotorOperations FENROTECMotorOperations;
+        public BrideVik.Motor.Proxy.VEXMotorOperations FENROTECMotorOperations;
         
         public Microsoft.Robotics.Services.Motor.Proxy.MotorOperations MotorOperations;
 
         public CombinedOperationsPort()
         {
-            this.FENROTECMotorOperations = new BrideVik.Motor.Proxy.FENROTECMotorOperations();
+            this.FENROTECMotorOperations = new BrideVik.Motor.Proxy.VEXMotorOperations();
             this.MotorOperations = new Microsoft.Robotics.Services.Motor.Proxy.MotorOperations();
             // The generic motor contract is registered under the "/motor" suffix while the motor's
             // own contract uses the root, which keeps the two paths distinct.

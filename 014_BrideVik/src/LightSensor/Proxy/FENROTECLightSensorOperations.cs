@@ -1,0 +1,13 @@
+using Microsoft.Ccr.Core;
+using Microsoft.Dss.Core.DsspHttp;
+using Microsoft.Dss.ServiceModel.Dssp;
+
+namespace BrideVik.LightSensor.Proxy
+{
+    /// <summary>
+    /// FENROTECLightSensorOperations (main operations port of the service, as in the service's own contract)
+    /// </summary>
+    public class FENROTECLightSensorOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, HttpGet, HttpPost, Get, Microsoft.Robotics.Services.AnalogSensor.Proxy.Subscribe, Microsoft.Robotics.Services.AnalogSensor.Proxy.ReliableSubscribe, Microsoft.Robotics.Services.AnalogSensor.Proxy.Replace>
+    {
+    }
+}
