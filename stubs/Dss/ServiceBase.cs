@@ -238,8 +238,9 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
                     throw new InvalidOperationException("The service has no store file.");
                 string dir = Path.GetDirectoryName(Path.GetFullPath(StoreFile));
                 Directory.CreateDirectory(dir);
-                using (var stream = File.Create(StoreFile))
-                    new XmlSerializer(state.GetType()).Serialize(stream, state);
+                lock (typeof(DsspServiceBase))
+                    using (var stream = File.Create(StoreFile))
+                        new XmlSerializer(state.GetType()).Serialize(stream, state);
                 result.Post(DefaultReplaceResponseType.Instance);
             }
             catch (Exception e)
