@@ -402,6 +402,7 @@ namespace Dss.Transforms.TransformBrideVik
 		    BrideVik.Servo.Proxy.ServoState transformFromTyped = (BrideVik.Servo.Proxy.ServoState)transformFrom;
 		    
 		    transformTo.CurrentAngle = transformFromTyped.CurrentAngle;
+		    transformTo.AngleRange = transformFromTyped.AngleRange;
 		    transformTo.HardwareIdentifier = transformFromTyped.HardwareIdentifier;
 		    transformTo.Name = transformFromTyped.Name;
 		    transformTo.Pose = transformFromTyped.Pose;
@@ -416,6 +417,7 @@ namespace Dss.Transforms.TransformBrideVik
 		    BrideVik.Servo.ServoState transformFromTyped = (BrideVik.Servo.ServoState)transformFrom;
 		    
 		    transformTo.CurrentAngle = transformFromTyped.CurrentAngle;
+		    transformTo.AngleRange = transformFromTyped.AngleRange;
 		    transformTo.HardwareIdentifier = transformFromTyped.HardwareIdentifier;
 		    transformTo.Name = transformFromTyped.Name;
 		    transformTo.Pose = transformFromTyped.Pose;

@@ -59,7 +59,7 @@ namespace BrideVik.AnalogInputArray
         private FENROTECOperations _vexPort = new FENROTECOperations();
 
         /// <summary>
-        /// The controller posts its Configure notifications to this port, not to _vexPort.
+        /// The controller posts its Update notifications to this port, not to _vexPort.
         /// SubscribeToVEX listens on it.
         /// </summary>
         private FENROTECOperations _notificationPort = new FENROTECOperations();
@@ -134,12 +134,10 @@ namespace BrideVik.AnalogInputArray
         {
             // Configure the known sensors
             bool serviceSuccess = false;
-            // This path configures ports but never calls SubscribeToVEX, so a restored
-            // configuration does not forward readings to subscribers.
             foreach (xAnalog.AnalogSensorState analogSensor in _State.Sensors)
             {
                 // Use selective configure to only configure the particular sensor
-                SelectivePortConfigure portConfigure = new SelectivePortConfigure();
+                SelectivePortConfigure portConfigure = new SelectivePortConfigure(new PortConfigData());
                 portConfigure.Body.Port = (SensorPort)analogSensor.HardwareIdentifier;
                 portConfigure.Body.Type = SensorDefinition.SensorType.AnalogInput;
 
@@ -169,6 +167,13 @@ namespace BrideVik.AnalogInputArray
                             successHandler(true);
                         },
                         failureHandler);
+            }
+
+            if (serviceSuccess)
+            {
+                Port<bool> sensorSuccess = new Port<bool>();
+                SpawnIterator<Port<bool>>(sensorSuccess, SubscribeToVEX);
+                yield return Arbiter.Receive(false, sensorSuccess, delegate(bool success) { serviceSuccess = success; });
             }
 
             donePort.Post(serviceSuccess);

@@ -18,7 +18,7 @@ namespace BrideVik.GyroArray
             bool serviceSuccess = true;
             foreach (Microsoft.Robotics.Services.AnalogSensor.Proxy.AnalogSensorState sensor in _State.Sensors)
             {
-                SelectivePortConfigure portConfigure = new SelectivePortConfigure();
+                SelectivePortConfigure portConfigure = new SelectivePortConfigure(new PortConfigData());
                 portConfigure.Body.Port = (SensorPort)sensor.HardwareIdentifier;
                 portConfigure.Body.Type = SensorDefinition.SensorType.Gyro;
                 _vexPort.Post(portConfigure);

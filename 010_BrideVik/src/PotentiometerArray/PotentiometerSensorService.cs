@@ -151,12 +151,13 @@ namespace BrideVik.PotentiometerArray
 
             // Subscribe to new state
             bool serviceSuccess = false;
-            // This list of sensor definitions is built but not passed to SubscribeToVEX, which
+            // Each stored port is configured as a potentiometer on the controller; SubscribeToVEX
             // builds its own request from _State.
             CustomSubscribeRequestType verify = new CustomSubscribeRequestType();
             verify.Sensors = new List<SensorDefinition>();
             foreach (contract.AnalogSensorState sensor in _State.Sensors)
             {
+                _vexPort.Post(new SelectivePortConfigure(new PortConfigData { Port = (SensorPort)sensor.HardwareIdentifier, Type = SensorDefinition.SensorType.Potentiometer }));
                 verify.Sensors.Add(
                     new SensorDefinition
                     {

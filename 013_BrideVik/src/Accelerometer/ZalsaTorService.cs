@@ -22,10 +22,10 @@ using Microsoft.Dss.ServiceModel.DsspServiceBase;
 
 using Microsoft.Dss.Core.DsspHttpUtilities;
 
-using IxreLix = IxreLix.Proxy;
 
 namespace BrideVik.Accelerometer
 {
+    using IxreLix = global::IxreLix.Proxy;
     [DisplayName("VEX Accelerometer")]
     [Description("Provides access to the VEX Accelerometer.")]
     [Contract("http://schemas.ixrelix.com/2011/09/bridevik.accelerometer.html")]
@@ -168,11 +168,11 @@ namespace BrideVik.Accelerometer
 
             // Port0 is the "unused" value. An axis left on Port0 is never configured, subscribed
             // or read.
-            if (_State.SensorPortX != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortX != IxreLix.SensorPort.SensorPort_None)
             {
-                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure();
+                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
                 config.Body.Port = _State.SensorPortX;
-                config.Body.Type = IxreLix.SensorDefinition.SensorType.FourWireAnalog;
+                config.Body.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(config);
                 // Each axis is configured and awaited in turn. A fault on one axis is logged and
                 // marks failure, but the remaining axes are still configured.
@@ -195,11 +195,11 @@ namespace BrideVik.Accelerometer
                     });
             }
 
-            if (_State.SensorPortY != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortY != IxreLix.SensorPort.SensorPort_None)
             {
-                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure();
+                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
                 config.Body.Port = _State.SensorPortY;
-                config.Body.Type = IxreLix.SensorDefinition.SensorType.FourWireAnalog;
+                config.Body.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(config);
                 yield return Arbiter.Choice(
                     config.ResponsePort,
@@ -218,11 +218,11 @@ namespace BrideVik.Accelerometer
                     });
             }
 
-            if (_State.SensorPortZ != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortZ != IxreLix.SensorPort.SensorPort_None)
             {
-                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure();
+                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
                 config.Body.Port = _State.SensorPortZ;
-                config.Body.Type = IxreLix.SensorDefinition.SensorType.FourWireAnalog;
+                config.Body.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(config);
                 yield return Arbiter.Choice(
                     config.ResponsePort,
@@ -288,26 +288,26 @@ namespace BrideVik.Accelerometer
             // Only the axes that are in use are listed, with the analog message response type, so
             // the VEX service sends readings for those ports.
             subscribeMsg.Sensors = new List<IxreLix.SensorDefinition>();
-            if (_State.SensorPortX != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortX != IxreLix.SensorPort.SensorPort_None)
             {
                 IxreLix.SensorDefinition sensor = new IxreLix.SensorDefinition();
-                sensor.Type = IxreLix.SensorDefinition.SensorType.AnalogMessageResponse;
+                sensor.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 sensor.Port = _State.SensorPortX;
                 subscribeMsg.Sensors.Add(sensor);
             }
 
-            if (_State.SensorPortY != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortY != IxreLix.SensorPort.SensorPort_None)
             {
                 IxreLix.SensorDefinition sensor = new IxreLix.SensorDefinition();
-                sensor.Type = IxreLix.SensorDefinition.SensorType.AnalogMessageResponse;
+                sensor.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 sensor.Port = _State.SensorPortY;
                 subscribeMsg.Sensors.Add(sensor);
             }
 
-            if (_State.SensorPortZ != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortZ != IxreLix.SensorPort.SensorPort_None)
             {
                 IxreLix.SensorDefinition sensor = new IxreLix.SensorDefinition();
-                sensor.Type = IxreLix.SensorDefinition.SensorType.AnalogMessageResponse;
+                sensor.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 sensor.Port = _State.SensorPortZ;
                 subscribeMsg.Sensors.Add(sensor);
             }
@@ -342,7 +342,7 @@ namespace BrideVik.Accelerometer
             double scale = _State.HasRangeJumper ? 6.0 : 2.0; // the VEX accel is +-2g by default, but
                                                              // can be configured to +-6g
             double val;
-            if (_State.SensorPortX != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortX != IxreLix.SensorPort.SensorPort_None)
             {
                 // Port0 means "axis not used", so a configured port N reads Sensors[N - 1]. This
                 // relies on the notification carrying every port in port order, not only the
@@ -358,14 +358,14 @@ namespace BrideVik.Accelerometer
                 updated |= (_State.X !=  val);
                 _State.X =  val;					  
             }
-            if (_State.SensorPortY != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortY != IxreLix.SensorPort.SensorPort_None)
             {
                 val = notify.Body.PortSensors.Sensors[(int)_State.SensorPortY - 1].Value;
                 val = (val - 512) / 512.0 * scale; //To match PR
                 updated |= (_State.Y != val);
                 _State.Y = val;
             }
-            if (_State.SensorPortZ != IxreLix.SensorPort.Port0)
+            if (_State.SensorPortZ != IxreLix.SensorPort.SensorPort_None)
             {
                 val = notify.Body.PortSensors.Sensors[(int)_State.SensorPortZ - 1].Value;
                 val = (val - 512) / 512.0 * scale; //To match PR

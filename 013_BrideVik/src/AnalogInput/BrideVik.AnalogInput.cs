@@ -145,14 +145,14 @@ namespace BrideVik.AnalogInput
 
             // Without a selected port there is nothing to configure or subscribe to, and start is
             // reported as failed.
-            if (_State.SensorPort == IxreLix.SensorPort.NONE)
+            if (_State.SensorPort == IxreLix.SensorPort.SensorPort_None)
             {
                 LogError(_State.Name + ": No sensor port selected");
                 serviceSuccess = false;
             }
             else
             {
-                IxreLix.SelectivePortConfigure configurePort = new IxreLix.SelectivePortConfigure();
+                IxreLix.SelectivePortConfigure configurePort = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
                 configurePort.Body.Port = _State.SensorPort;
                 configurePort.Body.Type = IxreLix.SensorDefinition.SensorType.AnalogInput;
                 _vexPort.Post(configurePort);
@@ -216,7 +216,7 @@ namespace BrideVik.AnalogInput
                         new Interleave(
                             new ExclusiveReceiverGroup
                             (
-                                Arbiter.Receive(
+                                Arbiter.Receive<IxreLix.Update>(
                                     true,
                                     _vexNotificationPort,
                                     SensorNotificationHandler)
@@ -242,7 +242,7 @@ namespace BrideVik.AnalogInput
         /// <param name="notify">notify</param>
         private void SensorNotificationHandler(IxreLix.Update notify)
         {
-            if (_State.SensorPort == IxreLix.SensorPort.NONE)
+            if (_State.SensorPort == IxreLix.SensorPort.SensorPort_None)
                 return;
 
             // The port enum is treated as 1-based: the sensor at port value 3 is read from index 2

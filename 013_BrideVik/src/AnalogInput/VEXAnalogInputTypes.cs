@@ -11,8 +11,7 @@ using Microsoft.Robotics.PhysicalModel.Proxy;
 using VEXModelProxy = IxreLix.Proxy;
 using System.IO;
 using Microsoft.Dss.Services.Serializer;
-[assembly: ContractNamespace(BrideVik.AnalogInput.Contract.Identifier,
-    "VEXAnalogInput",
+[assembly: System.Runtime.Serialization.ContractNamespace(BrideVik.AnalogInput.Contract.Identifier,
     ClrNamespace = "BrideVik.AnalogInput")]
 
 namespace BrideVik.AnalogInput
@@ -26,7 +25,7 @@ namespace BrideVik.AnalogInput
         ///The Service Contract Identifier
         ///</summary>
         [DataMember, Description("Identifies the Unique Contract Identifier for the VEXAnalogInput service.")]
-        public const string Identifier = "http://schemas.sensors.example/2011/09/bridevik.analoginput.html";
+        public const string Identifier = "http://schemas.ixrelix.com/2011/09/bridevik.analoginput.html";
     } // end class Contract
 
     /// <summary>

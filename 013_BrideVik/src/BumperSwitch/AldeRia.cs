@@ -17,6 +17,7 @@ using submgr = Microsoft.Dss.Services.SubscriptionManager;
 
 namespace BrideVik.BumperSwitch
 {
+    using ContactSensor = Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensor;
     [Contract(Contract.Identifier)]
     [DisplayName("VEX Bumper")]
     [Description("Provides access to the VEX Bumper.")]
@@ -26,7 +27,7 @@ namespace BrideVik.BumperSwitch
     public class AldeRia : DsspServiceBase
     {
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.Bumper.config.xml")]
-        private VEXContactSensor _State = new VEXContactSensor();
+        private FENROTECContactSensor _State = new FENROTECContactSensor();
 
         [ServicePort("/VEX/BumperSwitch", AllowMultipleInstances = true)]
         private AldeRiaOperations _mainPort = new AldeRiaOperations();
@@ -35,7 +36,7 @@ namespace BrideVik.BumperSwitch
         /// UseExisting makes this service bind to a VEX service that is already running rather than
         /// create one.
         /// </summary>
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExisting)]
+        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/fenrotec.html", CreationPolicy = PartnerCreationPolicy.UseExisting)]
         private FENROTECOperations _vexPort = new FENROTECOperations();
         /// <summary>
         /// This port receives the VEX sensor notifications that were requested in SubscribeToVEX.
@@ -65,7 +66,7 @@ namespace BrideVik.BumperSwitch
             if (_State == null)
             {
                 LogError(": No state setup");
-                _State = new VEXContactSensor();
+                _State = new FENROTECContactSensor();
                 SaveState(_State);
             }
 
@@ -112,9 +113,9 @@ namespace BrideVik.BumperSwitch
             else
             {
                 // Configure the Port
-                SelectivePortConfigure portConfigRequest = new SelectivePortConfigure();
+                SelectivePortConfigure portConfigRequest = new SelectivePortConfigure(new PortConfigData());
                 portConfigRequest.Body.Port = _State.SensorPort;
-                portConfigRequest.Body.Type = SensorDefinition.SensorType.Bumper;
+                portConfigRequest.Body.Type = SensorDefinition.SensorType.Button;
 
                 _vexPort.Post(portConfigRequest);
 
@@ -167,7 +168,7 @@ namespace BrideVik.BumperSwitch
             CustomSubscribeRequestType request = new CustomSubscribeRequestType();
             request.Sensors = new List<SensorDefinition>();
             SensorDefinition sensor = new SensorDefinition();
-            sensor.Type = SensorDefinition.SensorType.Bumper;
+            sensor.Type = SensorDefinition.SensorType.Button;
             sensor.Port = _State.SensorPort;
             request.Sensors.Add(sensor);
 

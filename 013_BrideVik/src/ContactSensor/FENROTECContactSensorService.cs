@@ -40,7 +40,7 @@ namespace BrideVik.ContactSensor
         /// State Details: Contact Sensor Array
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/FENROTEC.Bumper.config.xml")]
-        FENROTECBumperState _State = new FENROTECBumperState();
+        VEXBumperState _State = new VEXBumperState();
 
         /// <summary>
         /// The service port
@@ -98,7 +98,7 @@ namespace BrideVik.ContactSensor
             // from the controller. Otherwise the saved sensor types are pushed to the controller.
             if (_State == null)
             {
-                _State = new FENROTECBumperState();
+                _State = new VEXBumperState();
                 SpawnIterator(donePort, InitializeBumperConnection);
                 
             }
@@ -132,7 +132,7 @@ namespace BrideVik.ContactSensor
             bool serviceSuccess = true;
             for (int i = 0; i < _State.Sensors.Count; i++)
             {
-                var req = new sensor.SelectivePortConfigure();
+                var req = new sensor.SelectivePortConfigure(new sensor.PortConfigData());
                 req.Body.Port = _State.Sensors[i].SensorPort;
                 req.Body.Type = _State.Sensors[i].SensorType;
 
@@ -170,14 +170,14 @@ namespace BrideVik.ContactSensor
         IEnumerator<ITask> InitializeBumperConnection(Port<bool> donePort)
         {
            bool serviceSuccess = false;
-           var bumperConfigPort = new Port<FENROTECBumperState>();
+           var bumperConfigPort = new Port<VEXBumperState>();
 
             // _State is null or empty at this point, so no saved names or thresholds are merged
             // in.
             SpawnIterator(bumperConfigPort, GetFENROTECBumperConfiguration);
 
             // get bumper config from FENROTEC
-            yield return Arbiter.Receive(false, bumperConfigPort, delegate(FENROTECBumperState newBumperState)
+            yield return Arbiter.Receive(false, bumperConfigPort, delegate(VEXBumperState newBumperState)
             {
                 _State = newBumperState;
             });
@@ -198,9 +198,9 @@ namespace BrideVik.ContactSensor
             donePort.Post(serviceSuccess);
         }
 
-        IEnumerator<ITask> GetFENROTECBumperConfiguration(Port<FENROTECBumperState> resultPort)
+        IEnumerator<ITask> GetFENROTECBumperConfiguration(Port<VEXBumperState> resultPort)
         {
-            var newBumperState = new FENROTECBumperState();
+            var newBumperState = new VEXBumperState();
             sensor.VEXState fenrotecState = null;
 
             bool haveBumperState = _State != null && _State.Sensors != null && _State.Sensors.Count > 0;
@@ -238,7 +238,7 @@ namespace BrideVik.ContactSensor
 
             // The loop above exits only when result is true, so the saved-state and default-bumper
             // branch below is not reached from here.
-            newBumperState.Sensors = new List<BrideVik.ContactSensor.FENROTECBumperConfig>();
+            newBumperState.Sensors = new List<BrideVik.ContactSensor.VEXBumperConfig>();
 
             // create new bumper state
             if(result == false)
@@ -252,9 +252,9 @@ namespace BrideVik.ContactSensor
                 else
                 {
                     // add sensebot left bumper as default.
-                    FENROTECBumperConfig bumper = new FENROTECBumperConfig();
-                    bumper.SensorPort = sensor.SensorPort.TouchSensor1;
-                    bumper.SensorType = sensor.SensorDefinition.SensorType.TouchSensor;
+                    VEXBumperConfig bumper = new VEXBumperConfig();
+                    bumper.SensorPort = sensor.SensorPort.SensorPort_1;
+                    bumper.SensorType = sensor.SensorDefinition.SensorType.Button;
                     bumper.Name = "Default Bumper 1";
                     bumper.ThresholdLow = 1;
                     // Digital-style defaults use 1..65535. Analog defaults use 512..1023, the
@@ -275,7 +275,7 @@ namespace BrideVik.ContactSensor
                 //  i.e, bumpers attached to the sensebot or CortexBotX.
                 foreach(sensor.PortSensorData portSensor in fenrotecState.PortSensors.Sensors)
                 {
-                    FENROTECBumperConfig bumper = new BrideVik.ContactSensor.FENROTECBumperConfig();
+                    VEXBumperConfig bumper = new BrideVik.ContactSensor.VEXBumperConfig();
                     bumper.SensorPort = (sensor.SensorPort)hardwareIdentifier;
                     bumper.SensorType = portSensor.Type;
 
@@ -283,7 +283,7 @@ namespace BrideVik.ContactSensor
                     {
                         // A Disabled port gets no name and so is left out of the new state. Its
                         // identifier is still used up.
-                        case sensor.SensorDefinition.SensorType.Disabled:
+                        case sensor.SensorDefinition.SensorType.None:
                             {
                                 break;
                             }
@@ -296,7 +296,7 @@ namespace BrideVik.ContactSensor
                                 break;
                             }
 
-                        case sensor.SensorDefinition.SensorType.TouchSensor:
+                        case sensor.SensorDefinition.SensorType.Button:
                             {
                                 bumper.Name = "Touch Bumper " + hardwareIdentifier;
                                 bumper.ThresholdLow = 1;
@@ -304,7 +304,7 @@ namespace BrideVik.ContactSensor
                                 break;
                             }
 
-                        case sensor.SensorDefinition.SensorType.LimitSwitch:
+                        case sensor.SensorDefinition.SensorType.Limit:
                             {
                                 bumper.Name = "Limit Sensor " + hardwareIdentifier;
                                 bumper.ThresholdLow = 1;
@@ -312,7 +312,7 @@ namespace BrideVik.ContactSensor
                                 break;
                             }
 
-                        case sensor.SensorDefinition.SensorType.SonarBumper:
+                        case sensor.SensorDefinition.SensorType.Sonar:
                             {
                                 bumper.Name = "Sonar Bumper " + hardwareIdentifier;
                                 bumper.ThresholdLow = 0;
@@ -328,7 +328,7 @@ namespace BrideVik.ContactSensor
                                 break;
                             }
 
-                        case sensor.SensorDefinition.SensorType.LineFollower:
+                        case sensor.SensorDefinition.SensorType.LineTracker:
                             {
                                 bumper.Name = "Analog Input " + hardwareIdentifier;
                                 bumper.ThresholdLow = 512;
@@ -370,7 +370,7 @@ namespace BrideVik.ContactSensor
                         // types.
                         if (string.IsNullOrEmpty(bumper.Name) == false)
                         {
-                            var foundBumper = _State.Sensors.Find(delegate(FENROTECBumperConfig cfg) { return (int)cfg.SensorPort == hardwareIdentifier; });
+                            var foundBumper = _State.Sensors.Find(delegate(VEXBumperConfig cfg) { return (int)cfg.SensorPort == hardwareIdentifier; });
 
                             if (foundBumper != null)
                             {
@@ -412,7 +412,7 @@ namespace BrideVik.ContactSensor
             sensor.CustomSubscribeRequestType request = new sensor.CustomSubscribeRequestType();
             request.Sensors = new List<sensor.SensorDefinition>();
 
-            foreach (FENROTECBumperConfig vcfg in _State.Sensors)
+            foreach (VEXBumperConfig vcfg in _State.Sensors)
             {
                 sensor.SensorDefinition sd = new sensor.SensorDefinition();
 
@@ -449,9 +449,9 @@ namespace BrideVik.ContactSensor
             yield break;
         }
 
-        FENROTECBumperConfig GetBumperConfig(IxreLix.Proxy.SensorPort sensorPort)
+        VEXBumperConfig GetBumperConfig(IxreLix.Proxy.SensorPort sensorPort)
         {
-            return _State.Sensors.Find(delegate(FENROTECBumperConfig cfg) { return (cfg.SensorPort == sensorPort); });
+            return _State.Sensors.Find(delegate(VEXBumperConfig cfg) { return (cfg.SensorPort == sensorPort); });
         }
         
         void SensorNotificationHandler(sensor.Update notify) 
@@ -460,7 +460,7 @@ namespace BrideVik.ContactSensor
             // same list, bumperConfig is normally that same entry.
             for (int i = 0; i < _State.Sensors.Count; i++)
             { 
-                FENROTECBumperConfig config = _State.Sensors[i];
+                VEXBumperConfig config = _State.Sensors[i];
                 bool pressed = false;
                 var bumperConfig = GetBumperConfig(config.SensorPort);
                 if (bumperConfig == null)
@@ -476,8 +476,8 @@ namespace BrideVik.ContactSensor
                     switch (notify.Body.PortSensors.Sensors[(int)config.SensorPort - 1].Type)
                     {
                         case sensor.SensorDefinition.SensorType.DigitalInput:
-                        case sensor.SensorDefinition.SensorType.TouchSensor:
-                        case sensor.SensorDefinition.SensorType.LimitSwitch:
+                        case sensor.SensorDefinition.SensorType.Button:
+                        case sensor.SensorDefinition.SensorType.Limit:
                             {
                                 var value = notify.Body.PortSensors.Sensors[(int)config.SensorPort - 1].Value;
                                 pressed = (value == 0 ? true : false);

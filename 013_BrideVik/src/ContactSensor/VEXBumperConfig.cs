@@ -30,7 +30,7 @@ namespace BrideVik.ContactSensor
         /// UNDEFINED marks a sensor not yet bound to a port; FromGenericState also falls back to it
         /// for out-of-range identifiers.
         /// </summary>
-        private SensorPort _sensorPort = SensorPort.UNDEFINED;
+        private SensorPort _sensorPort = SensorPort.SensorPort_None;
 
         [DataMember()]
         [Description("The port (1-16) in which the sensor is plugged.")]

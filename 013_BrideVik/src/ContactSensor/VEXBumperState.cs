@@ -84,12 +84,12 @@ namespace BrideVik.ContactSensor
 
                 // Identifiers outside the UNDEFINED..SIXTEEN enum range are mapped to UNDEFINED.
                 // For example, 20 becomes UNDEFINED, while 5 is kept as-is.
-                if (genericSensor.HardwareIdentifier >= (int)IxreLix.Proxy.SensorPort.UNDEFINED && genericSensor.HardwareIdentifier <= (int)IxreLix.Proxy.SensorPort.SIXTEEN)
+                if (genericSensor.HardwareIdentifier >= (int)IxreLix.Proxy.SensorPort.SensorPort_None && genericSensor.HardwareIdentifier <= (int)IxreLix.Proxy.SensorPort.SensorPort_16)
                     config.SensorPort = (IxreLix.Proxy.SensorPort)genericSensor.HardwareIdentifier;
                 else
-                    config.SensorPort = IxreLix.Proxy.SensorPort.UNDEFINED;
+                    config.SensorPort = IxreLix.Proxy.SensorPort.SensorPort_None;
 
-                config.SensorType = IxreLix.Proxy.SensorDefinition.SensorType.BUMPER;
+                config.SensorType = IxreLix.Proxy.SensorDefinition.SensorType.Button;
                 config.ThresholdHigh = 1;
                 config.ThresholdLow = 0;
 

@@ -78,7 +78,7 @@ namespace BrideVik.Drive
             genericState.DistanceBetweenWheels = this.DistanceBetweenWheels;
             // Enabled is derived from the port settings, not from IsEnabled; the drive counts as
             // enabled only when both wheels have a port other than None.
-            genericState.IsEnabled = LeftWheel.MotorPort != MotorPort.None && RightWheel.MotorPort != MotorPort.None; 
+            genericState.IsEnabled = LeftWheel.MotorPort != MotorPort.MotorPort_None && RightWheel.MotorPort != MotorPort.MotorPort_None; 
             genericState.TimeStamp = this.TimeStamp;
 
             // The caller's object is reused, and only missing wheel and motor parts are created,
@@ -383,7 +383,7 @@ namespace BrideVik.Drive
         HttpPost,
         Microsoft.Robotics.Services.Drive.Proxy.ReliableSubscribe,
         Microsoft.Robotics.Services.Drive.Proxy.Subscribe,
-        Update,
+        Microsoft.Robotics.Services.Drive.Proxy.Update,
         EnableDrive,
         SetDrivePower,
         SetDriveSpeed,

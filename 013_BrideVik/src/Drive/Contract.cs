@@ -4,7 +4,7 @@ using Microsoft.Ccr.Core;
 using Microsoft.Dss.Core;
 using Microsoft.Dss.Core.Attributes;
 using Microsoft.Dss.Core.DsspHttp;
-using Microsoft.Dss.ServiceModel.Dsspp;
+using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Dss.ServiceModel.DsspServiceBase;
 using submgr = Microsoft.Dss.Services.SubscriptionManager;
 
@@ -20,6 +20,6 @@ namespace BrideVik.Drive
         /// <summary>
         /// Services and proxies match on this exact string, so changing it breaks their binding.
         /// </summary>
-        public const string Identifier = "http://schemas.example/robotics/2011/09/bridevik.drive.html";
+        public const string Identifier = "http://schemas.ixrelix.com/robotics/2011/09/bridevik.drive.html";
     }
 }

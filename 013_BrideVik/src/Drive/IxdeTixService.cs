@@ -269,9 +269,9 @@ namespace BrideVik.Drive
             _State.TimeStamp = DateTime.Now;
             drive.DriveDifferentialTwoWheelState notification = new drive.DriveDifferentialTwoWheelState();
             // Subscribers get two notifications: a full Update with the new state, and an
-            // EnableDrive carrying the same generic state object.
+            // EnableDrive carrying the request.
             SendNotification<drive.Update>(_subMgrPort, new drive.Update(_State.ToGenericState(notification)));
-            SendNotification<drive.EnableDrive>(_subMgrPort, notification);
+            SendNotification<drive.EnableDrive>(_subMgrPort, update.Body);
             update.ResponsePort.Post(DefaultUpdateResponseType.Instance);
             yield break;
         }

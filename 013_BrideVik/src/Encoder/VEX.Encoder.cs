@@ -120,7 +120,7 @@ namespace BrideVik.Encoder
 
             //Reset the interrupt port
             //Failing out if the port isn't set (options range from 0-8, 0 is not a valid port)
-            if (_State.InterruptPort == InterruptPort.None)
+            if (_State.InterruptPort == InterruptPort.InterruptPort_None)
             {
                 // No subscription is attempted when no port is set; the failure is reported to
                 // Start, which drops the service.
@@ -129,13 +129,13 @@ namespace BrideVik.Encoder
             else
             {
                 //Reading the interrupt port to clear it for consistent TicksSinceReset initialization
-                SelectiveInterruptConfigure resetInterruptPort = new SelectiveInterruptConfigure();
+                SelectiveInterruptConfigure resetInterruptPort = new SelectiveInterruptConfigure(new InterruptPortConfigData());
                 // The interrupt port comes from saved state. None was rejected above, so only a
                 // real port is sent to the controller.
                 resetInterruptPort.Body.Interrupt = _State.InterruptPort;
                 // Configuring the port as a counter is what makes its readings a running tick
                 // value.
-                resetInterruptPort.Body.Type = SensorDefinition.SensorType.Counter;
+                resetInterruptPort.Body.Type = SensorDefinition.SensorType.Encoder;
 
                 //Resetting the interrupt port
                 _vexPort.Post(resetInterruptPort);
@@ -200,8 +200,8 @@ namespace BrideVik.Encoder
 
             subscription.Sensors = new List<SensorDefinition>();
 
-            digital.Type = SensorDefinition.SensorType.Counter;
-            digital.Port = SensorPort.Digital1;  //always use digital port 1 to avoid OS errors
+            digital.Type = SensorDefinition.SensorType.Encoder;
+            digital.Port = SensorPort.SensorPort_1;  //always use digital port 1 to avoid OS errors
             // The subscription watches the same interrupt port that was configured as a counter
             // during initialization.
             digital.Interrupt = _State.InterruptPort;
@@ -238,7 +238,7 @@ namespace BrideVik.Encoder
         public void SensorNotificationHandler(IxreLix.Proxy.Update notify)
         {
             //Quit if for some reason the interrupt port isn't defined - this should never happen.
-            if (_State.InterruptPort == InterruptPort.None)
+            if (_State.InterruptPort == InterruptPort.InterruptPort_None)
             {
                 LogError(_State.Name + ": No interrupt port selected");
                 // The notification is answered with a fault rather than left pending, and no state
@@ -251,7 +251,7 @@ namespace BrideVik.Encoder
             _State.TimeStamp = DateTime.Now;
 
             //Update the current reading
-            int tick = notify.Body.InterruptSensors.Sensors[(int)_State.InterruptPort - 1].Value;
+            int tick = (int)notify.Body.InterruptSensors.Sensors[(int)_State.InterruptPort - 1].Value;
             // The tick value is a running raw count, so the change is measured against the last
             // value read. For example, a last read of 10 and a new value of 7 gives -3.
             int tickCount = tick - _State.TicksLastRead;

@@ -6,13 +6,13 @@ using Microsoft.Dss.Core;
 using Microsoft.Dss.Core.Attributes;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Robotics.Services.Encoder.Proxy;
-using IxreLix = IxreLix.Proxy;
 using la=Microsoft.Robotics.PhysicalModel;
 using dssBinSerializer = Microsoft.Dss.Services.Serializer.BinarySerializationHelper;
 using Pose = Microsoft.Robotics.PhysicalModel.Proxy.Pose;
 
 namespace BrideVik.Encoder
 {
+    using IxreLix = global::IxreLix.Proxy;
     /// <summary>
     /// VEX Encoder State
     /// </summary>

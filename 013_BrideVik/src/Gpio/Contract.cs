@@ -12,6 +12,6 @@ namespace BrideVik.Gpio {
     public sealed class Contract {
 
         // URL of the service contract.
-        public const string Identifier = "http://schemas.devices.example/2011/09/bridevik.gpio.html";
+        public const string Identifier = "http://schemas.ixrelix.com/2011/09/bridevik.gpio.html";
     }
 }

@@ -138,24 +138,24 @@ namespace BrideVik.Gpio
 		{
 			bool serviceSuccess = false;
 			// Start with default settings on all ports
-			var pinRequest = new SelectivePortConfigure();
+			var pinRequest = new SelectivePortConfigure(new PortConfigData());
 			foreach (IxtaDexPinState pin in _State.Pins)
 			{
 				// Create the request to the VEX hardware
-				if (pin.SensorPort != SensorPort.None)
+				if (pin.SensorPort != SensorPort.SensorPort_None)
 				{
 					// Create a new item in the request array, specifying the defaults
 					if (pin.PinDirection == GpioPinState.GpioPinDirection.Input)
 					{
 						// Same one-based to zero-based conversion as in SensorNotificationHandler.
 						// Pins with no VEX port are left at the request's defaults.
-						pinRequest.Body.PortSensors.Sensors[(int)pin.SensorPort-1] = SensorState.DigitalInput;
+						pinRequest.Body.Port = pin.SensorPort; pinRequest.Body.Type = SensorDefinition.SensorType.DigitalInput;
 					}
 					// A direction that is neither Input nor Output leaves the slot at its default
 					// configuration.
 					if (pin.PinDirection == GpioPinState.GpioPinDirection.Output)
 					{
-						pinRequest.Body.PortSensors.Sensors[(int)pin.SensorPort-1] = SensorState.DigitalOutput;
+						pinRequest.Body.Port = pin.SensorPort; pinRequest.Body.Type = SensorDefinition.SensorType.DigitalOutput;
 					}
 				}
 			}
@@ -202,7 +202,7 @@ namespace BrideVik.Gpio
 			{
 				def = new SensorDefinition();
 				// Any direction other than Input is subscribed as a digital output. Pins with
-				// SensorPort.None are still included in the request.
+				// SensorPort.SensorPort_None are still included in the request.
 				def.Type = (pin.PinDirection == GpioPinState.GpioPinDirection.Input) ?
 					SensorDefinition.SensorType.DigitalInput :
 					SensorDefinition.SensorType.DigitalOutput;
@@ -243,7 +243,7 @@ namespace BrideVik.Gpio
 			bool stateChanged = false;
 			foreach (IxtaDexPinState pin in _State.Pins)
 			{
-				if (pin.SensorPort != SensorPort.None)
+				if (pin.SensorPort != SensorPort.SensorPort_None)
 				{
 					// SensorPort values are one-based while the sensor array is zero-based, so
 					// port N is read at index N-1. A notification whose array is shorter than the
@@ -540,7 +540,7 @@ namespace BrideVik.Gpio
 			var pinRequest = new SetOutputPortRequest();
 
 			// Only operate if VEX controller port is defined and is an output
-			if (pin.SensorPort != SensorPort.None && pin.PinDirection == GpioPinState.GpioPinDirection.Output)
+			if (pin.SensorPort != SensorPort.SensorPort_None && pin.PinDirection == GpioPinState.GpioPinDirection.Output)
 			{
 				SetOutputPort os = new SetOutputPort();
 				os.Port = pin.SensorPort;

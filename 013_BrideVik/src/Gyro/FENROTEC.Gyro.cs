@@ -53,7 +53,7 @@ namespace BrideVik.Gyro
         /// Main Service Port
         /// </summary>
         [ServicePort("/FENROTEC/Gyro", AllowMultipleInstances = true)]
-        FENROTECGyroOperations _mainPort = new FENROTECGyroOperations();
+        VEXGyroOperations _mainPort = new VEXGyroOperations();
 
         /// <summary>
         /// Analog Sensor Port
@@ -160,14 +160,14 @@ namespace BrideVik.Gyro
 
             // With no port selected there is nothing to configure or subscribe to, so the service
             // reports failure and Start drops it.
-            if (_State.SensorPort == SensorPort.None)
+            if (_State.SensorPort == SensorPort.SensorPort_None)
             {
                 LogError(_State.Name + ": No sensor port selected");
                 serviceSuccess = false;
             }
             else
             {
-                SelectivePortConfigure config = new SelectivePortConfigure();
+                SelectivePortConfigure config = new SelectivePortConfigure(new PortConfigData());
                 config.Body.Port = _State.SensorPort;
                 config.Body.Type = SensorDefinition.SensorType.Gyro;
                 // The controller has to know this port carries a gyro before a selective
@@ -233,7 +233,7 @@ namespace BrideVik.Gyro
                     // The receiver is persistent and is added again on each successful
                     // subscription, so running this iterator more than once attaches more than one
                     // handler to the same notification port.
-                    Activate(Arbiter.Receive(true, _fenrotecNotificationPort, SensorNotificationHandler));
+                    Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _fenrotecNotificationPort, SensorNotificationHandler));
                     subscribed = true;
                 },
                 delegate(W3C.Soap.Fault fault)
@@ -254,7 +254,7 @@ namespace BrideVik.Gyro
         /// <param name="notify">Notification</param>
         void SensorNotificationHandler(IxreLix.Proxy.Update notify)
         {
-            if (_State.SensorPort == SensorPort.None)
+            if (_State.SensorPort == SensorPort.SensorPort_None)
             {
                 return;
             }
@@ -323,7 +323,7 @@ namespace BrideVik.Gyro
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> HttpPostHandler(dssphttp.HttpPost httpPost)
         {
-            ReadFormData req = new ReadFormData(httpPost);
+            httputils.ReadFormData req = new httputils.ReadFormData(httpPost);
             _httpUtilities.Post(req);
             // The reply to the POST is sent later from these callbacks, once the form data has
             // been read, and not when the handler returns.

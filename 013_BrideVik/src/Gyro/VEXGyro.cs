@@ -4,7 +4,7 @@ using System.IO;
 using System.ComponentModel;            //for Description attribute
 using Microsoft.Dss.Core.Attributes;    //for ServicePort
 using Microsoft.Dss.Core.DsspHttp;
-using Microsoft.Dss.Runtime;
+using Microsoft.Dss.Core;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Dss.ServiceModel.DsspServiceBase;
 using Microsoft.Dss.Services.Serializer;

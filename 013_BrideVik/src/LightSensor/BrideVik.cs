@@ -258,7 +258,7 @@ namespace BrideVik.LightSensor
     HttpGet, 
     HttpPost,
     Get, 
-    Subscribe,
+    Microsoft.Robotics.Services.AnalogSensor.Proxy.Subscribe,
     ReliableSubscribe,
     Replace>
     {

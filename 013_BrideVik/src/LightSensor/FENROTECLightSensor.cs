@@ -145,13 +145,13 @@ namespace BrideVik.LightSensor
             bool serviceSuccess = true;
 
             //  Setup the light sensor port
-            if (_State.SensorPort == SensorPort.Unset) {
+            if (_State.SensorPort == SensorPort.SensorPort_None) {
                 LogError(_State.Name + ": No sensor port selected");
                 serviceSuccess = false;
             } else {
-                SelectivePortConfigure pc = new SelectivePortConfigure();
+                SelectivePortConfigure pc = new SelectivePortConfigure(new PortConfigData());
                 pc.Body.Port = _State.SensorPort;
-                pc.Body.Type = Sensor.SensorType.Light;
+                pc.Body.Type = Sensor.SensorType.LightSensor;
                 _fenrotecPort.Post(pc);
                 // The sensor is configured before subscribing, so notifications for this port
                 // already carry the Light type that the handler checks for.
@@ -192,7 +192,7 @@ namespace BrideVik.LightSensor
             CustomSubscribeRequestType subRequest = new CustomSubscribeRequestType();
             subRequest.Sensors = new List<SensorDefinition>();
             SensorDefinition sd = new SensorDefinition();
-            sd.Type = Sensor.SensorType.Light;
+            sd.Type = Sensor.SensorType.LightSensor;
             sd.Port = _State.SensorPort;
             subRequest.Sensors.Add(sd);
             bool subscribed = false;
@@ -224,14 +224,14 @@ namespace BrideVik.LightSensor
         {
             // With no port chosen there is no index to read, and subtracting 1 from Unset would
             // give a bad index.
-            if (_State.SensorPort != SensorPort.Unset) {
+            if (_State.SensorPort != SensorPort.SensorPort_None) {
                 // Sensor ports are numbered from 1 while the Sensors array is indexed from 0, so
                 // port 1 reads element 0 and port 3 reads element 2. The cast relies on the enum
                 // value being the port number.
                 int value = notify.Body.PortSensors.Sensors[(int)_State.SensorPort - 1].Value;
                 // A reading is taken only if the controller reports this port as a light sensor.
                 // Updates for any other sensor type on the port leave the state untouched.
-                if (notify.Body.PortSensors.Sensors[(int)_State.SensorPort - 1].Type == Sensor.SensorType.Light) {
+                if (notify.Body.PortSensors.Sensors[(int)_State.SensorPort - 1].Type == Sensor.SensorType.LightSensor) {
                     // The change is measured before Intensity is overwritten. TimeStamp is
                     // refreshed on every light reading, but subscribers are notified only when the
                     // value actually differs, so a steady reading sends nothing.

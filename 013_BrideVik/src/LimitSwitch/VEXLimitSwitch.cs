@@ -45,7 +45,7 @@ namespace BrideVik.LimitSwitch
 		[ServicePort("/VEX/LimitSwitch", AllowMultipleInstances = true)]
 		private VEXLimitSwitchOperations _mainPort = new VEXLimitSwitchOperations();
 
-		[Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.CreateAlways)]
+		[Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/fenrotec.html", CreationPolicy = PartnerCreationPolicy.CreateAlways)]
 		private FENROTECOperations _vexPort = new FENROTECOperations();
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace BrideVik.LimitSwitch
 
 			// Without a port there is nothing to configure or subscribe to, so the controller is
 			// never contacted.
-			if (_State.SensorPort == SensorPort.NOT_SELECTED)
+			if (_State.SensorPort == SensorPort.SensorPort_None)
 			{
 				LogError(_State.Name + ": No sensor port selected");
 				serviceSuccess = false;
@@ -130,7 +130,7 @@ namespace BrideVik.LimitSwitch
 			}
 
 			// Configure the sensor port as a digital input
-			SelectivePortConfigure enable = new SelectivePortConfigure();
+			SelectivePortConfigure enable = new SelectivePortConfigure(new PortConfigData());
 			// The port must be configured before subscribing, otherwise the readings would not
 			// come from a digital input.
 			enable.Body.Port = _State.SensorPort;
@@ -173,7 +173,7 @@ namespace BrideVik.LimitSwitch
 			SensorDefinition portConfig = new SensorDefinition();
 			// The subscription names the same port that was just configured; only that port's
 			// readings are requested.
-			portConfig.Type = SensorDefinition.SensorType.Analog;
+			portConfig.Type = SensorDefinition.SensorType.DigitalInput;
 			portConfig.Port = _State.SensorPort;
 			data.Sensors.Add(portConfig);
 
@@ -203,7 +203,7 @@ namespace BrideVik.LimitSwitch
 			Boolean newState = oldState;
 
 			// Change state only if a sensor port is configured
-			if (_State.SensorPort != SensorPort.NOT_SELECTED)
+			if (_State.SensorPort != SensorPort.SensorPort_None)
 			{
 				// Controller readings are indexed from zero while SensorPort values start at one,
 				// so port 1 reads element 0.

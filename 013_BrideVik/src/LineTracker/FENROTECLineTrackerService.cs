@@ -49,13 +49,13 @@ namespace BrideVik.LineTracker
         [InitialStatePartner(
                Optional = true,
                ServiceUri = "/mountpoint/store/FENROTEC.LineTracker.config.xml")]
-        private FENROTECLineTrackerState _State = new FENROTECLineTrackerState();
+        private VEXLineTrackerState _State = new VEXLineTrackerState();
 
         /// <summary>
         /// Several line tracker instances may run at once, each with its own ports and state.
         /// </summary>
         [ServicePort("/FENROTEC/LineTracker", AllowMultipleInstances=true)]
-        private FENROTECLineTrackerOperations _mainPort = new FENROTECLineTrackerOperations();
+        private VEXLineTrackerOperations _mainPort = new VEXLineTrackerOperations();
 
         /// <summary>
         /// The same service also answers the generic analog sensor array contract, so generic
@@ -109,7 +109,7 @@ namespace BrideVik.LineTracker
             // edit.
             if (_State == null)
             {
-                _State = new FENROTECLineTrackerState();
+                _State = new VEXLineTrackerState();
                 SaveState(_State);
             }
 
@@ -154,7 +154,7 @@ namespace BrideVik.LineTracker
             // The state can still be null here because Start spawns this iterator before any
             // handler could have replaced it.
             if (_State == null)
-                _State = new FENROTECLineTrackerState();
+                _State = new VEXLineTrackerState();
 
             // This stays false when every port is NULL_PORT or every configure request faulted. In
             // that case no subscription is attempted.
@@ -163,12 +163,12 @@ namespace BrideVik.LineTracker
             // Ports are configured one at a time, right, then centre, then left. Each request is
             // awaited before the next is sent. A fault on one port does not skip the remaining
             // ports, but it does make the whole startup fail.
-            if (_State.SensorPortRight != SensorPort.NULL_PORT)
+            if (_State.SensorPortRight != SensorPort.SensorPort_None)
             {
                 // 1. creates a configuration object for the FENROTEC sensor on the desired port
-                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure();
+                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure(new PortConfigData());
                 selectivePortConfigure.Body.Port = _State.SensorPortRight;
-                selectivePortConfigure.Body.Type = SensorDefinition.SensorType.AnalogInput;
+                selectivePortConfigure.Body.Type = SensorDefinition.SensorType.LineTracker;
                 // 2. calls the FENROTEC Robotics Service's "PortConfigure" partner port to use the FENROTEC's method to configure the sensor
                 _fenrotecPort.Post(selectivePortConfigure);
                 yield return Arbiter.Choice(
@@ -187,12 +187,12 @@ namespace BrideVik.LineTracker
                        );
 
             }
-            if (_State.SensorPortCenter != SensorPort.NULL_PORT)
+            if (_State.SensorPortCenter != SensorPort.SensorPort_None)
             {
                 // 1. creates a configuration object for the FENROTEC sensor on the desired port
-                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure();
+                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure(new PortConfigData());
                 selectivePortConfigure.Body.Port = _State.SensorPortCenter;
-                selectivePortConfigure.Body.Type = SensorDefinition.SensorType.AnalogInput;
+                selectivePortConfigure.Body.Type = SensorDefinition.SensorType.LineTracker;
                 // 2. calls the FENROTEC Robotics Service's "PortConfigure" partner port to use the FENROTEC's method to configure the sensor
                 _fenrotecPort.Post(selectivePortConfigure);
                 yield return Arbiter.Choice(
@@ -211,12 +211,12 @@ namespace BrideVik.LineTracker
                        );
 
             }
-            if (_State.SensorPortLeft != SensorPort.NULL_PORT)
+            if (_State.SensorPortLeft != SensorPort.SensorPort_None)
             {
                 // 1. creates a configuration object for the FENROTEC sensor on the desired port
-                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure();
+                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure(new PortConfigData());
                 selectivePortConfigure.Body.Port = _State.SensorPortLeft;
-                selectivePortConfigure.Body.Type = SensorDefinition.SensorType.AnalogInput;
+                selectivePortConfigure.Body.Type = SensorDefinition.SensorType.LineTracker;
                 // 2. calls the FENROTEC Robotics Service's "PortConfigure" partner port to use the FENROTEC's method to configure the sensor
                 _fenrotecPort.Post(selectivePortConfigure);
                 yield return Arbiter.Choice(
@@ -275,7 +275,7 @@ namespace BrideVik.LineTracker
             // when at least one port was set up.
             subscribeRequest.Sensors = new List<SensorDefinition>();
 
-            if (_State.SensorPortRight != SensorPort.NULL_PORT)
+            if (_State.SensorPortRight != SensorPort.SensorPort_None)
             {
                 SensorDefinition lineTracker = new SensorDefinition();
                 lineTracker.Type = SensorDefinition.SensorType.LineTracker;
@@ -283,7 +283,7 @@ namespace BrideVik.LineTracker
                 subscribeRequest.Sensors.Add(lineTracker);
             }
 
-            if (_State.SensorPortCenter != SensorPort.NULL_PORT)
+            if (_State.SensorPortCenter != SensorPort.SensorPort_None)
             {
                 SensorDefinition lineTracker = new SensorDefinition();
                 lineTracker.Type = SensorDefinition.SensorType.LineTracker;
@@ -291,7 +291,7 @@ namespace BrideVik.LineTracker
                 subscribeRequest.Sensors.Add(lineTracker);
             }
             
-            if (_State.SensorPortLeft != SensorPort.NULL_PORT)
+            if (_State.SensorPortLeft != SensorPort.SensorPort_None)
             {
                 SensorDefinition lineTracker = new SensorDefinition();
                 lineTracker.Type = SensorDefinition.SensorType.LineTracker;
@@ -304,7 +304,7 @@ namespace BrideVik.LineTracker
             yield return Arbiter.Choice(_fenrotecPort.SelectiveSubscribe(subscribeRequest, _notificationPort),
                                         delegate(SubscribeResponseType Rsp) {
                                             // start the handler before unblocking
-                                            Activate(Arbiter.Receive(true, _notificationPort, SensorNotificationHandler));
+                                            Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler));
                                             // The receiver is persistent, with true as the first
                                             // argument, so it handles every update for the life of
                                             // the service and not just the first one.
@@ -334,7 +334,7 @@ namespace BrideVik.LineTracker
             // overwrite the local values with the remote values. services are logically indepent 
             // and autonomous, and must always be configured to deal with their partner violating 
             // input range constraints without fail.
-            if (_State.SensorPortRight != SensorPort.NULL_PORT)
+            if (_State.SensorPortRight != SensorPort.SensorPort_None)
             {
                 // The sensor list is indexed by port number minus one, so port 3 reads Sensors[2].
                 // This relies on the update carrying an entry for every port up to the highest one
@@ -346,14 +346,14 @@ namespace BrideVik.LineTracker
                 _State.Right = value;
             }
 
-            if (_State.SensorPortCenter != SensorPort.NULL_PORT)
+            if (_State.SensorPortCenter != SensorPort.SensorPort_None)
             {
                 value = notify.Body.PortSensors.Sensors[(int)(_State.SensorPortCenter - 1)].Value;
                 change |= (_State.Center != value);
                 _State.Center = value; 
             }
 
-            if (_State.SensorPortLeft != SensorPort.NULL_PORT)
+            if (_State.SensorPortLeft != SensorPort.SensorPort_None)
             {
                 value = notify.Body.PortSensors.Sensors[(int)(_State.SensorPortLeft - 1)].Value;
                 change |= (_State.Left != value);

@@ -79,7 +79,7 @@ namespace BrideVik.Motor
         /// </summary>
         protected override void Start()
         {
-            LogVerbose(Microsoft.Dss.Core.LogGroups.Console, "Configuring VEX Motor... ");
+            LogVerbose(LogGroups.Console, "Configuring VEX Motor... ");
             // Initialize Service
             if (_State == null)
             {
@@ -101,11 +101,11 @@ namespace BrideVik.Motor
             {  
                 if (success)
                 {
-                    LogInfo(Microsoft.Dss.Core.LogGroups.Console, "Service uri: ");
+                    LogInfo(LogGroups.Console, "Service uri: ");
                 }
                 else
                 {
-                    LogError(Microsoft.Dss.Core.LogGroups.Console, "VEX Motor service failed to start.");
+                    LogError(LogGroups.Console, "VEX Motor service failed to start.");
                     // On failure the service drops itself instead of running without a configured
                     // port.
                     _mainPort.Post(new DsspDefaultDrop());
@@ -128,7 +128,7 @@ namespace BrideVik.Motor
             bool serviceSuccess = true;
 
             // A port of None cannot be configured, so startup is reported as failed.
-            if (_State.MotorPort == MotorPort.None)
+            if (_State.MotorPort == MotorPort.MotorPort_None)
             {
                 LogError(_State.Name + ": No motor port selected");
                 serviceSuccess = false;
@@ -136,7 +136,7 @@ namespace BrideVik.Motor
             else
             {
                 // Setup get data type
-                SelectiveMotorConfigure sendData = new SelectiveMotorConfigure();
+                SelectiveMotorConfigure sendData = new SelectiveMotorConfigure(new MotorConfigData());
                 // Ports are selected by the state's MotorPort; continuous mode lets the power
                 // value set speed and direction.
                 sendData.Body.Motor = _State.MotorPort;
@@ -149,7 +149,7 @@ namespace BrideVik.Motor
                 yield return Arbiter.Choice(sendData.ResponsePort, delegate(DefaultReplaceResponseType response) 
                 {  }, delegate(W3C.Soap.Fault fault) {
                     serviceSuccess = false;
-                    LogError(Microsoft.Dss.Core.LogGroups.Console, "Failed to update VEX service configuration", fault);
+                    LogError(LogGroups.Console, "Failed to update VEX service configuration", fault);
                 });
             }
             if (serviceSuccess)
@@ -174,7 +174,7 @@ namespace BrideVik.Motor
 
         private void SensorNotificationHandler(IxreLix.Proxy.Update notify)
         {
-            if (_State.MotorPort != MotorPort.None)
+            if (_State.MotorPort != MotorPort.MotorPort_None)
             {
                 // Ports are numbered from 1, so the motor list is indexed by port minus one; None
                 // is excluded by the check above. The raw value runs 0..255 with 127 as stop.

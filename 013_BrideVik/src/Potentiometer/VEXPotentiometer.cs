@@ -135,7 +135,7 @@ namespace BrideVik.Potentiometer
 		    
 		        // With no sensor port configured, configuration and subscription are both skipped
 		        // and the service reports failure. That failure leads Start to drop the service.
-		        if (_State.SensorPort == IxreLix.Proxy.SensorPort.None)
+		        if (_State.SensorPort == IxreLix.Proxy.SensorPort.SensorPort_None)
 		        {
 		            LogError(_State.Name + ": No sensor port selected");
 		            serviceSuccess = false;
@@ -144,9 +144,9 @@ namespace BrideVik.Potentiometer
 		        {
 		            // Step 1.
 		            // Select the sensor port 
-		            IxreLix.Proxy.SelectivePortConfigure req1 = new IxreLix.Proxy.SelectivePortConfigure();
+		            IxreLix.Proxy.SelectivePortConfigure req1 = new IxreLix.Proxy.SelectivePortConfigure(new IxreLix.Proxy.PortConfigData());
 		            req1.Body.Port = _State.SensorPort;
-		            req1.Body.Type = IxreLix.Proxy.SensorDefinition.SensorType.SensorAnalog;
+		            req1.Body.Type = IxreLix.Proxy.SensorDefinition.SensorType.Potentiometer;
 		            _vexPort.Post(req1);
 
 		            // Steps are sequential: subscribing is attempted only after the VEX service
@@ -197,7 +197,7 @@ namespace BrideVik.Potentiometer
             req.Sensors = new List<IxreLix.Proxy.SensorDefinition>();
             
             IxreLix.Proxy.SensorDefinition sd = new IxreLix.Proxy.SensorDefinition();
-            sd.Type = IxreLix.Proxy.SensorDefinition.SensorType.SensorAnalog;
+            sd.Type = IxreLix.Proxy.SensorDefinition.SensorType.Potentiometer;
             sd.Port = _State.SensorPort;
             req.Sensors.Add(sd);
 
@@ -244,7 +244,7 @@ namespace BrideVik.Potentiometer
         /// <param name="notify"></param>
         void SensorNotificationHandler(IxreLix.Proxy.Update notify)
         {
-            if (_State.SensorPort != IxreLix.Proxy.SensorPort.None)
+            if (_State.SensorPort != IxreLix.Proxy.SensorPort.SensorPort_None)
             {
                 // SensorPort values are one-based with None excluded, so port N reads element N-1
                 // of the Sensors array. The array must hold at least as many entries as the
@@ -253,7 +253,7 @@ namespace BrideVik.Potentiometer
             
                 // Readings whose slot is not reported as analog are ignored entirely. They update
                 // neither the raw value nor the timestamp.
-                if (IxreLix.Proxy.SensorDefinition.SensorType.SensorAnalog ==
+                if (IxreLix.Proxy.SensorDefinition.SensorType.Potentiometer ==
                     notify.Body.PortSensors.Sensors[(int)_State.SensorPort - 1].Type)
                 {
                     // This comparison must happen before RawMeasurement is overwritten below, or

@@ -303,7 +303,7 @@ namespace BrideVik.Potentiometer
         HttpGet,
         HttpPost,
         Get,
-        Subscribe,
+        Microsoft.Robotics.Services.AnalogSensor.Proxy.Subscribe,
         ReliableSubscribe,
         Replace>
     {

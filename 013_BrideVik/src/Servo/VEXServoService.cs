@@ -45,7 +45,7 @@ namespace BrideVik.Servo
         /// <summary>
         /// VEX interface port
         /// </summary>
-        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/vex.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        [Partner("VEX", Contract = "http://schemas.ixrelix.com/2011/09/fenrotec.html", CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
         private FENROTECOperations _vexPort = new FENROTECOperations();
 
         /// <summary>
@@ -128,14 +128,14 @@ namespace BrideVik.Servo
             SubscribeRequestType req;
 
             // Configure the unit
-            if (_State.MotorPort == MotorPort.None)
+            if (_State.MotorPort == MotorPort.MotorPort_None)
             {
                 LogError(_State.Name + ": No motor port selected");
                 serviceSuccess = false;
             }
             else
             {
-                SelectiveMotorConfigure config = new SelectiveMotorConfigure();
+                SelectiveMotorConfigure config = new SelectiveMotorConfigure(new MotorConfigData());
                 config.Body.Motor = (MotorPort)_State.MotorPort;
                 config.Body.Type = "Servo";
 
@@ -209,10 +209,10 @@ namespace BrideVik.Servo
             int calcVexValue;
             bool vexValueChange;
 
-            if (_State.MotorPort != MotorPort.None)
+            if (_State.MotorPort != MotorPort.MotorPort_None)
             {
                 // Motor ports are numbered from one and the motor array from zero, so port 1 reads
-                // element 0. MotorPort.None is excluded above, so the index is never -1.
+                // element 0. MotorPort.MotorPort_None is excluded above, so the index is never -1.
                 newVexValue = notify.Body.Motors.Motors[(int)_State.MotorPort - 1].Value;
 
                 // Angle in radians maps linearly onto motor power with 127 as centre. Pi/2 maps to

@@ -37,13 +37,13 @@ namespace BrideVik.Sonar
 		/// State
 		/// </summary>
 		[InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/FENROTEC.Sonar.config.xml")]
-		private FENROTECSonarState _State = null;
+		private VEXSonarState _State = null;
 
 		/// <summary>
 		/// Main Service Port
 		/// </summary>
 		[ServicePort("/FENROTEC/Sonar", AllowMultipleInstances=true)]
-		private FENROTECSonarOperations _mainPort = new FENROTECSonarOperations();
+		private VEXSonarOperations _mainPort = new VEXSonarOperations();
 		
 		/// <summary>
 		/// Generic Sonar Port
@@ -98,7 +98,7 @@ namespace BrideVik.Sonar
 			// config file exists and can be edited for the next start.
 			if (_State == null)
 			{
-				_State = new FENROTECSonarState();	/// create default state if none was loaded ...
+				_State = new VEXSonarState();	/// create default state if none was loaded ...
 				SaveState(_State);				/// ... and save it
 			}
 			
@@ -144,8 +144,8 @@ namespace BrideVik.Sonar
 			
 			// Both ports must be chosen; the sensor port is used to configure the controller and
 			// the interrupt port to subscribe and to index readings.
-			if ( _State.PortIdentifier == fenrotec.SensorPort.None ||
-			    _State.InterruptPort == fenrotec.InterruptPort.None)
+			if ( _State.PortIdentifier == fenrotec.SensorPort.SensorPort_None ||
+			    _State.InterruptPort == fenrotec.InterruptPort.InterruptPort_None)
 			{
 				LogError(_State.Name + ": No sensor/interrupt port selected");
 				serviceSuccess = false;
@@ -153,7 +153,7 @@ namespace BrideVik.Sonar
 			else
 			{
 				/// Issue the selective interrupt request
-				fenrotec.SelectiveInterruptConfigure request = new fenrotec.SelectiveInterruptConfigure();
+				fenrotec.SelectiveInterruptConfigure request = new fenrotec.SelectiveInterruptConfigure(new fenrotec.InterruptPortConfigData());
 				request.Body.Interrupt = _State.InterruptPort;
 				request.Body.Port = _State.PortIdentifier;
 				request.Body.Type = fenrotec.SensorDefinition.SensorType.Sonar;
@@ -211,7 +211,7 @@ namespace BrideVik.Sonar
 			fenrotec.SensorDefinition sensor = new fenrotec.SensorDefinition();
 			sensor.Type = fenrotec.SensorDefinition.SensorType.Sonar;
 			// The subscription is keyed by the interrupt port, not the sensor port.
-			sensor.Port = _State.InterruptPort;
+			sensor.Port = (fenrotec.SensorPort)_State.InterruptPort;
 			request.Sensors.Add(sensor);
 			
 			yield return Arbiter.Choice( _fenrotecPort.SelectiveSubscribe(request, _notificationPort),
@@ -239,8 +239,8 @@ namespace BrideVik.Sonar
 		void SensorNotificationHandler(fenrotec.Update notify)
 		{
 			/// validate the sensor notification
-			if (_State.InterruptPort != fenrotec.InterruptPort.None &&
-			    _State.PortIdentifier != fenrotec.SensorPort.None)
+			if (_State.InterruptPort != fenrotec.InterruptPort.InterruptPort_None &&
+			    _State.PortIdentifier != fenrotec.SensorPort.SensorPort_None)
 			{
 				_State.TimeStamp = DateTime.Now;
 				

@@ -6,13 +6,13 @@ using Microsoft.Dss.Core;
 using Microsoft.Dss.Core.Attributes;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Robotics.Services.Sonar.Proxy;
-using IxreLix = IxreLix.Proxy;
 using la=Microsoft.Robotics.PhysicalModel;
 using dssBinSerializer = Microsoft.Dss.Services.Serializer.BinarySerializationHelper;
 using Pose = Microsoft.Robotics.PhysicalModel.Proxy.Pose;
 
 namespace BrideVik.Sonar
 {
+    using IxreLix = global::IxreLix.Proxy;
     /// <summary>
     /// VEX Sonar state
     /// </summary>
@@ -65,7 +65,7 @@ namespace BrideVik.Sonar
         }
         [Description("Identifies the sensor port of the sonar sensor.")]
         [DataMember(Order = -1)]
-        public IxreLix.Proxy.SensorPort PortIdentifier
+        public IxreLix.SensorPort PortIdentifier
         {
             get { return _portIdentifier; }
             set { _portIdentifier = value; }

@@ -24,6 +24,8 @@ namespace BrideVik.Servo.Proxy
         /// </summary>
         private double _CurrentAngle;
         
+        private double _AngleRange;
+        
         private int _HardwareIdentifier;
         
         private string _Name;
@@ -49,6 +51,20 @@ namespace BrideVik.Servo.Proxy
             set
             {
                 this._CurrentAngle = value;
+            }
+        }
+        
+        [DataMember(Order=-1)]
+        [Description("The angle that maps to full power either way.")]
+        public double AngleRange
+        {
+            get
+            {
+                return this._AngleRange;
+            }
+            set
+            {
+                this._AngleRange = value;
             }
         }
         
@@ -102,6 +118,7 @@ namespace BrideVik.Servo.Proxy
         {
             ServoState typedCopy = ((ServoState)(target));
             typedCopy._CurrentAngle = this._CurrentAngle;
+            typedCopy._AngleRange = this._AngleRange;
             typedCopy._HardwareIdentifier = this._HardwareIdentifier;
             typedCopy._Name = this._Name;
             typedCopy._Pose = this._Pose;
@@ -118,12 +135,13 @@ namespace BrideVik.Servo.Proxy
         }
         
         /// <summary>
-        /// The order is angle, port, name flag, name, pose, and Deserialize must read in exactly
+        /// The order is angle, angle range, port, name flag, name, pose, and Deserialize must read in exactly
         /// this order.
         /// </summary>
         public virtual void Serialize(System.IO.BinaryWriter writer)
         {
             writer.Write(_CurrentAngle);
+            writer.Write(_AngleRange);
             writer.Write(_HardwareIdentifier);
             // A flag byte lets null survive the round trip: 0 means null, and 1 means a string
             // follows. An empty name is written as 1 followed by an empty string.
@@ -142,6 +160,7 @@ namespace BrideVik.Servo.Proxy
         public virtual object Deserialize(System.IO.BinaryReader reader)
         {
             _CurrentAngle = reader.ReadDouble();
+            _AngleRange = reader.ReadDouble();
             _HardwareIdentifier = reader.ReadInt32();
             // When the flag is 0, the existing _Name is kept rather than reset to null, so reusing
             // an instance can keep a stale name.

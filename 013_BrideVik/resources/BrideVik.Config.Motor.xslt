@@ -1,0 +1,24 @@
+<?xml version="1.0" encoding="utf-8"?>
+<!-- The motor page: the state, and the form fields that HttpPostHandler reads. -->
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+  <xsl:output method="html" />
+  <xsl:template match="/*">
+    <html>
+      <head><title>Motor</title></head>
+      <body>
+        <h1>Motor</h1>
+        <table>
+          <xsl:for-each select="//*[not(*)]">
+            <tr><td><xsl:value-of select="local-name(..)" /></td><td><xsl:value-of select="local-name()" /></td><td><xsl:value-of select="." /></td></tr>
+          </xsl:for-each>
+        </table>
+        <form method="post">
+          Name <input type="text" name="Name" value="{*[local-name()='Name']}" />
+          Power <input type="text" name="Power" value="{*[local-name()='CurrentPower']}" />
+          Reverse polarity <input type="text" name="ReversePolarity" value="{*[local-name()='ReversePolarity']}" />
+          <input type="submit" value="Set" />
+        </form>
+      </body>
+    </html>
+  </xsl:template>
+</xsl:stylesheet>

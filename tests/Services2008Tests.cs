@@ -1,0 +1,123 @@
+using System.Text.RegularExpressions;
+using System.Threading;
+using Microsoft.Dss.ServiceModel.Dssp;
+using Xunit;
+using motor = Microsoft.Robotics.Services.Motor.Proxy;
+
+namespace Tests
+{
+    public class BrideVik2008Fixture : HostFixture
+    {
+        public BrideVik2008Fixture() : base("bridevik2008.manifest.xml") { }
+    }
+
+    /// <summary>The 2008 sensor and actuator services (010) joined to the one controller.</summary>
+    public class Services2008Tests : IClassFixture<BrideVik2008Fixture>
+    {
+        readonly BrideVik2008Fixture _f;
+
+        public Services2008Tests(BrideVik2008Fixture fixture)
+        {
+            _f = fixture;
+        }
+
+        /// <summary>The value of the first element of that name in a page, or null.</summary>
+        static string Field(string page, string name)
+        {
+            int at = page.IndexOf("<" + name);
+            if (at < 0)
+                return null;
+            at = page.IndexOf('>', at) + 1;
+            return page.Substring(at, page.IndexOf('<', at) - at);
+        }
+
+        [Theory]
+        [InlineData("/y2008/accelerometerarray")]
+        [InlineData("/y2008/analoginputarray")]
+        [InlineData("/y2008/bumper")]
+        [InlineData("/y2008/digitalinputarray")]
+        [InlineData("/y2008/digitaloutputarray")]
+        [InlineData("/y2008/drive")]
+        [InlineData("/y2008/encoder")]
+        [InlineData("/y2008/gyroarray")]
+        [InlineData("/y2008/lightsensorarray")]
+        [InlineData("/y2008/motor")]
+        [InlineData("/y2008/potentiometerarray")]
+        [InlineData("/y2008/servo")]
+        [InlineData("/y2008/sonar")]
+        public void PageAnswers(string path)
+        {
+            int status = 0;
+            // A service that finds its hardware on the controller has its state once that is done.
+            HostFixture.Eventually(() => _f.Get(path, out status).Contains("<html>"));
+            Assert.Equal(200, status);
+        }
+
+        [Theory]
+        [InlineData("/y2008/analoginputarray/analogarray", 1, 700)]
+        [InlineData("/y2008/lightsensorarray/analogarray", 3, 400)]
+        [InlineData("/y2008/gyroarray/analogarray", 4, 500)]
+        [InlineData("/y2008/potentiometerarray/analogarray", 2, 300)]
+        public void BoardValueReachesSensorState(string path, int port, int value)
+        {
+            _f.Type("port " + port + " " + value);
+            int status;
+            HostFixture.Eventually(() => Field(_f.Get(path, out status), "RawMeasurement") == value.ToString());
+        }
+
+        [Theory]
+        [InlineData("/y2008/accelerometerarray", 5, "768", "RawMeasurement", "768")]
+        [InlineData("/y2008/bumper", 7, "0", "Pressed", "true")]
+        public void BoardValueReachesPage(string path, int port, string value, string name, string shown)
+        {
+            int status;
+            _f.Type("port " + port + " 1");
+            Thread.Sleep(600);
+            _f.Type("port " + port + " " + value);
+            HostFixture.Eventually(() => Regex.IsMatch(_f.Get(path, out status), name + @"</td>\s*<td>" + shown + "<"));
+        }
+
+        [Fact]
+        public void BoardInterruptsReachSonarAndEncoderState()
+        {
+            int status;
+            _f.Type("interrupt 1 40");
+            _f.Type("interrupt 2 30");
+            HostFixture.Eventually(() => Field(_f.Get("/sonar", out status), "DistanceMeasurement") != "0");
+            HostFixture.Eventually(() => Field(_f.Get("/encoder", out status), "CurrentReading") == "30");
+        }
+
+        [Fact]
+        public void ServoAngleFromPageReachesBoardMotor()
+        {
+            int status, mark = _f.BoardMark;
+            _f.Post("/y2008/servo", "Angle=1&SetValues=Set", out status);
+            Assert.Equal(200, status);
+            // Motor 4 (store/VEX.Servo.Config.xml): round(1 * 127 / AngleRange) + 128 = 182.
+            _f.WaitForBoard(l => l.StartsWith("motors ") && l.Split(' ')[4] == "182", mark);
+        }
+
+        [Fact]
+        public void DrivePowerFromPageReachesBoardMotors()
+        {
+            int status, mark = _f.BoardMark;
+            _f.Post("/y2008/drive", "EnableDrive=Enable", out status);
+            _f.Post("/y2008/drive", "LeftPower=0.5&RightPower=0.5&CustomPower=Set", out status);
+            Assert.Equal(200, status);
+            // Left motor 3: 0.5 * 127 + 127 = 190; right motor 2 has reversed polarity: 64.
+            _f.WaitForBoard(l => l.StartsWith("motors ") && l.Split(' ')[2] == "64" && l.Split(' ')[3] == "190", mark);
+        }
+
+        [Fact]
+        public void SetMotorPowerReachesBoardMotor()
+        {
+            var port = _f.Host.GetPort<motor.MotorOperations>("/motor");
+            int mark = _f.BoardMark;
+            var request = new motor.SetMotorPower(new motor.SetMotorPowerRequest { TargetPower = 0.5 });
+            port.Post(request);
+            Assert.IsType<DefaultUpdateResponseType>(HostFixture.Wait(request.ResponsePort));
+            // Motor 2 (the default HardwareIdentifier): 0.5 * 127 + 127 = 191.
+            _f.WaitForBoard(l => l.StartsWith("motors 127 191 "), mark);
+        }
+    }
+}
