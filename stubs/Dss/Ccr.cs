@@ -1,4 +1,4 @@
-// Stand-in for the Concurrency and Coordination Runtime (Microsoft.Ccr.Core): ports that queue
+// Stand-in for the runtime's message-passing core (Microsoft.Ccr.Core): ports that queue
 // messages, receivers (one-shot and persistent), Choice, iterators that resume when the receiver
 // they yielded fires, Interleave with exclusive, concurrent and teardown groups, MultiplePortReceive.
 // Written from the callers in this repository; only the members they use.
