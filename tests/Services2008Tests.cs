@@ -88,6 +88,20 @@ namespace Tests
         }
 
         [Fact]
+        public void DigitalOutputFormReachesBoardAndDigitalInputReadsIt()
+        {
+            // The controller's store file for this manifest types port 6 as input, port 8 as output.
+            int status, mark = _f.BoardMark;
+            HostFixture.Eventually(() => Field(_f.Get("/y2008/digitaloutputarray/analogarray", out status), "HardwareIdentifier") == "8");
+            _f.Post("/y2008/digitaloutputarray", "Action=FENROTECDigitalOutput&output_set_1=1&button_set_1=Set", out status);
+            Assert.Equal(200, status);
+            _f.WaitForBoard(l => l.StartsWith("outputs ") && l.Split(' ')[1][16 - 8] == '1', mark);
+
+            _f.Type("port 6 1");
+            HostFixture.Eventually(() => Field(_f.Get("/y2008/digitalinputarray/analogarray", out status), "RawMeasurement") == "65535");
+        }
+
+        [Fact]
         public void ServoAngleFromPageReachesBoardMotor()
         {
             int status, mark = _f.BoardMark;
