@@ -240,7 +240,7 @@ namespace BrideVik.BumperSwitch
         {
             // This is converted to the generic contact-sensor array form for clients using the
             // alternate contract.
-            ContactSensorArrayState contactSensor = new ContactSensorArrayState();
+            ContactSensorArrayState contactSensor = new ContactSensorArrayState { Sensors = new List<ContactSensor>() };
             get.ResponsePort.Post(_State.ToGenericState(contactSensor));
             yield break;
         }

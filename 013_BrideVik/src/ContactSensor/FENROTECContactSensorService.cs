@@ -529,7 +529,7 @@ namespace BrideVik.ContactSensor
         [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> GetHandler(bumper.Get get)
         {
-            var newState = new bumper.ContactSensorArrayState();
+            var newState = new bumper.ContactSensorArrayState { Sensors = new List<bumper.ContactSensor>() };
             get.ResponsePort.Post(_State.ToGenericState(newState));
             yield break;
         }

@@ -248,7 +248,7 @@ namespace BrideVik.LimitSwitch
 		public IEnumerator<ITask> GetHandler(Microsoft.Robotics.Services.ContactSensor.Proxy.Get get)
 		{
 			// Return the single sensor as a sensor array
-			Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensorArrayState response = new Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensorArrayState();
+			Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensorArrayState response = new Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensorArrayState { Sensors = new List<Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensor>() };
 			// Generic clients expect an array, so the single switch is wrapped as a one-element
 			// list.
 			Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensor ss = new Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensor();
