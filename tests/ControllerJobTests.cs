@@ -95,6 +95,19 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateReplacesTheStateAndRefusesComPortZero()
+        {
+            var state = State();
+            state.VEXName = "Rover";
+            Ok(HostFixture.Wait(_vex.Update(state)));
+            Assert.Equal("Rover", State().VEXName);
+
+            state.ComPort = 0;
+            Assert.IsType<Fault>(HostFixture.Wait(_vex.Update(state)));
+            Assert.Equal(3, State().ComPort);
+        }
+
+        [Fact]
         public void MotorPowerIsClampedAndReachesTheBoard()
         {
             int mark = _f.BoardMark;
