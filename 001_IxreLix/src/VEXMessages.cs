@@ -497,6 +497,7 @@ namespace IxreLix
             break;
 
           case SensorDefinition.SensorType.LightSensor:
+          case SensorDefinition.SensorType.LineTracker:
             retValue |= temp;
             break;
         }
@@ -522,6 +523,7 @@ namespace IxreLix
           case SensorDefinition.SensorType.Gyro:
           case SensorDefinition.SensorType.Accelerometer:
           case SensorDefinition.SensorType.AnalogInput:
+          case SensorDefinition.SensorType.LineTracker:
             retValue++;
             break;
         }

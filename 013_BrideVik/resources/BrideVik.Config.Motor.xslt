@@ -15,7 +15,7 @@
         <form method="post">
           Name <input type="text" name="Name" value="{*[local-name()='Name']}" />
           Power <input type="text" name="Power" value="{*[local-name()='CurrentPower']}" />
-          Reverse polarity <input type="text" name="ReversePolarity" value="{*[local-name()='ReversePolarity']}" />
+          Reverse polarity <input type="checkbox" name="ReversePolarity"><xsl:if test="*[local-name()='ReversePolarity']='true'"><xsl:attribute name="checked">checked</xsl:attribute></xsl:if></input>
           <input type="submit" value="Set" />
         </form>
       </body>

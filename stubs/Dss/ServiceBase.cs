@@ -185,13 +185,46 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
         ReceiverTask PlainReceiver<T>(Port<T> port, MethodInfo method)
         {
             var handler = (Handler<T>)Delegate.CreateDelegate(typeof(Handler<T>), this, method);
-            return Arbiter.Receive(true, port, handler);
+            return Arbiter.Receive(true, port, delegate(T operation)
+            {
+                try { handler(operation); }
+                catch (Exception e) { Fail(operation, e); }
+            });
         }
 
         ReceiverTask IteratorReceiver<T>(Port<T> port, MethodInfo method)
         {
             var handler = (IteratorHandler<T>)Delegate.CreateDelegate(typeof(IteratorHandler<T>), this, method);
-            return Arbiter.ReceiveWithIterator(true, port, handler);
+            return Arbiter.ReceiveWithIterator(true, port, operation => Guard(operation, handler(operation)));
+        }
+
+        /// <summary>Runs a handler's iterator; an exception it throws answers the operation with a Fault.</summary>
+        IEnumerator<ITask> Guard(object operation, IEnumerator<ITask> handler)
+        {
+            while (true)
+            {
+                ITask current;
+                try
+                {
+                    if (!handler.MoveNext())
+                        yield break;
+                    current = handler.Current;
+                }
+                catch (Exception e)
+                {
+                    Fail(operation, e);
+                    yield break;
+                }
+                yield return current;
+            }
+        }
+
+        void Fail(object operation, Exception e)
+        {
+            LogError("handler failed: " + e.Message, e);
+            var dssp = operation as DsspOperation;
+            if (dssp != null && dssp.GetResponsePort() != null)
+                dssp.GetResponsePort().TryPostUnknownType(Fault.FromException(e));
         }
 
         protected void Activate(params ITask[] tasks)

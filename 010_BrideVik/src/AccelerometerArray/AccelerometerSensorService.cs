@@ -455,7 +455,7 @@ namespace BrideVik.AccelerometerArray
                 if (sendNotification)
                 {
                     // Only send notification if the reading changed
-                    SendNotification<Microsoft.Robotics.Services.AnalogSensor.Proxy.Replace>(_subMgrPort, config);
+                    SendNotification<Microsoft.Robotics.Services.AnalogSensorArray.Proxy.Replace>(_subMgrPort, BuildAnalogArray());
                 }
             }
         }

@@ -401,7 +401,7 @@ namespace BrideVik.AnalogInputArray
                  state.NormalizedMeasurement = ((double)analogValue)/1024.0;
 
                 if (changed)
-                    SendNotification<xAnalog.Replace>(_subMgrPort, state);
+                    SendNotification<xArray.Replace>(_subMgrPort, _State);
             }
         }
 

@@ -410,7 +410,7 @@ namespace BrideVik.DigitalInputArray
                     if (changed)
                     {
                         // send notification
-                        SendNotification<Microsoft.Robotics.Services.AnalogSensor.Proxy.Replace>(_subMgrPort, sensor);
+                        SendNotification<generic.Replace>(_subMgrPort, _State);
                     }
                 }
             }

@@ -310,7 +310,7 @@ namespace BrideVik.GyroArray
                 sensor.NormalizedMeasurement = (notifiedValue - 512.0) / 512.0; //value is in +/- gyro range
                 sensor.NormalizedMeasurement *= 300.0;
                 if (reading)
-                    SendNotification<Microsoft.Robotics.Services.AnalogSensor.Proxy.Replace>(_subMgrPort, sensor);
+                    SendNotification<Microsoft.Robotics.Services.AnalogSensorArray.Proxy.Replace>(_subMgrPort, _State);
             }
         }
         #endregion

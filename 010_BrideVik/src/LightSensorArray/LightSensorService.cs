@@ -393,7 +393,7 @@ namespace BrideVik.LightSensorArray
                 if (measurementChanged)
                 {
                     //notify our handler services of the update to the light sensor, pass the resulting state to the handler
-                    SendNotification<analogsensor.Replace>(_subMgrPort, lightState);
+                    SendNotification<analogsensorarray.Replace>(_subMgrPort, _State);
                 }
             }
         }

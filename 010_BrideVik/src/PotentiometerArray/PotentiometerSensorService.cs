@@ -377,9 +377,9 @@ namespace BrideVik.PotentiometerArray
                 sensor.NormalizedMeasurement = sensorValue;
                 if (sensorValueChanged)
                 {
-                    // Only sensors whose raw value differs from the last reading are sent, so a
+                    // The array is sent only when a raw value differs from the last reading, so a
                     // notification with no change produces no traffic to subscribers.
-                    base.SendNotification<contract.Replace>(_subMgrPort, sensor);
+                    base.SendNotification<contractsarray.Replace>(_subMgrPort, _State);
                 }
             }
         }

@@ -294,6 +294,7 @@ namespace BrideVik.Gpio
         {
             // The generic view is rebuilt from _State on each request.
             var state = new GpioPinArrayState();
+            state.Pins = new List<GpioPinState>();
             _State.ToGenericState(state);
             get.ResponsePort.Post(state);
             yield break;
@@ -525,6 +526,7 @@ namespace BrideVik.Gpio
                 _State.Pins[pinData.Body.PinState.Number].PinState = pinData.Body.PinState.PinState;
                 _State.Pins[pinData.Body.PinState.Number].TimeStamp = pinData.Body.PinState.TimeStamp;
                 SetPinOnVEX(_State.Pins[pinData.Body.PinState.Number]);
+                pinData.ResponsePort.Post(DefaultUpdateResponseType.Instance);
             }
             yield break;
         }
@@ -537,7 +539,7 @@ namespace BrideVik.Gpio
 		{
 			// Pins without a VEX port, or not configured as outputs, send nothing to the VEX and
 			// produce no error.
-			var pinRequest = new SetOutputPortRequest();
+			var pinRequest = new SetOutputPortRequest(new SetOutputPortList());
 
 			// Only operate if VEX controller port is defined and is an output
 			if (pin.SensorPort != SensorPort.SensorPort_None && pin.PinDirection == GpioPinState.GpioPinDirection.Output)

@@ -144,9 +144,8 @@ namespace BrideVik.Gyro
          this.SensorPort = (vex.SensorPort)genericState.HardwareIdentifier;
          this.NormalizedMeasurement = genericState.NormalizedMeasurement;
          this.Pose = genericState.Pose;
-         // Goes through the RawMeasurement setter, so the NormalizedMeasurement copied just above
-         // is overwritten with one recomputed from the generic raw value.
-         this.RawMeasurement = genericState.RawMeasurement;
+         // The generic raw value is already scaled, so it is stored without the setter.
+         this._RawMeasurement = genericState.RawMeasurement;
       }
 
       #region IDssSerializable Members

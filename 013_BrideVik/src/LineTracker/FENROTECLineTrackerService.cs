@@ -488,16 +488,16 @@ namespace BrideVik.LineTracker
         [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> ReplaceHandler(AnalogSensorArray.Replace replace)
         {
-            // A Replace must describe exactly three sensors in the order left, centre, right. Any
+            // A Replace must describe exactly three sensors in the order right, centre, left. Any
             // other count is refused before any port check is made.
             if (replace.Body.Sensors.Count != 3)
             {
                 Fault f = Fault.FromException(new InvalidOperationException("Invalid number of sensors"));
                 replace.ResponsePort.Post(f);
             }
-            else if ((int)_State.SensorPortLeft != replace.Body.Sensors[0].HardwareIdentifier ||
+            else if ((int)_State.SensorPortRight != replace.Body.Sensors[0].HardwareIdentifier ||
                      (int)_State.SensorPortCenter != replace.Body.Sensors[1].HardwareIdentifier ||
-                     (int)_State.SensorPortRight != replace.Body.Sensors[2].HardwareIdentifier)
+                     (int)_State.SensorPortLeft != replace.Body.Sensors[2].HardwareIdentifier)
             {
                 Fault f = Fault.FromException(new InvalidOperationException("Cannot reassign sensor ports"));
                 replace.ResponsePort.Post(f);
