@@ -238,6 +238,14 @@ namespace Tests
         }
 
         [Fact]
+        public void RotateDegreesAndDriveDistanceAnswerNotImplemented()
+        {
+            var generic = Port<drive.DriveOperations>("/y2008/drive", "/drive");
+            foreach (var operation in new DsspOperation[] { new drive.RotateDegrees(), new drive.DriveDistance() })
+                Assert.Contains("not implemented", Assert.IsType<W3C.Soap.Fault>(Send(generic, operation)).Reason[0].Value);
+        }
+
+        [Fact]
         public void DisabledDriveKeepsThePowerRequested()
         {
             var generic = Port<drive.DriveOperations>("/y2008/drive", "/drive");

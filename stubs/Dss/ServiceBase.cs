@@ -195,17 +195,19 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
         ReceiverTask IteratorReceiver<T>(Port<T> port, MethodInfo method)
         {
             var handler = (IteratorHandler<T>)Delegate.CreateDelegate(typeof(IteratorHandler<T>), this, method);
-            return Arbiter.ReceiveWithIterator(true, port, operation => Guard(operation, handler(operation)));
+            return Arbiter.ReceiveWithIterator(true, port, operation => Guard(operation, () => handler(operation)));
         }
 
         /// <summary>Runs a handler's iterator; an exception it throws answers the operation with a Fault.</summary>
-        IEnumerator<ITask> Guard(object operation, IEnumerator<ITask> handler)
+        IEnumerator<ITask> Guard(object operation, Func<IEnumerator<ITask>> start)
         {
+            IEnumerator<ITask> handler = null;
             while (true)
             {
                 ITask current;
                 try
                 {
+                    handler = handler ?? start();
                     if (!handler.MoveNext())
                         yield break;
                     current = handler.Current;
