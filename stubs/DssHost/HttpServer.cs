@@ -279,6 +279,8 @@ namespace DssHost
             return new Answer { Body = xml, ContentType = "application/xml; charset=utf-8" };
         }
 
+        static readonly ConcurrentDictionary<string, XmlSerializer> Serializers = new ConcurrentDictionary<string, XmlSerializer>();
+
         static string ToXml(object body)
         {
             switch (body)
@@ -289,9 +291,38 @@ namespace DssHost
                     return xnode.ToString();
             }
             var output = new Utf8StringWriter();
+            var found = new HashSet<Type>();
+            Reached(body, found, new HashSet<object>(ReferenceEqualityComparer.Instance), 0);
+            found.Remove(body.GetType());
+            Type[] extra = found.OrderBy(t => t.FullName).ToArray();
+            string key = body.GetType().AssemblyQualifiedName + "|" + string.Join("|", extra.Select(t => t.AssemblyQualifiedName));
+            var serializer = Serializers.GetOrAdd(key, _ => new XmlSerializer(body.GetType(), extra));
             using (var writer = XmlWriter.Create(output, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = false }))
-                new XmlSerializer(body.GetType()).Serialize(writer, body);
+                serializer.Serialize(writer, body);
             return output.ToString();
+        }
+
+        /// <summary>The types of the project's objects a state holds, so that a derived type in a list is known to the serializer.</summary>
+        static void Reached(object value, HashSet<Type> found, HashSet<object> seen, int depth)
+        {
+            if (value == null || depth > 8 || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum || !seen.Add(value))
+                return;
+            Type type = value.GetType();
+            if (value is System.Collections.IEnumerable items)
+            {
+                foreach (var item in items)
+                    Reached(item, found, seen, depth + 1);
+                return;
+            }
+            if (type.IsValueType || type.Namespace == null || type.Namespace.StartsWith("System"))
+                return;
+            if (type.IsPublic && type.GetConstructor(Type.EmptyTypes) != null)
+                found.Add(type);
+            foreach (var property in type.GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                    Reached(property.GetValue(value), found, seen, depth + 1);
+            foreach (var field in type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                Reached(field.GetValue(value), found, seen, depth + 1);
         }
 
         sealed class Utf8StringWriter : StringWriter
