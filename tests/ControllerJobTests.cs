@@ -169,7 +169,8 @@ namespace Tests
             page = _f.Post("/fenrotec", "Action=FENROTECConfig&Comport=3&buttonOk=Connect", out status);
             Assert.Equal(200, status);
             _f.WaitForBoard(l => l.StartsWith("config "), mark);
-            Assert.Equal(px.FENROTECConnectionStatus.Connected, State().Connected);
+            // Connected, or ConnectedFENROTECToPc when a poll's reply met the configuration's.
+            Assert.NotEqual(px.FENROTECConnectionStatus.NotConnected, State().Connected);
         }
     }
 }

@@ -121,6 +121,20 @@ namespace Tests
             return result;
         }
 
+        /// <summary>Types the lines again until the condition holds: a service still starting may not yet hear the board.</summary>
+        public void TypeUntil(Func<bool> condition, params string[] lines)
+        {
+            Eventually(() =>
+            {
+                foreach (var line in lines)
+                {
+                    Type(line);
+                    Thread.Sleep(300);
+                }
+                return condition();
+            }, 30000);
+        }
+
         /// <summary>Polls until the condition holds.</summary>
         public static void Eventually(Func<bool> condition, int milliseconds = 10000)
         {

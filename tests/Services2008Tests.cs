@@ -60,9 +60,8 @@ namespace Tests
         [InlineData("/y2008/potentiometerarray/analogarray", 2, 300)]
         public void BoardValueReachesSensorState(string path, int port, int value)
         {
-            _f.Type("port " + port + " " + value);
             int status;
-            HostFixture.Eventually(() => Field(_f.Get(path, out status), "RawMeasurement") == value.ToString());
+            _f.TypeUntil(() => Field(_f.Get(path, out status), "RawMeasurement") == value.ToString(), "port " + port + " 1", "port " + port + " " + value);
         }
 
         [Theory]
@@ -71,10 +70,7 @@ namespace Tests
         public void BoardValueReachesPage(string path, int port, string value, string name, string shown)
         {
             int status;
-            _f.Type("port " + port + " 1");
-            Thread.Sleep(600);
-            _f.Type("port " + port + " " + value);
-            HostFixture.Eventually(() => Regex.IsMatch(_f.Get(path, out status), name + @"</td>\s*<td>" + shown + "<"));
+            _f.TypeUntil(() => Regex.IsMatch(_f.Get(path, out status), name + @"</td>\s*<td>" + shown + "<"), "port " + port + " 1", "port " + port + " " + value);
         }
 
         [Fact]
@@ -97,8 +93,7 @@ namespace Tests
             Assert.Equal(200, status);
             _f.WaitForBoard(l => l.StartsWith("outputs ") && l.Split(' ')[1][16 - 8] == '1', mark);
 
-            _f.Type("port 6 1");
-            HostFixture.Eventually(() => Field(_f.Get("/y2008/digitalinputarray/analogarray", out status), "RawMeasurement") == "65535");
+            _f.TypeUntil(() => Field(_f.Get("/y2008/digitalinputarray/analogarray", out status), "RawMeasurement") == "65535", "port 6 0", "port 6 1");
         }
 
         [Fact]
