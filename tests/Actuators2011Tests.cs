@@ -10,6 +10,7 @@ using px = IxreLix.Proxy;
 using vexdrive = BrideVik.Drive.Proxy;
 using vexmotor = BrideVik.Motor.Proxy;
 using vexservo = BrideVik.Servo.Proxy;
+using static Tests.HostFixture;
 
 namespace Tests
 {
@@ -30,12 +31,6 @@ namespace Tests
         public Actuators2011Tests(Actuators2011Fixture fixture)
         {
             _f = fixture;
-        }
-
-        static object Ok(object response)
-        {
-            Assert.False(response is Fault, (response as Fault)?.ToString());
-            return response;
         }
 
         static T Take<T>(PortSet<T, Fault> response)

@@ -7,6 +7,7 @@ using Microsoft.Dss.ServiceModel.Dssp;
 using W3C.Soap;
 using Xunit;
 using px = IxreLix.Proxy;
+using static Tests.HostFixture;
 
 namespace Tests
 {
@@ -26,11 +27,6 @@ namespace Tests
         px.VEXState State()
         {
             return Assert.IsType<px.VEXState>(HostFixture.Wait(_vex.Get()));
-        }
-
-        static void Ok(object response)
-        {
-            Assert.False(response is Fault, (response as Fault)?.ToString());
         }
 
         [Fact]

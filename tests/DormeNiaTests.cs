@@ -8,6 +8,7 @@ using Xunit;
 using battery = Microsoft.Robotics.Services.Battery.Proxy;
 using drive = Microsoft.Robotics.Services.Drive.Proxy;
 using px = IxreLix.Proxy;
+using static Tests.HostFixture;
 
 namespace Tests
 {
@@ -28,11 +29,6 @@ namespace Tests
             _f = fixture;
             _drive = fixture.Host.GetPort<drive.DriveOperations>("/generic");
             _battery = fixture.Host.GetPort<battery.BatteryOperations>("/battery");
-        }
-
-        static void Ok(object response)
-        {
-            Assert.False(response is Fault, (response as Fault)?.ToString());
         }
 
         object Send(DsspOperation op)

@@ -121,6 +121,30 @@ namespace Tests
             return result;
         }
 
+        /// <summary>Asserts the response is no Fault, and hands it back.</summary>
+        public static object Ok(object response)
+        {
+            Assert.False(response is W3C.Soap.Fault, (response as W3C.Soap.Fault)?.ToString());
+            return response;
+        }
+
+        /// <summary>Posts an operation to a port set and waits for its response.</summary>
+        public static object Send(Microsoft.Ccr.Core.IPortSet port, Microsoft.Dss.ServiceModel.Dssp.DsspOperation operation)
+        {
+            port.PostUnknownType(operation);
+            return Wait(operation.GetResponsePort());
+        }
+
+        /// <summary>The next notification that matches, skipping the others.</summary>
+        public static T Next<T>(System.Collections.Concurrent.BlockingCollection<T> seen, Func<T, bool> match)
+        {
+            T item;
+            do
+                Assert.True(seen.TryTake(out item, 10000), "no matching notification");
+            while (!match(item));
+            return item;
+        }
+
         /// <summary>Types the lines again until the condition holds: a service still starting may not yet hear the board.</summary>
         public void TypeUntil(Func<bool> condition, params string[] lines)
         {

@@ -14,6 +14,7 @@ using drive = Microsoft.Robotics.Services.Drive.Proxy;
 using encoder = Microsoft.Robotics.Services.Encoder.Proxy;
 using output = y2008::BrideVik.DigitalOutputArray;
 using servo = y2008::BrideVik.Servo;
+using static Tests.HostFixture;
 
 namespace Tests
 {
@@ -36,34 +37,12 @@ namespace Tests
             _f = fixture;
         }
 
-        static object Ok(object response)
-        {
-            Assert.False(response is Fault, (response as Fault)?.ToString());
-            return response;
-        }
-
-        /// <summary>Posts an operation to a port set and waits for its response.</summary>
-        static object Send(IPortSet port, DsspOperation operation)
-        {
-            port.PostUnknownType(operation);
-            return HostFixture.Wait(operation.GetResponsePort());
-        }
-
         /// <summary>Waits for the service's page, then answers its port of type T, or its alternate port at <paramref name="alternate"/>.</summary>
         T Port<T>(string page, string alternate = null) where T : class, IPortSet, new()
         {
             int status;
             HostFixture.Eventually(() => _f.Get(page, out status).Contains("<html>"));
             return alternate == null ? _f.Host.GetPort<T>(page) : (T)_f.Host.GetAlternatePort(alternate);
-        }
-
-        static T Next<T>(BlockingCollection<T> seen, System.Func<T, bool> match)
-        {
-            T item;
-            do
-                Assert.True(seen.TryTake(out item, 10000), "no matching notification");
-            while (!match(item));
-            return item;
         }
 
         [Fact]

@@ -25,6 +25,7 @@ using contacts = BrideVik.ContactSensor.Proxy;
 using pins = BrideVik.Gpio.Proxy;
 using ticks = BrideVik.Encoder.Proxy;
 using echo = BrideVik.Sonar.Proxy;
+using static Tests.HostFixture;
 
 namespace Tests
 {
@@ -47,12 +48,6 @@ namespace Tests
             _f = fixture;
         }
 
-        static object Ok(object response)
-        {
-            Assert.False(response is Fault, (response as Fault)?.ToString());
-            return response;
-        }
-
         static T Send<T>(IPortSet port, DsspOperation op)
         {
             port.PostUnknownType(op);
@@ -68,15 +63,6 @@ namespace Tests
             service.PostUnknownType(subscribe);
             Ok(HostFixture.Wait(subscribe.GetResponsePort()));
             return seen;
-        }
-
-        static T Next<T>(BlockingCollection<T> seen, Func<T, bool> match)
-        {
-            T item;
-            do
-                Assert.True(seen.TryTake(out item, 10000), "no matching notification");
-            while (!match(item));
-            return item;
         }
 
         px.VEXState Controller()

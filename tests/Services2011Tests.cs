@@ -14,6 +14,7 @@ using gpio = Microsoft.Robotics.Services.GpioPinArray.Proxy;
 using motor = Microsoft.Robotics.Services.Motor.Proxy;
 using sonar = Microsoft.Robotics.Services.Sonar.Proxy;
 using px = IxreLix.Proxy;
+using static Tests.HostFixture;
 
 namespace Tests
 {
@@ -36,12 +37,6 @@ namespace Tests
             _f = fixture;
         }
 
-        static object Ok(object response)
-        {
-            Assert.False(response is Fault, (response as Fault)?.ToString());
-            return response;
-        }
-
         /// <summary>Subscribes a new notification port set to the service's port; collects notifications of type T.</summary>
         static BlockingCollection<T> Subscribe<T>(PortSet service, PortSet notify, DsspOperation subscribe, IPortSet response)
         {
@@ -51,15 +46,6 @@ namespace Tests
             service.PostUnknownType(subscribe);
             Ok(HostFixture.Wait(response));
             return seen;
-        }
-
-        static T Next<T>(BlockingCollection<T> seen, Func<T, bool> match)
-        {
-            T item;
-            do
-                Assert.True(seen.TryTake(out item, 10000), "no matching notification");
-            while (!match(item));
-            return item;
         }
 
         static TState Get<TState>(PortSet service, DsspOperation get, IPortSet response)
