@@ -90,7 +90,7 @@ namespace Microsoft.Dss.Core
                 sink.Notify(body, action);
                 return;
             }
-            var operation = Microsoft.Dss.ServiceModel.Dssp.DsspOperation.ForPort(port as IPortSet, body, action);
+            var operation = Microsoft.Dss.ServiceModel.Dssp.DsspOperation.CreateForPort(port as IPortSet, body, action);
             if (operation != null)
                 port.PostUnknownType(operation);
         }
@@ -141,7 +141,7 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         }
 
         /// <summary>Builds the operation of <paramref name="portSet"/> that takes this body under this action.</summary>
-        internal static DsspOperation ForPort(IPortSet portSet, object body, DsspActions action)
+        public static DsspOperation CreateForPort(IPortSet portSet, object body, DsspActions action)
         {
             if (portSet == null || body == null)
                 return null;
@@ -150,7 +150,7 @@ namespace Microsoft.Dss.ServiceModel.Dssp
                 Type opType = port.GetType().GetGenericArguments()[0];
                 if (!typeof(DsspOperation).IsAssignableFrom(opType) || opType.IsAbstract || opType.GetConstructor(Type.EmptyTypes) == null)
                     continue;
-                Type bodyType = BodyType(opType);
+                Type bodyType = GetBodyType(opType);
                 if (bodyType == null || !bodyType.IsInstanceOfType(body))
                     continue;
                 var op = (DsspOperation)Activator.CreateInstance(opType);
@@ -162,7 +162,7 @@ namespace Microsoft.Dss.ServiceModel.Dssp
             return null;
         }
 
-        internal static Type BodyType(Type opType)
+        public static Type GetBodyType(Type opType)
         {
             for (Type t = opType; t != null; t = t.BaseType)
                 if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(DsspOperation<,>))

@@ -108,8 +108,6 @@ namespace Microsoft.Dss.Services.SubscriptionManager
                     : hasQuery && subscriber.QueryList.Any(q => q.Filters != null && q.Filters.Intersect(info.Filters).Any());
                 if (!match)
                     continue;
-                if (Subscribers.Find(subscriber.Subscriber) == null)
-                    continue;
                 if (info.Operation != null)
                     Subscribers.Deliver(subscriber.Subscriber, Copy(info.Operation));
                 else
