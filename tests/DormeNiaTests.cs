@@ -149,8 +149,11 @@ namespace Tests
         [Fact]
         public void ANewerCommandCancelsAPendingDrive()
         {
+            int mark = _f.BoardMark;
             var op = new drive.DriveDistance(new drive.DriveDistanceRequest(1, 0.5));
             ((IPort)_drive).PostUnknownType(op);
+            // The drive takes only the newest of the requests queued at once: let this one start first.
+            Motors(mark);
             Ok(Send(new drive.AllStop()));
             Assert.IsType<Fault>(HostFixture.Wait(op.ResponsePort));
         }
