@@ -176,15 +176,18 @@ namespace Microsoft.Dss.ServiceModel.Dssp
     {
         public DsspOperation() : this(DsspActions.UpdateRequest) { }
 
+        /// <summary>An operation with a new default body, where the body type has a parameterless constructor.</summary>
         public DsspOperation(DsspActions action)
         {
             Action = action;
             ResponsePort = new TResponse();
+            Type type = typeof(TBody);
+            if (!type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
+                Body = (TBody)Activator.CreateInstance(type);
         }
 
-        public DsspOperation(DsspActions action, TBody body) : this(action)
+        public DsspOperation(DsspActions action, TBody body) : this(action, body, new TResponse())
         {
-            Body = body;
         }
 
         public DsspOperation(DsspActions action, TBody body, TResponse responsePort)

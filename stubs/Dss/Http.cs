@@ -43,13 +43,13 @@ namespace Microsoft.Dss.Core.DsspHttp
 
     public partial class HttpGet : Get<HttpGetRequestType, PortSet<HttpResponseType, Fault>>
     {
-        public HttpGet() : base(new HttpGetRequestType()) { }
+        public HttpGet() { }
         public HttpGet(HttpGetRequestType body) : base(body) { }
     }
 
     public partial class HttpPost : Update<HttpPostRequestType, PortSet<HttpResponseType, Fault>>
     {
-        public HttpPost() : base(new HttpPostRequestType()) { }
+        public HttpPost() { }
         public HttpPost(HttpPostRequestType body) : base(body) { }
     }
 }

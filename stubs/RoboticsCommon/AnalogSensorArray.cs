@@ -57,28 +57,28 @@ namespace Microsoft.Robotics.Services.AnalogSensorArray.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<AnalogSensorArrayState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<AnalogSensorArrayState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Replace : Replace<AnalogSensorArrayState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() : base(new AnalogSensorArrayState()) { }
+        public Replace() { }
         public Replace(AnalogSensorArrayState body) : base(body) { }
         public Replace(AnalogSensorArrayState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
-        public Subscribe() : base(new SubscribeRequestType()) { }
+        public Subscribe() { }
         public Subscribe(SubscribeRequestType body) : base(body) { }
         public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class ReliableSubscribe : ReliableSubscribe<ReliableSubscribeRequestType, DsspResponsePort<SubscribeResponseType>>
     {
-        public ReliableSubscribe() : base(new ReliableSubscribeRequestType()) { }
+        public ReliableSubscribe() { }
         public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
         public ReliableSubscribe(ReliableSubscribeRequestType body, DsspResponsePort<SubscribeResponseType> responsePort) : base(body, responsePort) { }
     }

@@ -82,28 +82,28 @@ namespace Microsoft.Robotics.Services.Battery.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<BatteryState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<BatteryState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Replace : Replace<BatteryState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() : base(new BatteryState()) { }
+        public Replace() { }
         public Replace(BatteryState body) : base(body) { }
         public Replace(BatteryState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
-        public Subscribe() : base(new SubscribeRequestType()) { }
+        public Subscribe() { }
         public Subscribe(SubscribeRequestType body) : base(body) { }
         public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class SetCriticalLevel : Update<UpdateCriticalBattery, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public SetCriticalLevel() : base(new UpdateCriticalBattery()) { }
+        public SetCriticalLevel() { }
         public SetCriticalLevel(UpdateCriticalBattery body) : base(body) { }
         public SetCriticalLevel(UpdateCriticalBattery body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }

@@ -123,14 +123,14 @@ namespace Microsoft.Robotics.Services.ContactSensor.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<ContactSensorArrayState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<ContactSensorArrayState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Replace : Replace<ContactSensorArrayState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() : base(new ContactSensorArrayState()) { }
+        public Replace() { }
         public Replace(ContactSensorArrayState body) : base(body) { }
         public Replace(ContactSensorArrayState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
@@ -138,21 +138,21 @@ namespace Microsoft.Robotics.Services.ContactSensor.Proxy
     /// <summary>Updates (or reports a change of) one contact sensor.</summary>
     public partial class Update : Update<ContactSensor, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public Update() : base(new ContactSensor()) { }
+        public Update() { }
         public Update(ContactSensor body) : base(body) { }
         public Update(ContactSensor body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
-        public Subscribe() : base(new SubscribeRequestType()) { }
+        public Subscribe() { }
         public Subscribe(SubscribeRequestType body) : base(body) { }
         public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class ReliableSubscribe : ReliableSubscribe<ReliableSubscribeRequestType, DsspResponsePort<SubscribeResponseType>>
     {
-        public ReliableSubscribe() : base(new ReliableSubscribeRequestType()) { }
+        public ReliableSubscribe() { }
         public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
         public ReliableSubscribe(ReliableSubscribeRequestType body, DsspResponsePort<SubscribeResponseType> responsePort) : base(body, responsePort) { }
     }

@@ -232,42 +232,42 @@ namespace Microsoft.Robotics.Services.Drive.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<DriveDifferentialTwoWheelState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<DriveDifferentialTwoWheelState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Update : Update<DriveDifferentialTwoWheelState, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public Update() : base(new DriveDifferentialTwoWheelState()) { }
+        public Update() { }
         public Update(DriveDifferentialTwoWheelState body) : base(body) { }
         public Update(DriveDifferentialTwoWheelState body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
-        public Subscribe() : base(new SubscribeRequestType()) { }
+        public Subscribe() { }
         public Subscribe(SubscribeRequestType body) : base(body) { }
         public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class ReliableSubscribe : ReliableSubscribe<ReliableSubscribeRequestType, DsspResponsePort<SubscribeResponseType>>
     {
-        public ReliableSubscribe() : base(new ReliableSubscribeRequestType()) { }
+        public ReliableSubscribe() { }
         public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
         public ReliableSubscribe(ReliableSubscribeRequestType body, DsspResponsePort<SubscribeResponseType> responsePort) : base(body, responsePort) { }
     }
 
     public partial class EnableDrive : Update<EnableDriveRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public EnableDrive() : base(new EnableDriveRequest()) { }
+        public EnableDrive() { }
         public EnableDrive(EnableDriveRequest body) : base(body) { }
         public EnableDrive(EnableDriveRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class SetDrivePower : Update<SetDrivePowerRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public SetDrivePower() : base(new SetDrivePowerRequest()) { }
+        public SetDrivePower() { }
         public SetDrivePower(SetDrivePowerRequest body) : base(body) { }
         public SetDrivePower(SetDrivePowerRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
 
@@ -290,35 +290,35 @@ namespace Microsoft.Robotics.Services.Drive.Proxy
 
     public partial class SetDriveSpeed : Update<SetDriveSpeedRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public SetDriveSpeed() : base(new SetDriveSpeedRequest()) { }
+        public SetDriveSpeed() { }
         public SetDriveSpeed(SetDriveSpeedRequest body) : base(body) { }
         public SetDriveSpeed(SetDriveSpeedRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class RotateDegrees : Update<RotateDegreesRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public RotateDegrees() : base(new RotateDegreesRequest()) { }
+        public RotateDegrees() { }
         public RotateDegrees(RotateDegreesRequest body) : base(body) { }
         public RotateDegrees(RotateDegreesRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class DriveDistance : Update<DriveDistanceRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public DriveDistance() : base(new DriveDistanceRequest()) { }
+        public DriveDistance() { }
         public DriveDistance(DriveDistanceRequest body) : base(body) { }
         public DriveDistance(DriveDistanceRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class AllStop : Update<AllStopRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public AllStop() : base(new AllStopRequest()) { }
+        public AllStop() { }
         public AllStop(AllStopRequest body) : base(body) { }
         public AllStop(AllStopRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class ResetEncoders : Update<ResetEncodersRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public ResetEncoders() : base(new ResetEncodersRequest()) { }
+        public ResetEncoders() { }
         public ResetEncoders(ResetEncodersRequest body) : base(body) { }
         public ResetEncoders(ResetEncodersRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }

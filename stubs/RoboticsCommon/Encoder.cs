@@ -128,42 +128,42 @@ namespace Microsoft.Robotics.Services.Encoder.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<EncoderState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<EncoderState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Replace : Replace<EncoderState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() : base(new EncoderState()) { }
+        public Replace() { }
         public Replace(EncoderState body) : base(body) { }
         public Replace(EncoderState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
-        public Subscribe() : base(new SubscribeRequestType()) { }
+        public Subscribe() { }
         public Subscribe(SubscribeRequestType body) : base(body) { }
         public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class ReliableSubscribe : ReliableSubscribe<ReliableSubscribeRequestType, DsspResponsePort<SubscribeResponseType>>
     {
-        public ReliableSubscribe() : base(new ReliableSubscribeRequestType()) { }
+        public ReliableSubscribe() { }
         public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
         public ReliableSubscribe(ReliableSubscribeRequestType body, DsspResponsePort<SubscribeResponseType> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Reset : Update<ResetCounter, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public Reset() : base(new ResetCounter()) { }
+        public Reset() { }
         public Reset(ResetCounter body) : base(body) { }
         public Reset(ResetCounter body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class UpdateTickCount : Update<UpdateTickCountRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public UpdateTickCount() : base(new UpdateTickCountRequest()) { }
+        public UpdateTickCount() { }
         public UpdateTickCount(UpdateTickCountRequest body) : base(body) { }
         public UpdateTickCount(UpdateTickCountRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }

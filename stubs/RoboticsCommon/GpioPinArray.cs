@@ -146,28 +146,28 @@ namespace Microsoft.Robotics.Services.GpioPinArray.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<GpioPinArrayState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<GpioPinArrayState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Replace : Replace<GpioPinArrayState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() : base(new GpioPinArrayState()) { }
+        public Replace() { }
         public Replace(GpioPinArrayState body) : base(body) { }
         public Replace(GpioPinArrayState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
-        public Subscribe() : base(new SubscribeRequestType()) { }
+        public Subscribe() { }
         public Subscribe(SubscribeRequestType body) : base(body) { }
         public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class ReliableSubscribe : ReliableSubscribe<ReliableSubscribeRequestType, DsspResponsePort<SubscribeResponseType>>
     {
-        public ReliableSubscribe() : base(new ReliableSubscribeRequestType()) { }
+        public ReliableSubscribe() { }
         public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
         public ReliableSubscribe(ReliableSubscribeRequestType body, DsspResponsePort<SubscribeResponseType> responsePort) : base(body, responsePort) { }
     }

@@ -176,21 +176,21 @@ namespace Microsoft.Robotics.Services.Motor.Proxy
 
     public partial class Get : Get<GetRequestType, PortSet<MotorState, Fault>>
     {
-        public Get() : base(new GetRequestType()) { }
+        public Get() { }
         public Get(GetRequestType body) : base(body) { }
         public Get(GetRequestType body, PortSet<MotorState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class Replace : Replace<MotorState, PortSet<DefaultReplaceResponseType, Fault>>
     {
-        public Replace() : base(new MotorState()) { }
+        public Replace() { }
         public Replace(MotorState body) : base(body) { }
         public Replace(MotorState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public partial class SetMotorPower : Update<SetMotorPowerRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
-        public SetMotorPower() : base(new SetMotorPowerRequest()) { }
+        public SetMotorPower() { }
         public SetMotorPower(SetMotorPowerRequest body) : base(body) { }
         public SetMotorPower(SetMotorPowerRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }

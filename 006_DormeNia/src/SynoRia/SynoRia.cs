@@ -157,7 +157,7 @@ namespace DormeNia.SynoRia
             else
             {
                 // Config the port if it hasn't been already
-                SelectivePortConfigure prtCfg = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure prtCfg = new SelectivePortConfigure();
                 prtCfg.Body.Port = _state.SensorPort;
                 // The port must be set up as an analog input before subscribing, or the analog
                 // values read later would not come from this sensor.

@@ -159,7 +159,7 @@ namespace BrideVik.AccelerometerArray
             bool serviceSuccess = true;
             foreach (FENROTECSensorState sensorCofig in _State.Sensors)
             {
-                xIxreLix.SelectivePortConfigure requestBody = new xIxreLix.SelectivePortConfigure(new xIxreLix.PortConfigData());
+                xIxreLix.SelectivePortConfigure requestBody = new xIxreLix.SelectivePortConfigure();
                 // The stored HardwareIdentifier is used directly as the VEX port number.
                 requestBody.Body.Port = (xVEX.SensorPort)sensorCofig.HardwareIdentifier;
                 requestBody.Body.Type = xIxreLix.SensorDefinition.SensorType.Accelerometer;

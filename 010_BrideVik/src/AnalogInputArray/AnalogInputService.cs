@@ -137,7 +137,7 @@ namespace BrideVik.AnalogInputArray
             foreach (xAnalog.AnalogSensorState analogSensor in _State.Sensors)
             {
                 // Use selective configure to only configure the particular sensor
-                SelectivePortConfigure portConfigure = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure portConfigure = new SelectivePortConfigure();
                 portConfigure.Body.Port = (SensorPort)analogSensor.HardwareIdentifier;
                 portConfigure.Body.Type = SensorDefinition.SensorType.AnalogInput;
 

@@ -110,7 +110,7 @@ namespace BrideVik.ContactSensor
             // remaining ports are still tried.
             for (int i = 0; i < _bumperConfigState.BumperConfigList.Count; i++)
             {
-                SelectivePortConfigure sensorConfig = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure sensorConfig = new SelectivePortConfigure();
                 sensorConfig.Body.Port = (SensorPort)_bumperConfigState.BumperConfigList[i].HardwareIdentifier;
                 sensorConfig.Body.Type = _bumperConfigState.BumperConfigList[i].SensorType;
                 _vexPort.Post(sensorConfig);

@@ -682,7 +682,7 @@ namespace BrideVik.DigitalOutputArray
             foreach (analogsensor.AnalogSensorState cfg in update.Body.Sensors)
             {
                 VEXRI.SetOutputPortRequest request =
-                            new VEXRI.SetOutputPortRequest(new VEXRI.SetOutputPortList());
+                            new VEXRI.SetOutputPortRequest();
                 // A sensor not in _State is not updated locally, but its request is still sent to
                 // the controller.
                 analogsensor.AnalogSensorState analogCfg = FindSensor(cfg.HardwareIdentifier);

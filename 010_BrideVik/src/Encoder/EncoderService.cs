@@ -128,7 +128,7 @@ namespace BrideVik.Encoder
 
             LogVerbose(LogGroups.Console, "Upadting VEX service configuration...");
             vexpxy.SelectiveInterruptConfigure selectiveConfig =
-                new vexpxy.SelectiveInterruptConfigure(new vexpxy.InterruptPortConfigData());
+                new vexpxy.SelectiveInterruptConfigure();
             // The stored identifier is cast to a byte; it is not range-checked on this path,
             // unlike the Replace path.
             selectiveConfig.Body.Interrupt = (vexpxy.InterruptPort)_State.HardwareIdentifier;

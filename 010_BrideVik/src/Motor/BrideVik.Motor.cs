@@ -197,7 +197,7 @@ namespace BrideVik.Motor
         {
             bool serviceSuccess = true;
 
-            SelectiveMotorConfigure selectiveMotorConfigure = new SelectiveMotorConfigure(new MotorConfigData());
+            SelectiveMotorConfigure selectiveMotorConfigure = new SelectiveMotorConfigure();
             selectiveMotorConfigure.Body.Motor = (MotorPort)_State.HardwareIdentifier;
             // The motor is configured as "Continuous", the same type FindMotor looks for.
             selectiveMotorConfigure.Body.Type = "Continuous";

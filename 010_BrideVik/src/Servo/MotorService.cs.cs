@@ -131,7 +131,7 @@ namespace BrideVik.Servo
         IEnumerator<ITask> SetServo(Port<bool> resultPort)
         {
             bool serviceSuccess = true;
-            SelectiveMotorConfigure setMotorState = new SelectiveMotorConfigure(new MotorConfigData());
+            SelectiveMotorConfigure setMotorState = new SelectiveMotorConfigure();
 
             // The motor number comes from the stored config, and the controller is told to treat
             // it as a servo.
@@ -289,7 +289,7 @@ namespace BrideVik.Servo
                             // sets it again unless a request is already pending.
                             _State.CurrentAngle = angle;
 
-                            SetServoAngle setServoAngle = new SetServoAngle(new SetServoAngleRequest());
+                            SetServoAngle setServoAngle = new SetServoAngle();
                             setServoAngle.Body.Body = angle;
 
                             // Sent through the main port so that the move runs as an exclusive

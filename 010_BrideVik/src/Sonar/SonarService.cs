@@ -119,7 +119,7 @@ namespace BrideVik.Sonar
         {
             bool serviceSuccess = true;
             // configure VEX to listen to sonar:
-            IxreLix.SelectiveInterruptConfigure configReq = new IxreLix.SelectiveInterruptConfigure(new IxreLix.InterruptPortConfigData());
+            IxreLix.SelectiveInterruptConfigure configReq = new IxreLix.SelectiveInterruptConfigure();
             // These casts to byte truncate silently, so identifiers outside 0..255 wrap around.
             // ValidState only allows 1..16 for the hardware identifier.
             configReq.Body.Interrupt = (IxreLix.InterruptPort)_State.HardwareIdentifier;

@@ -170,7 +170,7 @@ namespace BrideVik.Accelerometer
             // or read.
             if (_State.SensorPortX != IxreLix.SensorPort.SensorPort_None)
             {
-                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
+                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure();
                 config.Body.Port = _State.SensorPortX;
                 config.Body.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(config);
@@ -197,7 +197,7 @@ namespace BrideVik.Accelerometer
 
             if (_State.SensorPortY != IxreLix.SensorPort.SensorPort_None)
             {
-                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
+                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure();
                 config.Body.Port = _State.SensorPortY;
                 config.Body.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(config);
@@ -220,7 +220,7 @@ namespace BrideVik.Accelerometer
 
             if (_State.SensorPortZ != IxreLix.SensorPort.SensorPort_None)
             {
-                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
+                IxreLix.SelectivePortConfigure config = new IxreLix.SelectivePortConfigure();
                 config.Body.Port = _State.SensorPortZ;
                 config.Body.Type = IxreLix.SensorDefinition.SensorType.Accelerometer;
                 _vexPort.Post(config);

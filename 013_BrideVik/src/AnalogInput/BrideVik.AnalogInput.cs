@@ -152,7 +152,7 @@ namespace BrideVik.AnalogInput
             }
             else
             {
-                IxreLix.SelectivePortConfigure configurePort = new IxreLix.SelectivePortConfigure(new IxreLix.PortConfigData());
+                IxreLix.SelectivePortConfigure configurePort = new IxreLix.SelectivePortConfigure();
                 configurePort.Body.Port = _State.SensorPort;
                 configurePort.Body.Type = IxreLix.SensorDefinition.SensorType.AnalogInput;
                 _vexPort.Post(configurePort);

@@ -113,7 +113,7 @@ namespace BrideVik.BumperSwitch
             else
             {
                 // Configure the Port
-                SelectivePortConfigure portConfigRequest = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure portConfigRequest = new SelectivePortConfigure();
                 portConfigRequest.Body.Port = _State.SensorPort;
                 portConfigRequest.Body.Type = SensorDefinition.SensorType.Button;
 

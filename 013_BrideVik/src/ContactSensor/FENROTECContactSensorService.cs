@@ -132,7 +132,7 @@ namespace BrideVik.ContactSensor
             bool serviceSuccess = true;
             for (int i = 0; i < _State.Sensors.Count; i++)
             {
-                var req = new sensor.SelectivePortConfigure(new sensor.PortConfigData());
+                var req = new sensor.SelectivePortConfigure();
                 req.Body.Port = _State.Sensors[i].SensorPort;
                 req.Body.Type = _State.Sensors[i].SensorType;
 

@@ -129,7 +129,7 @@ namespace BrideVik.Encoder
             else
             {
                 //Reading the interrupt port to clear it for consistent TicksSinceReset initialization
-                SelectiveInterruptConfigure resetInterruptPort = new SelectiveInterruptConfigure(new InterruptPortConfigData());
+                SelectiveInterruptConfigure resetInterruptPort = new SelectiveInterruptConfigure();
                 // The interrupt port comes from saved state. None was rejected above, so only a
                 // real port is sent to the controller.
                 resetInterruptPort.Body.Interrupt = _State.InterruptPort;

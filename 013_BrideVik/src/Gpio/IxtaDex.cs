@@ -138,7 +138,7 @@ namespace BrideVik.Gpio
 		{
 			bool serviceSuccess = false;
 			// Start with default settings on all ports
-			var pinRequest = new SelectivePortConfigure(new PortConfigData());
+			var pinRequest = new SelectivePortConfigure();
 			foreach (IxtaDexPinState pin in _State.Pins)
 			{
 				// Create the request to the VEX hardware
@@ -539,7 +539,7 @@ namespace BrideVik.Gpio
 		{
 			// Pins without a VEX port, or not configured as outputs, send nothing to the VEX and
 			// produce no error.
-			var pinRequest = new SetOutputPortRequest(new SetOutputPortList());
+			var pinRequest = new SetOutputPortRequest();
 
 			// Only operate if VEX controller port is defined and is an output
 			if (pin.SensorPort != SensorPort.SensorPort_None && pin.PinDirection == GpioPinState.GpioPinDirection.Output)

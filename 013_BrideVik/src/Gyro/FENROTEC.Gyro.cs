@@ -167,7 +167,7 @@ namespace BrideVik.Gyro
             }
             else
             {
-                SelectivePortConfigure config = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure config = new SelectivePortConfigure();
                 config.Body.Port = _State.SensorPort;
                 config.Body.Type = SensorDefinition.SensorType.Gyro;
                 // The controller has to know this port carries a gyro before a selective

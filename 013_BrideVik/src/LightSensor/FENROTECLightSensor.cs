@@ -149,7 +149,7 @@ namespace BrideVik.LightSensor
                 LogError(_State.Name + ": No sensor port selected");
                 serviceSuccess = false;
             } else {
-                SelectivePortConfigure pc = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure pc = new SelectivePortConfigure();
                 pc.Body.Port = _State.SensorPort;
                 pc.Body.Type = Sensor.SensorType.LightSensor;
                 _fenrotecPort.Post(pc);

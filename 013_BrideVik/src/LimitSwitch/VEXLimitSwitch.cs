@@ -130,7 +130,7 @@ namespace BrideVik.LimitSwitch
 			}
 
 			// Configure the sensor port as a digital input
-			SelectivePortConfigure enable = new SelectivePortConfigure(new PortConfigData());
+			SelectivePortConfigure enable = new SelectivePortConfigure();
 			// The port must be configured before subscribing, otherwise the readings would not
 			// come from a digital input.
 			enable.Body.Port = _State.SensorPort;

@@ -166,7 +166,7 @@ namespace BrideVik.LineTracker
             if (_State.SensorPortRight != SensorPort.SensorPort_None)
             {
                 // 1. creates a configuration object for the FENROTEC sensor on the desired port
-                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure();
                 selectivePortConfigure.Body.Port = _State.SensorPortRight;
                 selectivePortConfigure.Body.Type = SensorDefinition.SensorType.LineTracker;
                 // 2. calls the FENROTEC Robotics Service's "PortConfigure" partner port to use the FENROTEC's method to configure the sensor
@@ -190,7 +190,7 @@ namespace BrideVik.LineTracker
             if (_State.SensorPortCenter != SensorPort.SensorPort_None)
             {
                 // 1. creates a configuration object for the FENROTEC sensor on the desired port
-                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure();
                 selectivePortConfigure.Body.Port = _State.SensorPortCenter;
                 selectivePortConfigure.Body.Type = SensorDefinition.SensorType.LineTracker;
                 // 2. calls the FENROTEC Robotics Service's "PortConfigure" partner port to use the FENROTEC's method to configure the sensor
@@ -214,7 +214,7 @@ namespace BrideVik.LineTracker
             if (_State.SensorPortLeft != SensorPort.SensorPort_None)
             {
                 // 1. creates a configuration object for the FENROTEC sensor on the desired port
-                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure(new PortConfigData());
+                SelectivePortConfigure selectivePortConfigure = new SelectivePortConfigure();
                 selectivePortConfigure.Body.Port = _State.SensorPortLeft;
                 selectivePortConfigure.Body.Type = SensorDefinition.SensorType.LineTracker;
                 // 2. calls the FENROTEC Robotics Service's "PortConfigure" partner port to use the FENROTEC's method to configure the sensor

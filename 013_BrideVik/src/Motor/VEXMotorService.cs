@@ -136,7 +136,7 @@ namespace BrideVik.Motor
             else
             {
                 // Setup get data type
-                SelectiveMotorConfigure sendData = new SelectiveMotorConfigure(new MotorConfigData());
+                SelectiveMotorConfigure sendData = new SelectiveMotorConfigure();
                 // Ports are selected by the state's MotorPort; continuous mode lets the power
                 // value set speed and direction.
                 sendData.Body.Motor = _State.MotorPort;

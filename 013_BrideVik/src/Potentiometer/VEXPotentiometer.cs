@@ -144,7 +144,7 @@ namespace BrideVik.Potentiometer
 		        {
 		            // Step 1.
 		            // Select the sensor port 
-		            IxreLix.Proxy.SelectivePortConfigure req1 = new IxreLix.Proxy.SelectivePortConfigure(new IxreLix.Proxy.PortConfigData());
+		            IxreLix.Proxy.SelectivePortConfigure req1 = new IxreLix.Proxy.SelectivePortConfigure();
 		            req1.Body.Port = _State.SensorPort;
 		            req1.Body.Type = IxreLix.Proxy.SensorDefinition.SensorType.Potentiometer;
 		            _vexPort.Post(req1);

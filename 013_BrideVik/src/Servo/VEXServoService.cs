@@ -135,7 +135,7 @@ namespace BrideVik.Servo
             }
             else
             {
-                SelectiveMotorConfigure config = new SelectiveMotorConfigure(new MotorConfigData());
+                SelectiveMotorConfigure config = new SelectiveMotorConfigure();
                 config.Body.Motor = (MotorPort)_State.MotorPort;
                 config.Body.Type = "Servo";
 

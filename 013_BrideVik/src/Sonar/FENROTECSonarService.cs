@@ -153,7 +153,7 @@ namespace BrideVik.Sonar
 			else
 			{
 				/// Issue the selective interrupt request
-				fenrotec.SelectiveInterruptConfigure request = new fenrotec.SelectiveInterruptConfigure(new fenrotec.InterruptPortConfigData());
+				fenrotec.SelectiveInterruptConfigure request = new fenrotec.SelectiveInterruptConfigure();
 				request.Body.Interrupt = _State.InterruptPort;
 				request.Body.Port = _State.PortIdentifier;
 				request.Body.Type = fenrotec.SensorDefinition.SensorType.Sonar;
