@@ -124,6 +124,24 @@ namespace Tests
         }
 
         [Fact]
+        public void OutputPortsSetFromThePageKeepTheirLevelThroughThePoll()
+        {
+            int mark = _f.BoardMark;
+            _f.Post("/fenrotec", "Action=VEXIOPorts&PortSensorType9=DigitalOutput&Value9=1&button_set_9=Set", out _);
+            _f.WaitForBoard(l => l.StartsWith("inputs ") && l.Split(' ')[10] == "1", mark);
+
+            mark = _f.BoardMark;
+            _f.Post("/fenrotec", "Action=VEXIOPorts&PortSensorType10=DigitalOutput&Value10=1&button_set_10=Set", out _);
+            Assert.Contains(",9,10,", "," + _f.WaitForBoard(l => l.StartsWith("outputs "), mark).Split(' ')[3] + ",");
+
+            mark = _f.BoardMark;
+            _f.Post("/fenrotec", "Action=VEXIOPorts&PortSensorType9=DigitalOutput&Value9=0&button_set_9=Set", out _);
+            string on = "," + _f.WaitForBoard(l => l.StartsWith("outputs "), mark).Split(' ')[3] + ",";
+            Assert.Contains(",10,", on);
+            Assert.DoesNotContain(",9,", on);
+        }
+
+        [Fact]
         public void RawCommandIsAnswered()
         {
             var response = HostFixture.Wait(_vex.SendVEXCommand(new px.VEXGetAllInput()));

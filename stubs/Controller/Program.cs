@@ -10,11 +10,13 @@
 // Reply frame (to the service):      0x24 0x24, command code, data length, checksum, data.
 //   The checksum is worked out the same way (the service reads it but does not check it).
 // Only GetAllInput (0x02) replies with data: 56 bytes, sixteen little-endian ushort port values,
-// then six little-endian uint interrupt counts. Every other reply has no data.
+// then six little-endian uint interrupt counts. Every other reply has no data. A port that the last
+// configuration frame leaves out of its input mask reads back the level the last outputs frame gave it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -37,6 +39,7 @@ namespace Controller
         static readonly uint[] _interrupts = new uint[6];
         static readonly byte[] _motors = { 127, 127, 127, 127, 127, 127, 127, 127 };
         static ushort _outputs;
+        static ushort _inputMask = 0xFFFF;
         static byte[] _lastReported;
 
         static readonly ManualResetEventSlim _exit = new ManualResetEventSlim(false);
@@ -237,6 +240,8 @@ namespace Controller
                 switch (code)
                 {
                     case ConfigurationSet:
+                        if (data.Length == 11)
+                            _inputMask = (ushort)(data[0] | (data[1] << 8));
                         Say(DescribeConfiguration(data));
                         return Reply(code, new byte[0]);
 
@@ -252,7 +257,7 @@ namespace Controller
                         if (_lastReported == null || !AreEqual(_lastReported, inputs))
                         {
                             _lastReported = inputs;
-                            Say("inputs ports " + string.Join(" ", _ports) + " interrupts " + string.Join(" ", _interrupts));
+                            Say("inputs ports " + string.Join(" ", Enumerable.Range(0, 16).Select(PortValue)) + " interrupts " + string.Join(" ", _interrupts));
                         }
                         return Reply(code, inputs);
 
@@ -295,8 +300,9 @@ namespace Controller
             byte[] data = new byte[56];
             for (int i = 0; i < 16; i++)
             {
-                data[i * 2] = (byte)(_ports[i] & 0xFF);
-                data[i * 2 + 1] = (byte)(_ports[i] >> 8);
+                ushort value = PortValue(i);
+                data[i * 2] = (byte)(value & 0xFF);
+                data[i * 2 + 1] = (byte)(value >> 8);
             }
             for (int i = 0; i < 6; i++)
             {
@@ -307,6 +313,12 @@ namespace Controller
                 data[32 + i * 4 + 3] = (byte)((v >> 24) & 0xFF);
             }
             return data;
+        }
+
+        /// <summary>A port out of the input mask is an output: it reads the level it drives.</summary>
+        static ushort PortValue(int i)
+        {
+            return ((_inputMask >> i) & 1) != 0 ? _ports[i] : (ushort)((_outputs >> i) & 1);
         }
 
         /// <summary>
