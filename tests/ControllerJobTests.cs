@@ -71,7 +71,7 @@ namespace Tests
         {
             string page = _f.Get("/fenrotec", out int status);
             Assert.Equal(200, status);
-            Assert.Contains("Connected", page);
+            Assert.Contains("<span id=\"Connected\">Connected</span>", page);
             Assert.Contains("name=\"MotorSensorType1\"", page);
             Assert.Contains("value=\"FENROTECInterupts\"", page);
         }
@@ -144,8 +144,12 @@ namespace Tests
         [Fact]
         public void RawCommandIsAnswered()
         {
-            var response = HostFixture.Wait(_vex.SendVEXCommand(new px.VEXGetAllInput()));
-            Assert.IsAssignableFrom<px.VEXResponse>(response);
+            int mark = _f.BoardMark;
+            _f.Type("interrupt 4 777");
+            _f.WaitForBoard(l => l == "ok", mark);
+            var vex = _f.Host.GetPort<IxreLix.VEXOperations>("/fenrotec");
+            var response = Assert.IsAssignableFrom<IxreLix.VEXResponse>(Send(vex, new IxreLix.SendVEXCommand(new IxreLix.VEXGetAllInput())));
+            Assert.Equal(777u, new IxreLix.VEXResponseGetAllInput(response).Interrupts[3]);
         }
 
         [Fact]
