@@ -77,13 +77,14 @@ namespace Tests
             HostFixture.Eventually(() => Controller().PortSensors.Sensors[port - 1].Value != 0);
         }
 
-        /// <summary>Subscribes on a service's own port to its analog notifications, then types the value.</summary>
-        void AnalogOwn(IPortSet own, int port, int value, double raw, bool reliable)
+        /// <summary>Subscribes on a service's own port to its analog notifications, types the value, then reads it on the generic port.</summary>
+        void AnalogOwn(IPortSet own, string generic, int port, int value, double raw, bool reliable)
         {
             DsspOperation sub = reliable ? new analog.ReliableSubscribe() : (DsspOperation)new analog.Subscribe();
             var seen = Subscribe<analog.Replace>(own, new analog.AnalogSensorOperations(), sub);
             _f.Type("port " + port + " " + value);
             Next(seen, n => n.Body.RawMeasurement == raw);
+            Assert.Equal(raw, Send<analog.AnalogSensorState>(_f.Host.GetPort<analog.AnalogSensorOperations>(generic), new analog.Get()).RawMeasurement);
         }
 
         [Fact]
@@ -91,7 +92,7 @@ namespace Tests
         {
             var own = _f.Host.GetPort<light.FENROTECLightSensorOperations>("/bridevik/lightsensor");
             var before = DateTime.Now;
-            AnalogOwn(own, 1, 410, 410, false);
+            AnalogOwn(own, "/analogsensor", 1, 410, 410, false);
             var state = Send<light.LightSensorState>(own, new light.Get());
             Assert.Equal(410, state.Intensity);
             Assert.True(state.TimeStamp >= before);
@@ -102,7 +103,7 @@ namespace Tests
         {
             var own = _f.Host.GetPort<pot.PotentiometerOperations>("/bridevik/potentiometer");
             var before = DateTime.Now;
-            AnalogOwn(own, 2, 768, 768, true);
+            AnalogOwn(own, "/bridevik/potentiometer/analogsensor", 2, 768, 768, true);
             var state = Send<pot.PotentiometerState>(own, new pot.Get());
             Assert.Equal(768, state.RawMeasurement);
             Assert.Equal(0.75, state.NormalizedMeasurement);
@@ -115,7 +116,7 @@ namespace Tests
             var own = _f.Host.GetPort<gyro.VEXGyroOperations>("/bridevik/gyro");
             var before = DateTime.Now;
             // (640 - 512) / 1024 = 0.125 normalized, 125 raw
-            AnalogOwn(own, 3, 640, 125, false);
+            AnalogOwn(own, "/bridevik/gyro/analogsensor", 3, 640, 125, false);
             var state = Send<gyro.GyroState>(own, new gyro.Get());
             Assert.Equal(125, state.RawMeasurement);
             Assert.Equal(0.125, state.NormalizedMeasurement);
@@ -140,7 +141,7 @@ namespace Tests
         {
             var own = _f.Host.GetPort<input.FENROTECAnalogInputOperations>("/bridevik/analoginput");
             var before = DateTime.Now;
-            AnalogOwn(own, 4, 300, 300, false);
+            AnalogOwn(own, "/bridevik/analoginput/analogsensor", 4, 300, 300, false);
             var state = Send<input.AnalogInputState>(own, new input.Get());
             Assert.Equal(300, state.RawMeasurement);
             Assert.True(state.TimeStamp >= before);
@@ -157,6 +158,7 @@ namespace Tests
             Next(seen, n => n.Body.Sensors[1].RawMeasurement == -1.0);
             var state = Send<accel.ZalsaTorState>(own, new accel.Get());
             Assert.Equal(-1.0, state.Y);
+            Assert.Equal(-1.0, Send<array.AnalogSensorArrayState>(_f.Host.GetPort<array.AnalogSensorOperations>("/analogarray"), new array.Get()).Sensors[1].RawMeasurement);
             Assert.True(state.TimeStamp >= before);
         }
 
@@ -171,6 +173,7 @@ namespace Tests
             Next(seen, n => n.Body.Sensors[2].RawMeasurement == 700);
             var state = Send<tracker.VEXLineTrackerState>(own, new tracker.Get());
             Assert.Equal(700, state.Left);
+            Assert.Equal(700, Send<array.AnalogSensorArrayState>(_f.Host.GetPort<array.AnalogSensorOperations>("/bridevik/linetracker/analogarray"), new array.Get()).Sensors[2].RawMeasurement);
             Assert.True(state.TimeStamp >= before);
         }
 

@@ -54,28 +54,6 @@ namespace Tests
             return Assert.IsType<TState>(Ok(HostFixture.Wait(response)));
         }
 
-        void AnalogJob(string path, int port, int value, double raw)
-        {
-            var generic = _f.Host.GetPort<analog.AnalogSensorOperations>(path);
-            var sub = new analog.Subscribe();
-            var seen = Subscribe<analog.Replace>(generic, new analog.AnalogSensorOperations(), sub, sub.ResponsePort);
-            _f.Type("port " + port + " " + value);
-            Next(seen, n => n.Body.RawMeasurement == raw);
-            var get = new analog.Get();
-            Assert.Equal(raw, Get<analog.AnalogSensorState>(generic, get, get.ResponsePort).RawMeasurement);
-        }
-
-        void ArrayJob(string path, int port, int value, int index, double raw)
-        {
-            var generic = _f.Host.GetPort<array.AnalogSensorOperations>(path);
-            var sub = new array.Subscribe();
-            var seen = Subscribe<array.Replace>(generic, new array.AnalogSensorOperations(), sub, sub.ResponsePort);
-            _f.Type("port " + port + " " + value);
-            Next(seen, n => n.Body.Sensors[index].RawMeasurement == raw);
-            var get = new array.Get();
-            Assert.Equal(raw, Get<array.AnalogSensorArrayState>(generic, get, get.ResponsePort).Sensors[index].RawMeasurement);
-        }
-
         /// <summary>Types 1 (released) on a digital port and waits until the controller has polled it.</summary>
         void Release(int port)
         {
@@ -95,46 +73,6 @@ namespace Tests
             Next(seen, n => n.Body.Pressed && n.Body.HardwareIdentifier == port);
             var get = new contact.Get();
             Assert.Contains(Get<contact.ContactSensorArrayState>(generic, get, get.ResponsePort).Sensors, s => s.HardwareIdentifier == port && s.Pressed);
-        }
-
-        [Fact]
-        public void LightSensorValueReachesStateAndSubscriber()
-        {
-            AnalogJob("/analogsensor", 1, 300, 300);
-            Assert.Contains("<td>Intensity</td>", _f.Get("/bridevik/lightsensor", out int status));
-        }
-
-        [Fact]
-        public void PotentiometerValueReachesStateAndSubscriber()
-        {
-            AnalogJob("/bridevik/potentiometer/analogsensor", 2, 256, 256);
-        }
-
-        [Fact]
-        public void GyroValueReachesStateAndSubscriber()
-        {
-            // (768 - 512) / 1024 * 1000
-            AnalogJob("/bridevik/gyro/analogsensor", 3, 768, 250);
-        }
-
-        [Fact]
-        public void AnalogInputValueReachesStateAndSubscriber()
-        {
-            AnalogJob("/bridevik/analoginput/analogsensor", 4, 640, 640);
-        }
-
-        [Fact]
-        public void AccelerometerValueReachesStateAndSubscriber()
-        {
-            // X on port 5: (768 - 512) / 512 * 2 g
-            ArrayJob("/analogarray", 5, 768, 0, 1.0);
-        }
-
-        [Fact]
-        public void LineTrackerValueReachesStateAndSubscriber()
-        {
-            // centre on port 9
-            ArrayJob("/bridevik/linetracker/analogarray", 9, 810, 1, 810);
         }
 
         [Fact]
@@ -233,16 +171,13 @@ namespace Tests
         }
 
         [Fact]
-        public void PagesShowStateAndForms()
+        public void PagesShowTheirPort()
         {
-            foreach (var name in new[] { "lightsensor", "potentiometer", "gyro", "analoginput", "accelerometer", "linetracker", "contactsensor",
-                "bumperswitch", "limitswitch", "gpio", "encoder", "sonar", "motor", "servo", "drive" })
+            // the sensors' pages are read in Sensors2011Tests.FormsRenameTheSensors, the motor's and the drive's in Actuators2011Tests
+            foreach (var (name, port) in new[] { ("contactsensor", "SensorPort_15"), ("gpio", "SensorPort_13"), ("servo", "MotorPort_2") })
             {
-                string page = _f.Get("/bridevik/" + name, out int status);
+                Assert.Contains("<td>" + port + "</td>", _f.Get("/bridevik/" + name, out int status));
                 Assert.Equal(200, status);
-                Assert.Contains("<h1>", page);
-                if (name != "contactsensor")
-                    Assert.Contains("<form method=\"post\">", page);
             }
         }
     }
