@@ -151,8 +151,7 @@ namespace Tests
             HostFixture.Eventually(() => ((array.AnalogSensorArrayState)Send(generic, new array.Get())).Sensors[0].RawMeasurement != 0);
             var other = new array.AnalogSensorArrayState { Sensors = new List<Microsoft.Robotics.Services.AnalogSensor.Proxy.AnalogSensorState> {
                 new Microsoft.Robotics.Services.AnalogSensor.Proxy.AnalogSensorState { HardwareIdentifier = 9 } } };
-            generic.PostUnknownType(new array.Replace(other));
-            Thread.Sleep(300);
+            Assert.IsType<Fault>(Send(generic, new array.Replace(other)));
             Assert.Equal(port, Assert.Single(((array.AnalogSensorArrayState)Send(generic, new array.Get())).Sensors).HardwareIdentifier);
         }
 

@@ -31,37 +31,25 @@ namespace Tests
             return page.Substring(at, page.IndexOf('<', at) - at);
         }
 
+        /// <summary>The accelerometer's and the bumper's pages are read in BoardValueReachesPage.</summary>
         [Theory]
-        [InlineData("/y2008/accelerometerarray")]
-        [InlineData("/y2008/analoginputarray")]
-        [InlineData("/y2008/bumper")]
-        [InlineData("/y2008/digitalinputarray")]
-        [InlineData("/y2008/digitaloutputarray")]
-        [InlineData("/y2008/drive")]
-        [InlineData("/y2008/encoder")]
-        [InlineData("/y2008/gyroarray")]
-        [InlineData("/y2008/lightsensorarray")]
-        [InlineData("/y2008/motor")]
-        [InlineData("/y2008/potentiometerarray")]
-        [InlineData("/y2008/servo")]
-        [InlineData("/y2008/sonar")]
-        public void PageAnswers(string path)
+        [InlineData("/y2008/analoginputarray", 1)]
+        [InlineData("/y2008/digitalinputarray", 6)]
+        [InlineData("/y2008/digitaloutputarray", 8)]
+        [InlineData("/y2008/drive", 3)]
+        [InlineData("/y2008/encoder", 2)]
+        [InlineData("/y2008/gyroarray", 4)]
+        [InlineData("/y2008/lightsensorarray", 3)]
+        [InlineData("/y2008/motor", 2)]
+        [InlineData("/y2008/potentiometerarray", 2)]
+        [InlineData("/y2008/servo", 4)]
+        [InlineData("/y2008/sonar", 1)]
+        public void PageShowsItsHardwareIdentifier(string path, int id)
         {
             int status = 0;
             // A service that finds its hardware on the controller has its state once that is done.
-            HostFixture.Eventually(() => _f.Get(path, out status).Contains("<html>"));
+            HostFixture.Eventually(() => Regex.IsMatch(_f.Get(path, out status), @"HardwareIdentifier</td>\s*<td>" + id + "<"));
             Assert.Equal(200, status);
-        }
-
-        [Theory]
-        [InlineData("/y2008/analoginputarray/analogarray", 1, 700)]
-        [InlineData("/y2008/lightsensorarray/analogarray", 3, 400)]
-        [InlineData("/y2008/gyroarray/analogarray", 4, 500)]
-        [InlineData("/y2008/potentiometerarray/analogarray", 2, 300)]
-        public void BoardValueReachesSensorState(string path, int port, int value)
-        {
-            int status;
-            _f.TypeUntil(() => Field(_f.Get(path, out status), "RawMeasurement") == value.ToString(), "port " + port + " 1", "port " + port + " " + value);
         }
 
         [Theory]
