@@ -278,6 +278,19 @@ namespace Tests
         }
 
         [Fact]
+        public void GpioPinsEachConfigureTheirPort()
+        {
+            // the store's pins: input on port 13, output on port 16
+            HostFixture.Eventually(() => Controller().PortSensors.Sensors[12].Type == px.SensorDefinition.SensorType.DigitalInput
+                && Controller().PortSensors.Sensors[15].Type == px.SensorDefinition.SensorType.DigitalOutput);
+            int mark = _f.BoardMark;
+            // SetValues with output_set_2 checked sets the output pin to Reset: on on the board
+            _f.Post("/bridevik/gpio", "SetValues=Set&output_set_2=on", out int status);
+            Assert.Equal(200, status);
+            _f.WaitForBoard(l => OutputOn(l, 16), mark);
+        }
+
+        [Fact]
         public void EncoderOwnStateUpdateTickCountAndReset()
         {
             var own = _f.Host.GetPort<ticks.FENROTECEncoderOperations>("/bridevik/encoder");
@@ -400,7 +413,7 @@ namespace Tests
             Assert.IsType<Fault>(HostFixture.Wait(movedEncoder.ResponsePort));
 
             var pinPort = _f.Host.GetPort<gpio.GpioPinArrayOperations>("/gpio");
-            var movedPin = new gpio.Replace(new gpio.GpioPinArrayState { Pins = new List<gpio.GpioPinState> { new gpio.GpioPinState { Number = 14 } } });
+            var movedPin = new gpio.Replace(new gpio.GpioPinArrayState { Pins = new List<gpio.GpioPinState> { new gpio.GpioPinState { Number = 14 }, new gpio.GpioPinState { Number = 16 } } });
             pinPort.Post(movedPin);
             Assert.IsType<Fault>(HostFixture.Wait(movedPin.ResponsePort));
 

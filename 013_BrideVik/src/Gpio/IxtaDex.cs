@@ -138,12 +138,12 @@ namespace BrideVik.Gpio
 		{
 			bool serviceSuccess = false;
 			// Start with default settings on all ports
-			var pinRequest = new SelectivePortConfigure();
 			foreach (IxtaDexPinState pin in _State.Pins)
 			{
 				// Create the request to the VEX hardware
 				if (pin.SensorPort != SensorPort.SensorPort_None)
 				{
+					var pinRequest = new SelectivePortConfigure();
 					// Create a new item in the request array, specifying the defaults
 					if (pin.PinDirection == GpioPinState.GpioPinDirection.Input)
 					{
@@ -157,23 +157,22 @@ namespace BrideVik.Gpio
 					{
 						pinRequest.Body.Port = pin.SensorPort; pinRequest.Body.Type = SensorDefinition.SensorType.DigitalOutput;
 					}
+					// Set the request on the VEX
+					_vexPort.Post(pinRequest);
+					yield return Arbiter.Choice(pinRequest.ResponsePort,
+						delegate(DefaultReplaceResponseType response)
+						{
+						},
+						delegate(W3C.Soap.Fault fault)
+						{
+							// A configuration fault does not stop the subscription step below. Its result
+							// overwrites serviceSuccess, so the reported outcome depends only on whether
+							// the subscription succeeds.
+							serviceSuccess = false;
+							LogError(LogGroups.Console, "Failed to update VEX service configuration", fault);
+						});
 				}
 			}
-
-			// Set the request on the VEX
-			_vexPort.Post(pinRequest);
-			yield return Arbiter.Choice(pinRequest.ResponsePort,
-				delegate(DefaultReplaceResponseType response)
-				{
-				},
-				delegate(W3C.Soap.Fault fault)
-				{
-					// A configuration fault does not stop the subscription step below. Its result
-					// overwrites serviceSuccess, so the reported outcome depends only on whether
-					// the subscription succeeds.
-					serviceSuccess = false;
-					LogError(LogGroups.Console, "Failed to update VEX service configuration", fault);
-				});
 
 			// Subscribe to notifications from VEX sensor service
 			var subscribeResultPort = new Port<bool>();
