@@ -14,7 +14,7 @@
         </table>
         <form method="post">
           Name <input type="text" name="Name" value="{*[local-name()='Name']}" />
-          Range jumper <input type="text" name="HasRangeJumper" value="{*[local-name()='HasRangeJumper']}" />
+          Range jumper <input type="checkbox" name="HasRangeJumper"><xsl:if test="*[local-name()='HasRangeJumper']='true'"><xsl:attribute name="checked">checked</xsl:attribute></xsl:if></input>
           <input type="submit" value="Set" />
         </form>
       </body>
