@@ -2,6 +2,7 @@ extern alias y2008;
 
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Microsoft.Ccr.Core;
 using Microsoft.Dss.ServiceModel.Dssp;
@@ -10,10 +11,12 @@ using Xunit;
 using accel = y2008::BrideVik.AccelerometerArray;
 using array = Microsoft.Robotics.Services.AnalogSensorArray.Proxy;
 using bumper = y2008::BrideVik.ContactSensor;
+using contact = Microsoft.Robotics.Services.ContactSensor.Proxy;
 using drive = Microsoft.Robotics.Services.Drive.Proxy;
 using encoder = Microsoft.Robotics.Services.Encoder.Proxy;
 using output = y2008::BrideVik.DigitalOutputArray;
 using servo = y2008::BrideVik.Servo;
+using sonar = Microsoft.Robotics.Services.Sonar.Proxy;
 using static Tests.HostFixture;
 
 namespace Tests
@@ -78,6 +81,20 @@ namespace Tests
         }
 
         [Fact]
+        public void BumperGenericPortAnswersAndNotifiesAPress()
+        {
+            var generic = Port<contact.ContactSensorArrayOperations>("/y2008/bumper", "/bumper");
+            Assert.Contains("Pressed", _f.Get("/bumper", out int status));
+            Assert.Equal(200, status);
+            var notify = new contact.ContactSensorArrayOperations();
+            var seen = new BlockingCollection<contact.Update>();
+            Arbiter.Receive<contact.Update>(true, notify, n => seen.Add(n)).Execute();
+            Ok(Send(generic, new contact.Subscribe { NotificationPort = notify }));
+            // Port 7 is pressed at 0 with its Button config, at nonzero without one (see above).
+            _f.TypeUntil(() => seen.Any(n => n.Body.Pressed), "port 7 0", "port 7 1", "port 7 0");
+        }
+
+        [Fact]
         public void EncoderResetAndUpdateTickCount()
         {
             var generic = Port<encoder.EncoderOperations>("/y2008/encoder", "/encoder");
@@ -96,6 +113,20 @@ namespace Tests
         }
 
         [Fact]
+        public void SonarChangesReachGenericSubscriber()
+        {
+            var generic = Port<sonar.SonarOperations>("/y2008/sonar", "/sonar");
+            var notify = new sonar.SonarOperations();
+            var seen = new BlockingCollection<sonar.Replace>();
+            Arbiter.Receive<sonar.Replace>(true, notify, n => seen.Add(n)).Execute();
+            Ok(Send(generic, new sonar.Subscribe { NotificationPort = notify }));
+            // Interrupt 1 (store/VEX.Sonar.config.xml): (40 * 1.85185 - 1.48) / 100 m, then 100.
+            _f.TypeUntil(() => seen.Any(n => n.Body.DistanceMeasurements[0] == (40 * 1.85185 - 1.48) / 100.0), "interrupt 1 40");
+            _f.Type("interrupt 1 100");
+            Next(seen, n => n.Body.DistanceMeasurements[0] == (100 * 1.85185 - 1.48) / 100.0);
+        }
+
+        [Fact]
         public void DigitalOutputUpdateConfigReachesBoardAndState()
         {
             var main = Port<output.DigitalOutputOperations>("/y2008/digitaloutputarray");
@@ -109,6 +140,21 @@ namespace Tests
             Assert.Equal(1, ((array.AnalogSensorArrayState)Send(main, new output.QueryConfig())).Sensors[0].RawMeasurement);
             var generic = _f.Host.GetPort<array.AnalogSensorOperations>("/y2008/digitaloutputarray");
             Assert.Equal(1, ((array.AnalogSensorArrayState)Ok(Send(generic, new array.Get()))).Sensors[0].RawMeasurement);
+        }
+
+        [Fact]
+        public void DigitalOutputChangeReachesGenericSubscriber()
+        {
+            var main = Port<output.DigitalOutputOperations>("/y2008/digitaloutputarray");
+            HostFixture.Eventually(() => ((array.AnalogSensorArrayState)Send(main, new output.QueryConfig())).Sensors.Count == 1);
+            var generic = _f.Host.GetPort<array.AnalogSensorOperations>("/y2008/digitaloutputarray");
+            var notify = new array.AnalogSensorOperations();
+            var seen = new BlockingCollection<array.Replace>();
+            Arbiter.Receive<array.Replace>(true, notify, n => seen.Add(n)).Execute();
+            Ok(Send(generic, new array.Subscribe { NotificationPort = notify }));
+            Next(seen, n => true);
+            // Port 8 reads 1, then 0: one of them is a change.
+            _f.TypeUntil(() => seen.Count > 0, "port 8 1", "port 8 0");
         }
 
         /// <summary>Sensor ports as in the store files: analog input 1, potentiometer 2, light 3, gyro 4, accelerometer 5, digital input 6.</summary>
@@ -163,8 +209,8 @@ namespace Tests
             int mark = _f.BoardMark;
             _f.Post("/y2008/motor", "Power=0.25&ReversePolarity=true&SetValues=Set", out int status);
             Assert.Equal(200, status);
-            // Motor 2: -0.25 * 127 + 127 = 95.
-            _f.WaitForBoard(l => l.StartsWith("motors 127 95 "), mark);
+            // Motor 2: -0.25 * 127 + 128 = 96.
+            _f.WaitForBoard(l => l.StartsWith("motors 127 96 "), mark);
 
             _f.Post("/y2008/motor", "Power=0.25", out status);
             Assert.Equal(417, status);

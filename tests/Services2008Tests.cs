@@ -125,8 +125,8 @@ namespace Tests
             var request = new motor.SetMotorPower(new motor.SetMotorPowerRequest { TargetPower = 0.5 });
             port.Post(request);
             Assert.IsType<DefaultUpdateResponseType>(HostFixture.Wait(request.ResponsePort));
-            // Motor 2 (the default HardwareIdentifier): 0.5 * 127 + 127 = 191.
-            _f.WaitForBoard(l => l.StartsWith("motors 127 191 "), mark);
+            // Motor 2 (the default HardwareIdentifier): 0.5 * 127 + 128 = 192.
+            _f.WaitForBoard(l => l.StartsWith("motors 127 192 "), mark);
         }
     }
 }

@@ -467,6 +467,7 @@ namespace BrideVik.ContactSensor
         }
         
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> GetHandler(RC.Get get)
         {
             get.ResponsePort.Post(_bumperConfigState.ContactSensorArrayState);
@@ -474,6 +475,7 @@ namespace BrideVik.ContactSensor
         }
 
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> HttpGetHandler(HttpGet httpGet)
         {
             httpGet.ResponsePort.Post(new HttpResponseType(System.Net.HttpStatusCode.OK, _bumperConfigState.ContactSensorArrayState, _transform));
@@ -488,6 +490,7 @@ namespace BrideVik.ContactSensor
         }
         
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> ReplaceHandler(RC.Replace replace)
         {
             // Once the controller subscription exists, the sensor array can no longer be replaced.
@@ -550,6 +553,7 @@ namespace BrideVik.ContactSensor
         }
 
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> SubscribeHandler(RC.Subscribe subscribe)
         {
             yield return Arbiter.Choice(
@@ -568,6 +572,7 @@ namespace BrideVik.ContactSensor
         }
 
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> ReliableSubscribeHandler(RC.ReliableSubscribe subscribe)
         {
             yield return Arbiter.Choice(

@@ -399,7 +399,7 @@ namespace BrideVik.DigitalOutputArray
                     // Announce changes to the subscription manager
                     if (changed)
                     {
-                        SendNotification<analogsensor.Replace>(_subMgrPort, aState);
+                        SendNotification<analogarray.Replace>(_subMgrPort, _State);
                     }
                 }
             }

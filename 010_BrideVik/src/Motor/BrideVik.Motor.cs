@@ -345,11 +345,11 @@ namespace BrideVik.Motor
             // what the caller asked for.
             _State.CurrentPower = setMotorPower.Body.TargetPower;
             
-            // Scale by PowerScalingFactor, then map onto the controller's 0–255 command with 127
-            // as stop; zero power gives 0 + 127 = 127. Values past either end are clamped to
+            // Scale by PowerScalingFactor, then map onto the controller's 0–255 command with 128
+            // as stop; zero power gives 0 + 128 = 128. Values past either end are clamped to
             // 0 or 255.
             int fenrotecPower = (int) System.Math.Round(targetPower * _State.PowerScalingFactor);
-            fenrotecPower += 127;
+            fenrotecPower += 128;
             if (fenrotecPower < 0)
                 fenrotecPower = 0;
             if (fenrotecPower > 255)
