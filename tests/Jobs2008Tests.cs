@@ -15,6 +15,7 @@ using contact = Microsoft.Robotics.Services.ContactSensor.Proxy;
 using drive = Microsoft.Robotics.Services.Drive.Proxy;
 using encoder = Microsoft.Robotics.Services.Encoder.Proxy;
 using output = y2008::BrideVik.DigitalOutputArray;
+using px = IxreLix.Proxy;
 using servo = y2008::BrideVik.Servo;
 using sonar = Microsoft.Robotics.Services.Sonar.Proxy;
 using static Tests.HostFixture;
@@ -153,8 +154,11 @@ namespace Tests
             Arbiter.Receive<array.Replace>(true, notify, n => seen.Add(n)).Execute();
             Ok(Send(generic, new array.Subscribe { NotificationPort = notify }));
             Next(seen, n => true);
-            // Port 8 reads 1, then 0: one of them is a change.
-            _f.TypeUntil(() => seen.Count > 0, "port 8 1", "port 8 0");
+            // Another partner of the controller switches output port 8 to the other level.
+            bool on = ((array.AnalogSensorArrayState)Send(generic, new array.Get())).Sensors[0].RawMeasurement == 0;
+            var set = new px.SetOutputPortList { UpdatePorts = new List<px.SetOutputPort> { new px.SetOutputPort { Port = px.SensorPort.SensorPort_8, State = on } } };
+            Ok(HostFixture.Wait(_f.Host.GetPort<px.FENROTECOperations>("/fenrotec").SetOutputPortRequest(set)));
+            Next(seen, n => (n.Body.Sensors[0].RawMeasurement != 0) == on);
         }
 
         /// <summary>Sensor ports as in the store files: analog input 1, potentiometer 2, light 3, gyro 4, accelerometer 5, digital input 6.</summary>

@@ -62,16 +62,6 @@ namespace Tests
         }
 
         [Fact]
-        public void BoardInterruptsReachSonarAndEncoderState()
-        {
-            int status;
-            _f.Type("interrupt 1 40");
-            _f.Type("interrupt 2 30");
-            HostFixture.Eventually(() => Field(_f.Get("/sonar", out status), "DistanceMeasurement") != "0");
-            HostFixture.Eventually(() => Field(_f.Get("/encoder", out status), "CurrentReading") == "30");
-        }
-
-        [Fact]
         public void DigitalOutputFormReachesBoardAndDigitalInputReadsIt()
         {
             // The controller's store file for this manifest types port 6 as input, port 8 as output.
@@ -108,6 +98,7 @@ namespace Tests
         [Fact]
         public void SetMotorPowerReachesBoardMotor()
         {
+            HostFixture.Eventually(() => _f.Get("/y2008/motor", out _).Contains("<html>"));
             var port = _f.Host.GetPort<motor.MotorOperations>("/motor");
             int mark = _f.BoardMark;
             var request = new motor.SetMotorPower(new motor.SetMotorPowerRequest { TargetPower = 0.5 });

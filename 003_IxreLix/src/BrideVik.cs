@@ -1389,7 +1389,7 @@ namespace IxreLix
                     vsap.SetBit((int)sop.Port - 1, sop.State);
                     if ((_State.PortSensors.Sensors[(int)sop.Port - 1].Value != 0) != sop.State)
                     {
-                        notificationLst.Add(_State.PortSensors.Sensors[(int)sop.Port - 1].Type.ToString() + sop);
+                        notificationLst.Add(_State.PortSensors.Sensors[(int)sop.Port - 1].Type.ToString().ToUpperInvariant() + (int)sop.Port);
                     }
                     _State.PortSensors.Sensors[(int)sop.Port - 1].Value = (UInt16)(sop.State ? 1 : 0);
                 }
