@@ -291,6 +291,11 @@ namespace Tests
             _f.Post("/bridevik/gpio", "SetValues=Set&output_set_2=on", out int status);
             Assert.Equal(200, status);
             _f.WaitForBoard(l => OutputOn(l, 16), mark);
+            // the next poll reads the output back, so clearing it sends a frame with port 16 off
+            _f.WaitForBoard(l => l.StartsWith("inputs ") && l.Split(' ')[17] == "1", mark);
+            mark = _f.BoardMark;
+            _f.Post("/bridevik/gpio", "SetValues=Set", out status);
+            _f.WaitForBoard(l => l.StartsWith("outputs ") && !OutputOn(l, 16), mark);
         }
 
         [Fact]
