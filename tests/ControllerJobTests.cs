@@ -148,8 +148,13 @@ namespace Tests
             _f.Type("interrupt 4 777");
             _f.WaitForBoard(l => l == "ok", mark);
             var vex = _f.Host.GetPort<IxreLix.VEXOperations>("/fenrotec");
-            var response = Assert.IsAssignableFrom<IxreLix.VEXResponse>(Send(vex, new IxreLix.SendVEXCommand(new IxreLix.VEXGetAllInput())));
-            Assert.Equal(777u, new IxreLix.VEXResponseGetAllInput(response).Interrupts[3]);
+            // The controller's poll shares the serial link, so a reply may be the one to another frame: ask again.
+            HostFixture.Eventually(() =>
+            {
+                var response = Assert.IsAssignableFrom<IxreLix.VEXResponse>(Send(vex, new IxreLix.SendVEXCommand(new IxreLix.VEXGetAllInput())));
+                try { return new IxreLix.VEXResponseGetAllInput(response).Interrupts[3] == 777; }
+                catch (ArgumentException) { return false; }
+            });
         }
 
         [Fact]
