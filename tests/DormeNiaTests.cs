@@ -123,10 +123,13 @@ namespace Tests
             Assert.Equal("132 132 132 122 122 122", Motors(mark));
             Next<drive.DriveDistance>(notifications, n => n.Body.DriveDistanceStage == drive.DriveStage.Started);
 
+            mark = _f.BoardMark;
             _f.Type("interrupt 1 " + (left + 41));
             _f.Type("interrupt 2 " + (right + 41));
             Ok(HostFixture.Wait(op.ResponsePort));
             Next<drive.DriveDistance>(notifications, n => n.Body.DriveDistanceStage == drive.DriveStage.Completed);
+            // Each side stops as it arrives.
+            _f.WaitForBoard(l => l.StartsWith("motors 127 127 127 127 127 127 "), mark);
         }
 
         [Fact]
@@ -141,9 +144,11 @@ namespace Tests
             Assert.Equal("64 64 64 64 64 64", Motors(mark));
             Next<drive.RotateDegrees>(notifications, n => n.Body.RotateDegreesStage == drive.DriveStage.Started);
 
+            mark = _f.BoardMark;
             _f.Type("interrupt 1 " + (left + 109));
             Ok(HostFixture.Wait(op.ResponsePort));
             Next<drive.RotateDegrees>(notifications, n => n.Body.RotateDegreesStage == drive.DriveStage.Completed);
+            Assert.Equal("127 127 127 127 127 127", Motors(mark));
         }
 
         [Fact]
@@ -173,6 +178,29 @@ namespace Tests
             HostFixture.Eventually(() => RoverState().runtimeStatistics.LeftEncoderCurrent != 0);
             Ok(Send(new drive.ResetEncoders()));
             Assert.Equal(0, RoverState().runtimeStatistics.LeftEncoderCurrent);
+        }
+
+        [Fact]
+        public void ADriveAfterResetEncodersCountsFromTheReset()
+        {
+            Ok(Send(new drive.ResetEncoders()));
+            uint left = Interrupt(0) + 100, right = Interrupt(1) + 100;
+            _f.Type("interrupt 1 " + left);
+            _f.Type("interrupt 2 " + right);
+            HostFixture.Eventually(() => RoverState().runtimeStatistics.LeftEncoderCurrent == 100 && RoverState().runtimeStatistics.RightEncoderCurrent == -100);
+            Ok(Send(new drive.ResetEncoders()));
+            int mark = _f.BoardMark;
+            var op = new drive.DriveDistance(new drive.DriveDistanceRequest(0.1, 0.5));
+            ((IPort)_drive).PostUnknownType(op);
+            Assert.Equal("132 132 132 122 122 122", Motors(mark));
+
+            // One tick since the reset is short of the left target; 41 reach the right one.
+            mark = _f.BoardMark;
+            _f.Type("interrupt 1 " + (left + 1));
+            _f.Type("interrupt 2 " + (right + 41));
+            Assert.Equal("132 132 132 127 127 127", Motors(mark));
+            _f.Type("interrupt 1 " + (left + 41));
+            Ok(HostFixture.Wait(op.ResponsePort));
         }
 
         [Fact]

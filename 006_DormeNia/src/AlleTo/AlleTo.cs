@@ -163,12 +163,13 @@ namespace DormeNia.AlleTo
                 // A wheel counts as arrived once it is within 5 ticks of its target, or past it. A
                 // target of 0 means that no target is set, which is why the drive handler never
                 // stores 0 as a real target.
-                double remaining = v.runtimeStatistics.LeftEncoderTarget - newLeftEncoderCurrent;
+                double remaining = v.runtimeStatistics.LeftEncoderTarget - v.runtimeStatistics.LeftEncoderCurrent;
                 remaining = remaining * (_state.leftFront.ReversePolarity ? -1 : 1);
                 if (v.runtimeStatistics.LeftEncoderTarget != 0 && remaining <= 5 && _targetEncoderPending[LEFT])
                 {
                     _state.runtimeStatistics.LeftPowerCurrent = 0.0;
                     _state.runtimeStatistics.LeftPowerTarget = 0.0;
+                    var stop = new List<IxreLix.Proxy.SetMotor> { SetupMotor(v.leftFront.MotorPort, 127), SetupMotor(v.leftMiddle.MotorPort, 127), SetupMotor(v.leftRear.MotorPort, 127) };
 
                     // This completes the receiver that the drive handler set up for this wheel.
                     // The pending flag is cleared, so the same target is signalled only once.
@@ -184,9 +185,11 @@ namespace DormeNia.AlleTo
                     {
                         _state.runtimeStatistics.RightPowerCurrent = 0.0;
                         _state.runtimeStatistics.RightPowerTarget = 0.0;
+                        stop.AddRange(new[] { SetupMotor(v.rightFront.MotorPort, 127), SetupMotor(v.rightMiddle.MotorPort, 127), SetupMotor(v.rightRear.MotorPort, 127) });
                         _targetEncoderReachedPort[RIGHT].Post(true);
                         _targetEncoderPending[RIGHT] = false;
                     }
+                    _vexPort.SetMotorRequest(new IxreLix.Proxy.SetMotorList { Motors = stop });
                 }
             }
 
@@ -196,10 +199,10 @@ namespace DormeNia.AlleTo
                 newRightEncoderCurrent = newRightEncoderCurrent * -1;
             if (v.runtimeStatistics.RightEncoderCurrent != newRightEncoderCurrent - v.runtimeStatistics.RightTicksSinceReset)
             {
-                v.runtimeStatistics.RightEncoderCurrent = newRightEncoderCurrent;
-                _state.runtimeStatistics.RightEncoderCurrent = v.runtimeStatistics.RightEncoderCurrent - v.runtimeStatistics.RightTicksSinceReset;
+                v.runtimeStatistics.RightEncoderCurrent = newRightEncoderCurrent - v.runtimeStatistics.RightTicksSinceReset;
+                _state.runtimeStatistics.RightEncoderCurrent = v.runtimeStatistics.RightEncoderCurrent;
 
-                double remaining = v.runtimeStatistics.RightEncoderTarget - newRightEncoderCurrent;
+                double remaining = v.runtimeStatistics.RightEncoderTarget - v.runtimeStatistics.RightEncoderCurrent;
                 remaining = remaining * (_state.rightFront.ReversePolarity ? -1 : 1);
                 // The same 5-tick arrival window applies here. The target must be non-zero, and
                 // this wheel must still have a pending wait.
@@ -207,6 +210,7 @@ namespace DormeNia.AlleTo
                 {
                     _state.runtimeStatistics.RightPowerCurrent = 0.0;
                     _state.runtimeStatistics.RightPowerTarget = 0.0;
+                    var stop = new List<IxreLix.Proxy.SetMotor> { SetupMotor(v.rightFront.MotorPort, 127), SetupMotor(v.rightMiddle.MotorPort, 127), SetupMotor(v.rightRear.MotorPort, 127) };
 
                     _targetEncoderReachedPort[RIGHT].Post(true);
                     _targetEncoderPending[RIGHT] = false;
@@ -220,9 +224,11 @@ namespace DormeNia.AlleTo
                     {
                         _state.runtimeStatistics.LeftPowerCurrent = 0.0;
                         _state.runtimeStatistics.LeftPowerTarget = 0.0;
+                        stop.AddRange(new[] { SetupMotor(v.leftFront.MotorPort, 127), SetupMotor(v.leftMiddle.MotorPort, 127), SetupMotor(v.leftRear.MotorPort, 127) });
                         _targetEncoderReachedPort[LEFT].Post(true);
                         _targetEncoderPending[LEFT] = false;
                     }
+                    _vexPort.SetMotorRequest(new IxreLix.Proxy.SetMotorList { Motors = stop });
                 }
             }
             yield break;
@@ -543,12 +549,12 @@ namespace DormeNia.AlleTo
         {
             // The targets are shifted by the same offset as the encoder counts below, so a target
             // stays the same distance from the zeroed count.
-            _state.runtimeStatistics.LeftEncoderTarget -= _state.runtimeStatistics.LeftEncoderCurrent + _state.runtimeStatistics.LeftTicksSinceReset;
-            _state.runtimeStatistics.RightEncoderTarget -= _state.runtimeStatistics.RightEncoderCurrent + _state.runtimeStatistics.RightTicksSinceReset;
-            // The current count becomes the new reset offset, and the counts are then zeroed.
+            _state.runtimeStatistics.LeftEncoderTarget -= _state.runtimeStatistics.LeftEncoderCurrent;
+            _state.runtimeStatistics.RightEncoderTarget -= _state.runtimeStatistics.RightEncoderCurrent;
+            // The current count is added to the reset offset, and the counts are then zeroed.
             // Later notifications subtract this offset.
-            _state.runtimeStatistics.LeftTicksSinceReset = _state.runtimeStatistics.LeftEncoderCurrent;
-            _state.runtimeStatistics.RightTicksSinceReset = _state.runtimeStatistics.RightEncoderCurrent;
+            _state.runtimeStatistics.LeftTicksSinceReset += _state.runtimeStatistics.LeftEncoderCurrent;
+            _state.runtimeStatistics.RightTicksSinceReset += _state.runtimeStatistics.RightEncoderCurrent;
             _state.runtimeStatistics.LeftEncoderCurrent = 0;
             _state.runtimeStatistics.RightEncoderCurrent = 0;
             SendNotification<Microsoft.Robotics.Services.Drive.Proxy.ResetEncoders>(_subMgrPort, resetEncoders.Body);
