@@ -132,13 +132,13 @@ namespace Tests
 
             mark = _f.BoardMark;
             _f.Post("/fenrotec", "Action=VEXIOPorts&PortSensorType10=DigitalOutput&Value10=1&button_set_10=Set", out _);
-            Assert.Contains(",9,10,", "," + _f.WaitForBoard(l => l.StartsWith("outputs "), mark).Split(' ')[3] + ",");
+            string line = _f.WaitForBoard(l => l.StartsWith("outputs "), mark);
+            Assert.True(OutputOn(line, 9) && OutputOn(line, 10), line);
 
             mark = _f.BoardMark;
             _f.Post("/fenrotec", "Action=VEXIOPorts&PortSensorType9=DigitalOutput&Value9=0&button_set_9=Set", out _);
-            string on = "," + _f.WaitForBoard(l => l.StartsWith("outputs "), mark).Split(' ')[3] + ",";
-            Assert.Contains(",10,", on);
-            Assert.DoesNotContain(",9,", on);
+            line = _f.WaitForBoard(l => l.StartsWith("outputs "), mark);
+            Assert.True(OutputOn(line, 10) && !OutputOn(line, 9), line);
         }
 
         [Fact]

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
+using Microsoft.Ccr.Core;
+using Microsoft.Dss.ServiceModel.Dssp;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -135,8 +138,25 @@ namespace Tests
             return Wait(operation.GetResponsePort());
         }
 
+        /// <summary>Subscribes a notification port set; collects notifications of type T.</summary>
+        public static BlockingCollection<T> Subscribe<T>(IPortSet service, PortSet notify, DsspOperation subscribe)
+        {
+            var seen = new BlockingCollection<T>();
+            Arbiter.Receive<T>(true, (Port<T>)notify[typeof(T)], n => seen.Add(n)).Execute();
+            subscribe.NotificationPort = notify;
+            service.PostUnknownType(subscribe);
+            Ok(Wait(subscribe.GetResponsePort()));
+            return seen;
+        }
+
+        /// <summary>Whether the line is an outputs frame with the port on.</summary>
+        public static bool OutputOn(string line, int port)
+        {
+            return line.StartsWith("outputs ") && line.Substring(line.IndexOf(" on ") + 4).Split(',').Contains(port.ToString());
+        }
+
         /// <summary>The next notification that matches, skipping the others.</summary>
-        public static T Next<T>(System.Collections.Concurrent.BlockingCollection<T> seen, Func<T, bool> match)
+        public static T Next<T>(BlockingCollection<T> seen, Func<T, bool> match)
         {
             T item;
             do

@@ -87,10 +87,7 @@ namespace Tests
             var generic = Port<contact.ContactSensorArrayOperations>("/y2008/bumper", "/bumper");
             Assert.Contains("Pressed", _f.Get("/bumper", out int status));
             Assert.Equal(200, status);
-            var notify = new contact.ContactSensorArrayOperations();
-            var seen = new BlockingCollection<contact.Update>();
-            Arbiter.Receive<contact.Update>(true, notify, n => seen.Add(n)).Execute();
-            Ok(Send(generic, new contact.Subscribe { NotificationPort = notify }));
+            var seen = Subscribe<contact.Update>(generic, new contact.ContactSensorArrayOperations(), new contact.Subscribe());
             // Port 7 is pressed at 0 with its Button config, at nonzero without one (see above).
             _f.TypeUntil(() => seen.Any(n => n.Body.Pressed), "port 7 0", "port 7 1", "port 7 0");
         }
@@ -117,10 +114,7 @@ namespace Tests
         public void SonarChangesReachGenericSubscriber()
         {
             var generic = Port<sonar.SonarOperations>("/y2008/sonar", "/sonar");
-            var notify = new sonar.SonarOperations();
-            var seen = new BlockingCollection<sonar.Replace>();
-            Arbiter.Receive<sonar.Replace>(true, notify, n => seen.Add(n)).Execute();
-            Ok(Send(generic, new sonar.Subscribe { NotificationPort = notify }));
+            var seen = Subscribe<sonar.Replace>(generic, new sonar.SonarOperations(), new sonar.Subscribe());
             // Interrupt 1 (store/VEX.Sonar.config.xml): (40 * 1.85185 - 1.48) / 100 m, then 100.
             _f.TypeUntil(() => seen.Any(n => n.Body.DistanceMeasurements[0] == (40 * 1.85185 - 1.48) / 100.0), "interrupt 1 40");
             _f.Type("interrupt 1 100");
@@ -149,10 +143,7 @@ namespace Tests
             var main = Port<output.DigitalOutputOperations>("/y2008/digitaloutputarray");
             HostFixture.Eventually(() => ((array.AnalogSensorArrayState)Send(main, new output.QueryConfig())).Sensors.Count == 1);
             var generic = _f.Host.GetPort<array.AnalogSensorOperations>("/y2008/digitaloutputarray");
-            var notify = new array.AnalogSensorOperations();
-            var seen = new BlockingCollection<array.Replace>();
-            Arbiter.Receive<array.Replace>(true, notify, n => seen.Add(n)).Execute();
-            Ok(Send(generic, new array.Subscribe { NotificationPort = notify }));
+            var seen = Subscribe<array.Replace>(generic, new array.AnalogSensorOperations(), new array.Subscribe());
             Next(seen, n => true);
             // Another partner of the controller switches output port 8 to the other level.
             bool on = ((array.AnalogSensorArrayState)Send(generic, new array.Get())).Sensors[0].RawMeasurement == 0;
@@ -172,15 +163,10 @@ namespace Tests
         public void ArrayValueReachesSubscriber(string path, int port, int value, double raw, bool reliable)
         {
             var generic = Port<array.AnalogSensorOperations>(path);
-            var notify = new array.AnalogSensorOperations();
-            var seen = new BlockingCollection<array.Replace>();
-            Arbiter.Receive<array.Replace>(true, notify, n => seen.Add(n)).Execute();
             _f.Type("port " + port + " 1");
             HostFixture.Eventually(() => ((array.AnalogSensorArrayState)Send(generic, new array.Get())).Sensors.Exists(s => s.HardwareIdentifier == port && s.RawMeasurement != 0));
-            DsspOperation subscribe = reliable ? new array.ReliableSubscribe() : new array.Subscribe();
-            subscribe.NotificationPort = notify;
             // The new subscriber is told the state at once, then each change.
-            Ok(Send(generic, subscribe));
+            var seen = Subscribe<array.Replace>(generic, new array.AnalogSensorOperations(), reliable ? new array.ReliableSubscribe() : new array.Subscribe());
             Next(seen, n => true);
             _f.Type("port " + port + " " + value);
             Next(seen, n => n.Body.Sensors.Exists(s => s.HardwareIdentifier == port && s.RawMeasurement == raw));

@@ -54,17 +54,6 @@ namespace Tests
             return Assert.IsType<T>(Ok(HostFixture.Wait(op.GetResponsePort())));
         }
 
-        /// <summary>Subscribes a notification port set; collects notifications of type T.</summary>
-        static BlockingCollection<T> Subscribe<T>(IPortSet service, PortSet notify, DsspOperation subscribe)
-        {
-            var seen = new BlockingCollection<T>();
-            Arbiter.Receive<T>(true, (Port<T>)notify[typeof(T)], n => seen.Add(n)).Execute();
-            subscribe.NotificationPort = notify;
-            service.PostUnknownType(subscribe);
-            Ok(HostFixture.Wait(subscribe.GetResponsePort()));
-            return seen;
-        }
-
         px.VEXState Controller()
         {
             return Assert.IsType<px.VEXState>(HostFixture.Wait(_f.Host.GetPort<px.FENROTECOperations>("/fenrotec").Get()));
@@ -251,11 +240,6 @@ namespace Tests
             Assert.True(state.Pins[0].TimeStamp >= before);
             var generic = Send<gpio.GpioPinArrayState>(_f.Host.GetPort<gpio.GpioPinArrayOperations>("/gpio"), new gpio.Get());
             Assert.Equal(gpio.GpioPinState.GpioPinSignal.Set, generic.Pins[0].PinState);
-        }
-
-        static bool OutputOn(string line, int port)
-        {
-            return line.StartsWith("outputs ") && line.Substring(line.IndexOf(" on ") + 4).Split(',').Contains(port.ToString());
         }
 
         [Fact]

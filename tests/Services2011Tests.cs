@@ -37,17 +37,6 @@ namespace Tests
             _f = fixture;
         }
 
-        /// <summary>Subscribes a new notification port set to the service's port; collects notifications of type T.</summary>
-        static BlockingCollection<T> Subscribe<T>(PortSet service, PortSet notify, DsspOperation subscribe, IPortSet response)
-        {
-            var seen = new BlockingCollection<T>();
-            Arbiter.Receive<T>(true, (Port<T>)notify[typeof(T)], n => seen.Add(n)).Execute();
-            subscribe.NotificationPort = notify;
-            service.PostUnknownType(subscribe);
-            Ok(HostFixture.Wait(response));
-            return seen;
-        }
-
         static TState Get<TState>(PortSet service, DsspOperation get, IPortSet response)
         {
             service.PostUnknownType(get);
@@ -66,7 +55,7 @@ namespace Tests
         {
             var generic = _f.Host.GetPort<contact.ContactSensorArrayOperations>(path);
             var sub = new contact.Subscribe();
-            var seen = Subscribe<contact.Update>(generic, new contact.ContactSensorArrayOperations(), sub, sub.ResponsePort);
+            var seen = Subscribe<contact.Update>(generic, new contact.ContactSensorArrayOperations(), sub);
             // A reading of 0 is pressed; the board starts at 0 and the state at released.
             Release(port);
             _f.Type("port " + port + " 0");
@@ -98,7 +87,7 @@ namespace Tests
         {
             var generic = _f.Host.GetPort<gpio.GpioPinArrayOperations>("/gpio");
             var sub = new gpio.Subscribe();
-            var seen = Subscribe<gpio.Replace>(generic, new gpio.GpioPinArrayOperations(), sub, sub.ResponsePort);
+            var seen = Subscribe<gpio.Replace>(generic, new gpio.GpioPinArrayOperations(), sub);
             _f.Type("port 13 1");
             Next(seen, n => n.Body.Pins[0].PinState == gpio.GpioPinState.GpioPinSignal.Reset);
             _f.Type("port 13 0");
@@ -110,7 +99,7 @@ namespace Tests
         {
             var generic = _f.Host.GetPort<encoder.EncoderOperations>("/encoder");
             var sub = new encoder.Subscribe();
-            var seen = Subscribe<encoder.UpdateTickCount>(generic, new encoder.EncoderOperations(), sub, sub.ResponsePort);
+            var seen = Subscribe<encoder.UpdateTickCount>(generic, new encoder.EncoderOperations(), sub);
             _f.Type("interrupt 1 40");
             Next(seen, n => n.Body.Count == 40);
             var get = new encoder.Get();
@@ -122,7 +111,7 @@ namespace Tests
         {
             var generic = _f.Host.GetPort<sonar.SonarOperations>("/sonar");
             var sub = new sonar.Subscribe();
-            var seen = Subscribe<sonar.Replace>(generic, new sonar.SonarOperations(), sub, sub.ResponsePort);
+            var seen = Subscribe<sonar.Replace>(generic, new sonar.SonarOperations(), sub);
             _f.Type("interrupt 2 100");
             double metres = (100 * 1.85185 - 1.48) / 100.0;
             Next(seen, n => Math.Abs(n.Body.DistanceMeasurement - metres) < 1e-9);
@@ -156,7 +145,7 @@ namespace Tests
         {
             var generic = _f.Host.GetPort<drive.DriveOperations>("/drive");
             var sub = new drive.Subscribe();
-            var seen = Subscribe<drive.EnableDrive>(generic, new drive.DriveOperations(), sub, sub.ResponsePort);
+            var seen = Subscribe<drive.EnableDrive>(generic, new drive.DriveOperations(), sub);
             var enable = new drive.EnableDrive(new drive.EnableDriveRequest { Enable = true });
             generic.Post(enable);
             Ok(HostFixture.Wait(enable.ResponsePort));
