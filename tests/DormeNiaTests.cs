@@ -199,8 +199,10 @@ namespace Tests
             _f.Type("interrupt 1 " + (left + 1));
             _f.Type("interrupt 2 " + (right + 41));
             Assert.Equal("132 132 132 127 127 127", Motors(mark));
+            mark = _f.BoardMark;
             _f.Type("interrupt 1 " + (left + 41));
             Ok(HostFixture.Wait(op.ResponsePort));
+            Assert.Equal("127 127 127 127 127 127", Motors(mark));
         }
 
         [Fact]
