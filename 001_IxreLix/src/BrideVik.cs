@@ -66,6 +66,8 @@ namespace IxreLix
 
         Port<DateTime> _keepAlivePort = new Port<DateTime>();
 
+        bool _keepAliveStarted = false;
+
         #endregion
 
         #region Construction and Initialization
@@ -159,11 +161,14 @@ namespace IxreLix
                 return false;
             }
 
-            // The poll loop starts only after a successful open and configuration. Each call that
-            // reaches this point posts one more seed message and activates one more persistent
-            // receiver.
-            _keepAlivePort.Post(DateTime.Now);
-            Activate(Arbiter.Receive(true, _keepAlivePort, KeepAliveHandler)); 
+            // The poll loop starts only after a successful open and configuration, and only once;
+            // later reconnects reuse the running loop.
+            if (!_keepAliveStarted)
+            {
+                _keepAliveStarted = true;
+                _keepAlivePort.Post(DateTime.Now);
+                Activate(Arbiter.Receive(true, _keepAlivePort, KeepAliveHandler)); 
+            }
   
             return true;
         }
@@ -226,10 +231,8 @@ namespace IxreLix
             // keep alive code goes here
             FENROTECGetAllInput getAll = new FENROTECGetAllInput();
             SendFENROTECCommand fenrotecCommand = new SendFENROTECCommand(getAll);
-            // A fresh one-shot receiver is armed before the poll is posted. The command runs
-            // through the with-ack handler, and the poll's reply depends on that handler picking
-            // it up.
-            Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
+            // The command runs through the with-ack handler on the main port, and the poll's
+            // reply depends on that handler picking it up.
             _mainPort.Post(fenrotecCommand);
             yield return fenrotecCommand.ResponsePort.Choice(
                 response => { },
@@ -697,8 +700,7 @@ namespace IxreLix
         void FENROTECCommNoAckHandler(FENROTECCommand fenrotecCommand)
         {
             _fenrotecComm.SendCommand(fenrotecCommand);
-            // The receiver is re-armed on every call, including direct calls from the set
-            // handlers. Each of those calls therefore adds another receiver on the no-ack port.
+            // The receiver is re-armed on every call.
             Activate(Arbiter.Receive(false, _fenrotecCommNoAckPort, FENROTECCommNoAckHandler));
         }
 
@@ -741,10 +743,6 @@ namespace IxreLix
 
                 fenrotecCommand.ResponsePort.Post(TranslateFENROTECReturnStatus(fenrotecResponse));
             }
-
-            // Re-arming happens after the state update has been awaited, so the next acknowledged
-            // command cannot start before this one's state change has been applied.
-            Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
         }
 
         PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> 
@@ -975,6 +973,7 @@ namespace IxreLix
                 // reconfiguring a live link keeps the open port.
                 if (save || FENROTECConnectionStatus.Connected != _state.Connected)
                 {
+                    _state.ComPort = replace.Body.ComPort;
                     if (false == ConnectToFENROTEC())
                     {
                         _state.Connected = FENROTECConnectionStatus.NotConnected;
@@ -1321,7 +1320,7 @@ namespace IxreLix
                     newMotorData.Body.Motors[5].Value,
                     newMotorData.Body.Motors[6].Value,
                     newMotorData.Body.Motors[7].Value);
-            FENROTECCommNoAckHandler(command);
+            _fenrotecComm.SendCommand(command);
 
             if (null != _subMgrPort)
             {
@@ -1370,7 +1369,7 @@ namespace IxreLix
                     _state.Motors.Motors[5].Value,
                     _state.Motors.Motors[6].Value,
                     _state.Motors.Motors[7].Value);
-                FENROTECCommNoAckHandler(command);
+                _fenrotecComm.SendCommand(command);
 
                 if (null != _subMgrPort)
                 {
@@ -1416,7 +1415,7 @@ namespace IxreLix
                 }
             }
 
-            FENROTECCommNoAckHandler(command);
+            _fenrotecComm.SendCommand(command);
 
             if (null != _subMgrPort)
             {
@@ -1462,7 +1461,7 @@ namespace IxreLix
                 _state.PortSensors.Sensors[portNum - 1].Value = (ushort)(newPortData.Body.State == true ? 1 : 0);
             }
 
-            FENROTECCommNoAckHandler(command);
+            _fenrotecComm.SendCommand(command);
 
             if (null != _subMgrPort)
             {
