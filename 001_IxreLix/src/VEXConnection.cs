@@ -179,7 +179,8 @@ namespace IxreLix
           }
 
           int inByte = serialPort.ReadByte();
-          // A first byte other than 0x24 is consumed and is not treated as part of a preamble.
+          // A first byte other than 0x24 is taken as the command code, as there is no preamble.
+          bool hasPreamble = (inByte == 0x24);
           if (inByte == 0x24)
           {
             inByte = serialPort.ReadByte();
@@ -192,7 +193,7 @@ namespace IxreLix
             }
           }
 
-          if (WaitForResponse(20, 3))
+          if (WaitForResponse(20, hasPreamble ? 3 : 2))
           {
             Thread.Sleep(500);
             serialPort.DiscardInBuffer();
@@ -200,7 +201,7 @@ namespace IxreLix
             return new VEXResponseException(cmd, exc);
           }
 
-          VEXHelper.VEXCommandCode inCmdCode = (VEXHelper.VEXCommandCode)(byte)serialPort.ReadByte();
+          VEXHelper.VEXCommandCode inCmdCode = (VEXHelper.VEXCommandCode)(byte)(hasPreamble ? serialPort.ReadByte() : inByte);
           int inDataSize = serialPort.ReadByte();
 
           // Instead of ignoring checksum, we just clear the high order bits from
