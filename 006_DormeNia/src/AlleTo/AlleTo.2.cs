@@ -236,6 +236,7 @@ namespace DormeNia.AlleTo
             typedTarget.rightMiddle = this.rightMiddle;
             typedTarget.rightRear = this.rightRear;
             typedTarget.TimeStamp = this.TimeStamp;
+            typedTarget.runtimeStatistics = this.runtimeStatistics;
 
         }
 
