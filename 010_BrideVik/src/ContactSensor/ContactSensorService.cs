@@ -31,7 +31,7 @@ namespace BrideVik.ContactSensor
         [EmbeddedResource("BrideVik.Config.Bumper.xslt")]
         string _transform = null;
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.Bumper.config.xml")]
-        private VEXBumperState _bumperConfigState = new VEXBumperState();
+        private VEXBumperState _bumperConfigState = null;
 
         [ServicePort("/VEX/ContactSensor", AllowMultipleInstances = true)]
         private ContactSensorArrayOperations _mainPort = new ContactSensorArrayOperations();
