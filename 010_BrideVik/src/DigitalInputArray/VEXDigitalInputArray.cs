@@ -140,6 +140,7 @@ namespace BrideVik.DigitalInputArray
             // Overwrites the state loaded from the store with the configuration built from the
             // hardware. Matches in the old state are looked up but not copied.
             _State = newState;
+            bool serviceSuccess = false;
 
             if (ValidState(_State))
             {
@@ -152,7 +153,6 @@ namespace BrideVik.DigitalInputArray
                 
                 Port<bool> successPort = new Port<bool>();
                 SpawnIterator(successPort, SubscribeToVEX);
-                bool serviceSuccess = false;
 
                 yield return Arbiter.Receive(false, 
                     successPort,
@@ -165,7 +165,7 @@ namespace BrideVik.DigitalInputArray
              }
             
             // Report to main activation handler to indicate success/failure
-            donePort.Post(true);
+            donePort.Post(serviceSuccess);
             
             // Done!
             yield break;
