@@ -217,10 +217,9 @@ namespace BrideVik.DigitalOutputArray
         {
             analogarray.AnalogSensorArrayState newState = new analogarray.AnalogSensorArrayState();
             VEXRI.VEXState fenrotecState = null;
-            // Both operands test the same field, so only _State and a non-empty Sensors list are
-            // checked; a null Sensors list throws here.
+            // The old state counts only when it exists and holds a non-empty Sensors list.
             bool oldValid = (_State != null) 
-                            && (_State != null) 
+                            && (_State.Sensors != null) 
                             && _State.Sensors.Count > 0;
             bool ready = false;
             int readAttempts = 0;
