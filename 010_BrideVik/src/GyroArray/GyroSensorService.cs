@@ -33,7 +33,7 @@ namespace BrideVik.GyroArray
         
         // Service state, uses generic AnalogSensorArrayState
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.GyroArray.config.xml")]
-        AnalogSensorArrayState _State = new AnalogSensorArrayState();
+        AnalogSensorArrayState _State = null;
 
         // Custom VEX Gyro Sensor port for providing convenient VEX device information
         // and avoiding a big pill of proxy debt for unused features
