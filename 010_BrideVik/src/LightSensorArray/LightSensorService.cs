@@ -236,7 +236,7 @@ namespace BrideVik.LightSensorArray
             int counter = 0;
 
             // Check to see if vex service is already set up to connect to and configure
-            while (!success)
+            while (!success && counter < 10)
             {
                 // Give time for other processes to support this check
                 ++counter;
@@ -258,9 +258,8 @@ namespace BrideVik.LightSensorArray
                 if (!success)
                 {
                     LogVerbose(LogGroups.Console, "Waiting for VEX to be initialized");
-                    // Thread.Sleep blocks the CCR worker thread running this iterator for the half
-                    // second between polls.
-                    Thread.Sleep(500);
+                    // Wait half a second between polls without blocking the CCR worker thread.
+                    yield return Arbiter.Receive(false, TimeoutPort(500), delegate(DateTime t) { });
                 }
             }
 
