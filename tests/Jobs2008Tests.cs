@@ -172,6 +172,14 @@ namespace Tests
             Next(seen, n => n.Body.Sensors.Exists(s => s.HardwareIdentifier == port && s.RawMeasurement == raw));
         }
 
+        [Fact]
+        public void PotentiometerReadingIsNormalizedByItsRange()
+        {
+            var generic = Port<array.AnalogSensorOperations>("/y2008/potentiometerarray");
+            _f.Type("port 2 512");
+            HostFixture.Eventually(() => ((array.AnalogSensorArrayState)Send(generic, new array.Get())).Sensors.Exists(s => s.HardwareIdentifier == 2 && s.NormalizedMeasurement == 0.5));
+        }
+
         /// <summary>Each array subscribes to the controller as it starts; after that a Replace leaves the sensors as they are.</summary>
         [Theory]
         [InlineData("/y2008/analoginputarray", 1)]

@@ -35,7 +35,7 @@ namespace BrideVik.PotentiometerArray
         /// Service state
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.PotentiometerArray.config.xml")]
-        private contractsarray.AnalogSensorArrayState _State = new contractsarray.AnalogSensorArrayState();
+        private contractsarray.AnalogSensorArrayState _State = null;
 
         /// <summary>
         /// Main Service port
@@ -374,7 +374,7 @@ namespace BrideVik.PotentiometerArray
                 sensorValueChanged = sensor.RawMeasurement != sensorValue;
                 sensor.TimeStamp = System.DateTime.Now;
                 sensor.RawMeasurement = sensorValue;
-                sensor.NormalizedMeasurement = sensorValue;
+                sensor.NormalizedMeasurement = sensorValue / sensor.RawMeasurementRange;
                 if (sensorValueChanged)
                 {
                     // The array is sent only when a raw value differs from the last reading, so a
