@@ -176,7 +176,7 @@ namespace BrideVik.Servo.Proxy
 
     /// <summary>
     /// The body is a single double angle carried by the Replace base; this class adds no fields, so
-    /// CopyTo, Serialize and Deserialize have nothing to transfer.
+    /// CopyTo carries the body alone, and Serialize and Deserialize have nothing to transfer.
     /// </summary>
     [DataContractAttribute(Namespace="http://schemas.ixrelix.com/2008/09/bridevik.servo.html")]
     [XmlRootAttribute(Namespace="http://schemas.ixrelix.com/2008/09/bridevik.servo.html", ElementName="SetServoAngleRequest")]
@@ -190,6 +190,7 @@ namespace BrideVik.Servo.Proxy
         public virtual void CopyTo(IDssSerializable target)
         {
             SetServoAngleRequest typedCopy = ((SetServoAngleRequest)(target));
+            typedCopy.Body = this.Body;
         }
         
         public virtual object Clone()
