@@ -369,8 +369,8 @@ namespace BrideVik.AnalogInput
         /// Handle replace messages to the AnalogSensor port
         /// </summary>
         /// <param name="replace"></param>
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> ReplaceHandler(AnalogSensor.Replace replace)
         {
             // A replace may not move the sensor to another port: the hardware identifier must
