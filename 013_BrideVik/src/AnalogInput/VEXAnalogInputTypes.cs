@@ -156,10 +156,10 @@ namespace BrideVik.AnalogInput
             if (typedTarget == null)
                 throw new ArgumentException("CopyTo({0}) requires type {0}", GetType().FullName);
 
-            // NormalizedMeasurement is not copied here, nor in Clone or the binary format, so a
-            // copied, cloned or deserialized state keeps its own normalized value (0 for a new
-            // instance).
+            // NormalizedMeasurement is not carried by the binary format, so a deserialized state
+            // keeps its own normalized value (0 for a new instance).
             typedTarget.Name = this._Name;
+            typedTarget.NormalizedMeasurement = this._NormalizedMeasurement;
             // The Pose reference is shared, not copied, so later changes to the source's Pose are
             // visible through the target.
             typedTarget.Pose = this._Pose;
@@ -176,6 +176,7 @@ namespace BrideVik.AnalogInput
             return new AnalogInputState
             {
                 Name = this._Name,
+                NormalizedMeasurement = this._NormalizedMeasurement,
                 Pose = this._Pose,
                 RawMeasurement = this._RawMeasurement,
                 SensorPort = this._SensorPort,
@@ -192,9 +193,9 @@ namespace BrideVik.AnalogInput
             // reading, pose, timestamp. Reordering or adding a field on one side only misreads
             // every later field.
             writer.Write((int)SensorPort);
-            // BinaryWriter.Write(string) throws on null, so Name must be set before the state is
-            // serialized.
-            writer.Write(Name);
+            // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty
+            // string.
+            writer.Write(Name ?? string.Empty);
             writer.Write(RawMeasurement);
             Pose.Serialize(writer);
             BinarySerializationHelper.SerializeDateTime(TimeStamp, writer);
