@@ -430,9 +430,11 @@ namespace BrideVik.ContactSensor
                     ),
                     response =>
                     {
-                        Activate(
-                            Arbiter.Receive<sensor.Update>(true, _notificationPort, SensorNotificationHandler)
-                            );
+                        MainPortInterleave.CombineWith(new Interleave(
+                            new ExclusiveReceiverGroup(
+                                Arbiter.Receive<sensor.Update>(true, _notificationPort, SensorNotificationHandler)),
+                            new ConcurrentReceiverGroup()
+                            ));
                         subscribed = true;
                     },
                     fault =>
@@ -552,8 +554,8 @@ namespace BrideVik.ContactSensor
         /// Replace Handler
         /// </summary> 
         /// <param name="replace"></param>
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> ReplaceHandler(bumper.Replace replace)
         {
             // make sure the number of sensors are not changing.
