@@ -205,7 +205,7 @@ namespace BrideVik.Encoder
             writer.Write(CurrentAngle);
             writer.Write(CurrentReading);
             writer.Write((int)InterruptPort);
-            writer.Write(Name);
+            writer.Write(Name ?? string.Empty);
             Pose.Serialize(writer);
             writer.Write(TicksSinceReset);
             dssBinSerializer.SerializeDateTime(TimeStamp, writer);
