@@ -181,8 +181,8 @@ namespace BrideVik.LightSensor
             // Deserialize reads the fields back in exactly this order: intensity, name, pose,
             // port, timestamp. Any change here must be mirrored there, or the stream misaligns.
             writer.Write(Intensity);
-            // BinaryWriter.Write(string) throws on null, so Name must be set before serializing.
-            writer.Write(Name);
+            // BinaryWriter.Write(string) throws on null, so an unset Name is written as an empty string.
+            writer.Write(Name ?? string.Empty);
             Pose.Serialize(writer);
             writer.Write((Int32)SensorPort);
             Microsoft.Dss.Services.Serializer.BinarySerializationHelper.SerializeDateTime(this.TimeStamp, writer);
