@@ -126,6 +126,7 @@ namespace BrideVik.LimitSwitch
 			{
 				LogError(_State.Name + ": No sensor port selected");
 				serviceSuccess = false;
+				donePort.Post(serviceSuccess);
 				yield break;
 			}
 
@@ -159,6 +160,7 @@ namespace BrideVik.LimitSwitch
 				SpawnIterator<Port<Boolean>>(successPort, SubscribeToVEX);
 				yield return Arbiter.Receive(false, successPort, delegate(Boolean success) { serviceSuccess = success; });
 			}
+			donePort.Post(serviceSuccess);
 
 		}
 
