@@ -260,10 +260,9 @@ namespace BrideVik.Motor
             this.CurrentPower = reader.ReadDouble();
             this.MotorPort = (pxrobot.MotorPort)reader.ReadInt32();
             this.Name = reader.ReadString();
-            // Calling Deserialize on the Pose property acts on a returned copy of the struct, so
-            // the pose read here is not kept in this state; the call still has to consume the pose
-            // bytes so the fields that follow line up.
-            this.Pose.Deserialize(reader);
+            // Deserialize is called on the backing field so the pose read here is kept in this
+            // state; the call also consumes the pose bytes so the fields that follow line up.
+            this._Pose.Deserialize(reader);
             this.ReversePolarity = reader.ReadBoolean();
             this.TimeStamp = Microsoft.Dss.Services.Serializer.BinarySerializationHelper.DeserializeDateTime(reader);
             // Returns this same instance, filled from the stream, rather than creating a new
