@@ -128,6 +128,8 @@ namespace Tests
             MotorPower(generic, 0.25);
             // -0.25 * 127 = -31.75, rounded to -32
             _f.WaitForBoard(l => Motor(l, 1, 95), mark);
+            // the board's reversed value leaves the state's power unreversed
+            HostFixture.Eventually(() => Take(main.Get()).CurrentPower == (159 - 127) / 127.0);
         }
 
         [Fact]

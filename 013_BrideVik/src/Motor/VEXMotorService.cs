@@ -179,6 +179,9 @@ namespace BrideVik.Motor
                 // Ports are numbered from 1, so the motor list is indexed by port minus one; None
                 // is excluded by the check above. The raw value runs 0..255 with 127 as stop.
                 int newValue = notify.Body.Motors.Motors[(int)(_State.MotorPort) - 1].Value;
+                // The board holds the reversed value when polarity is reversed, so it is mirrored
+                // around 127 to match the unreversed power kept in the state.
+                if (_State.ReversePolarity) newValue = 254 - newValue;
 
                 // Converts the stored power back to the raw scale so the comparison is in board
                 // units. The cast truncates, so 0.5 gives 190.5, which becomes 190.
