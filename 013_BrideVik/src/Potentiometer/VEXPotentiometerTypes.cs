@@ -219,7 +219,7 @@ namespace BrideVik.Potentiometer
             // Field order here must match Deserialize exactly; the normalized value and the range
             // are not written and are rebuilt from the raw reading on read.
             writer.Write( (int)SensorPort );
-            writer.Write( Name );
+            writer.Write( Name ?? string.Empty );
             writer.Write( RawMeasurement );
             // Pose must not be null here, or writing fails; the constructor always creates one.
             Pose.Serialize( writer );
