@@ -173,8 +173,8 @@ namespace BrideVik.LimitSwitch {
         /// data.
         /// </summary>
         public virtual void Serialize(System.IO.BinaryWriter writer) {
-            // BinaryWriter.Write(string) throws on null, so Name must be set before serializing.
-            writer.Write(this.Name);
+            // BinaryWriter.Write(string) throws on null, so a null Name is written as empty.
+            writer.Write(this.Name ?? string.Empty);
             this.Pose.Serialize(writer);
             writer.Write(this.Pressed);
             writer.Write(((int)(this.SensorPort)));
