@@ -104,6 +104,17 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateConnectsOnTheComPortItNames()
+        {
+            var state = State();
+            state.ComPort = 9;
+            Assert.IsType<Fault>(HostFixture.Wait(_vex.Update(state)));
+            state.ComPort = 3;
+            Ok(HostFixture.Wait(_vex.Update(state)));
+            Assert.Equal(3, State().ComPort);
+        }
+
+        [Fact]
         public void MotorPowerIsClampedAndReachesTheBoard()
         {
             int mark = _f.BoardMark;

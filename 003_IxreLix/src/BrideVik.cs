@@ -79,6 +79,8 @@ namespace IxreLix
 
         Port<DateTime> _keepAlivePort = new Port<DateTime>();
 
+        bool _keepAliveStarted = false;
+
         /// <summary>
         /// Service Constructor
         /// </summary>
@@ -164,10 +166,15 @@ namespace IxreLix
             }
 
 
-            _keepAlivePort.Post(DateTime.Now);
-            Activate(
-                    Arbiter.Receive(true, _keepAlivePort, KeepAliveHandler)
-            );
+            // The poll loop starts only once; later reconnects reuse the running loop.
+            if (!_keepAliveStarted)
+            {
+                _keepAliveStarted = true;
+                _keepAlivePort.Post(DateTime.Now);
+                Activate(
+                        Arbiter.Receive(true, _keepAlivePort, KeepAliveHandler)
+                );
+            }
 
             return true;
         }
@@ -253,7 +260,6 @@ namespace IxreLix
         {
             VEXGetAllInput fenrotecCommand = new VEXGetAllInput();
             SendVEXCommand sendFENROTECCommand = new SendVEXCommand(fenrotecCommand);
-            Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
             _mainPort.Post(sendFENROTECCommand);
 
             yield return Arbiter.Choice(
@@ -701,7 +707,6 @@ namespace IxreLix
             {
                 fenrotecCommand.ResponsePort.Post(W3C.Soap.Fault.FromCodeSubcodeReason(W3C.Soap.FaultCodes.Receiver, DsspFaultCodes.OperationFailed,
                     "No response from FENROTEC command: " + fenrotecCommand.Body.VEXCommandCode.ToString()));
-                Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
                 yield break;
             }
 
@@ -711,7 +716,6 @@ namespace IxreLix
                         + " response generated an error: " + ((VEXResponseException)fenrotecResponse).ErrorMessage);
                 fenrotecCommand.ResponsePort.Post(W3C.Soap.Fault.FromCodeSubcodeReason(W3C.Soap.FaultCodes.Receiver, DsspFaultCodes.OperationFailed,
                             str));
-                Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
                 yield break;
             }
 
@@ -732,7 +736,6 @@ namespace IxreLix
             }
 
             fenrotecCommand.ResponsePort.Post(TranslateFENROTECReturnStatus(fenrotecResponse));
-            Activate(Arbiter.ReceiveWithIterator(false, _fenrotecCommWithAckPort, FENROTECCommWithAckHandler));
         }
 
         PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> UpdateCurrentState(VEXResponse fenrotecResponse)
@@ -945,6 +948,7 @@ namespace IxreLix
             // The what happens when the robot is not connected.
             if (sendConfig || _State.Connected != VEXConnectionStatus.Connected)
             {
+                _State.ComPort = replace.Body.ComPort;
                 if (ConnectToFENROTEC() == false)
                 {
                     _State.Connected = VEXConnectionStatus.NotConnected;
@@ -1298,7 +1302,7 @@ namespace IxreLix
                         _State.Motors.Motors[6].Value,
                         _State.Motors.Motors[7].Value);
 
-                    FENROTECCommNoAckHandler(vexsam);
+                    _fenrotecComm.SendCommand(vexsam);
                 }
 
                 // Set the output ports
@@ -1320,7 +1324,7 @@ namespace IxreLix
                         vexsap.SetBit(tuta, (_State.PortSensors.Sensors[tuta].Value == 0 ? false : true));
                     }
 
-                    FENROTECCommNoAckHandler(vexsap);
+                    _fenrotecComm.SendCommand(vexsap);
                 }
 
                 updateData.ResponsePort.Post(DefaultUpdateResponseType.Instance);
@@ -1395,7 +1399,7 @@ namespace IxreLix
                 }
             }
 
-            FENROTECCommNoAckHandler(vsap);
+            _fenrotecComm.SendCommand(vsap);
 
             if (null != _subMgrPort)
             {
