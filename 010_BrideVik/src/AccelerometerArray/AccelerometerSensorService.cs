@@ -31,7 +31,7 @@ namespace BrideVik.AccelerometerArray
         /// Initial State
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.AccelerometerArray.config.xml")]
-        private FENROTECSensorStateArray _State = new FENROTECSensorStateArray();
+        private FENROTECSensorStateArray _State = null;
 
         #region Members
 

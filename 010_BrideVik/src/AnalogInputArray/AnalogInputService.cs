@@ -40,7 +40,7 @@ namespace BrideVik.AnalogInputArray
         [InitialStatePartner(
             Optional = true,
             ServiceUri = @"/mountpoint/store/VEX.AnalogInputArray.config.xml")]
-        private xArray.AnalogSensorArrayState _State = new xArray.AnalogSensorArrayState();
+        private xArray.AnalogSensorArrayState _State = null;
 
         #region Service Ports
         [ServicePort("/VEX/AnalogInput", AllowMultipleInstances = true)]

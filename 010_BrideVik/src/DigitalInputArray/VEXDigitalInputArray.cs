@@ -34,7 +34,7 @@ namespace BrideVik.DigitalInputArray
         [InitialStatePartner(
             Optional = true,
             ServiceUri = "/mountpoint/store/VEX.DigitalInputArray.config.xml")]
-        private AnalogSensorArrayState _State = new AnalogSensorArrayState();
+        private AnalogSensorArrayState _State = null;
 
         [ServicePort("/VEX/DigitalInputArray", AllowMultipleInstances = true)]
         private DigitalInputOperations _mainPort = new DigitalInputOperations();

@@ -39,7 +39,7 @@ namespace BrideVik.LightSensorArray
         /// Service State
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/VEX.LightSensorArray.config.xml")]
-        private analogsensorarray.AnalogSensorArrayState _State = new analogsensorarray.AnalogSensorArrayState();
+        private analogsensorarray.AnalogSensorArrayState _State = null;
 
         /// <summary>
         /// Main service port using a BrideVik specific interface

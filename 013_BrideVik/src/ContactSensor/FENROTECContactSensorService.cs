@@ -40,7 +40,7 @@ namespace BrideVik.ContactSensor
         /// State Details: Contact Sensor Array
         /// </summary>
         [InitialStatePartner(Optional = true, ServiceUri = "/mountpoint/store/FENROTEC.Bumper.config.xml")]
-        VEXBumperState _State = new VEXBumperState();
+        VEXBumperState _State = null;
 
         /// <summary>
         /// The service port
