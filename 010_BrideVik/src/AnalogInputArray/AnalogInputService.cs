@@ -230,9 +230,8 @@ namespace BrideVik.AnalogInputArray
             xArray.AnalogSensorArrayState newState = new xArray.AnalogSensorArrayState();
             VEXState vexState = null;
 
-            // Sensors is dereferenced without a null check, so a state with a null Sensors list
-            // throws here.
-            bool hasOldState = this._State != null && this._State != null && this._State.Sensors.Count > 0;
+            // The old state counts only when it exists and holds a non-empty Sensors list.
+            bool hasOldState = this._State != null && this._State.Sensors != null && this._State.Sensors.Count > 0;
             bool found = false;
 
             int i = 0;

@@ -162,7 +162,7 @@ namespace BrideVik.GyroArray
             AnalogSensorArrayState newState = new AnalogSensorArrayState();
             VEXState vexState = null;
             // True only when a state with at least one sensor already exists.
-            bool serviceSuccess = _State != null && _State != null && _State.Sensors.Count > 0;
+            bool serviceSuccess = _State != null && _State.Sensors != null && _State.Sensors.Count > 0;
             bool usingGyroSensor = false;
             int retryCount = 0;
 

@@ -230,7 +230,7 @@ namespace BrideVik.LightSensorArray
 
             // This indicates whether or not to use the Old state in the event 
             // the check for BrideVik initialization fails.
-            bool useState = _State != null && _State != null && _State.Sensors.Count > 0;
+            bool useState = _State != null && _State.Sensors != null && _State.Sensors.Count > 0;
             bool success = false;
             vexp.VEXState vexState = null;
             int counter = 0;

@@ -228,7 +228,7 @@ namespace BrideVik.PotentiometerArray
             results.Sensors = new List<contract.AnalogSensorState>();
             // A loaded configuration with at least one sensor is returned as is, without asking
             // the board.
-            if ((_State != null) && (_State != null) && _State.Sensors.Count>0)
+            if ((_State != null) && (_State.Sensors != null) && _State.Sensors.Count>0)
             {
                 results = _State;
             }
