@@ -493,7 +493,7 @@ namespace BrideVik.Accelerometer
         }
 
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
         public IEnumerator<ITask> ReplaceHandler(Microsoft.Robotics.Services.AnalogSensorArray.Proxy.Replace replace)
         {
             // The generic array must hold exactly three entries, ordered X, Y, Z.

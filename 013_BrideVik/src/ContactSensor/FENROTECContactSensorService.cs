@@ -655,8 +655,8 @@ namespace BrideVik.ContactSensor
         /// Update Handler
         /// </summary> 
         /// <param name="update"></param>
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public IEnumerator<ITask> UpdateHandler(bumper.Update update)
         {
             // Every sensor whose port matches the identifier is updated. An unknown identifier

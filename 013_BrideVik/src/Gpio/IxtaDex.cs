@@ -420,8 +420,8 @@ namespace BrideVik.Gpio
         /// </summary>
         /// <param name="replace">The new item states to set</param>
         /// <returns>A result from handling the replace request</returns>
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName = "_genericPort")]
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName = "_genericPort")]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public IEnumerator<ITask> ReplaceHandler(Microsoft.Robotics.Services.GpioPinArray.Proxy.Replace replace)
         {
             // The pin count is fixed by configuration. A replace with a different count is

@@ -380,8 +380,8 @@ namespace BrideVik.Sonar
 		/// </summary>
 		/// <param name="replace"></param>
 		/// <returns></returns>
-		[ServiceHandler(ServiceHandlerBehavior.Concurrent)]
-		[ServiceHandler(ServiceHandlerBehavior.Concurrent, PortFieldName="_genericPort")]
+		[ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+		[ServiceHandler(ServiceHandlerBehavior.Exclusive, PortFieldName="_genericPort")]
 		public IEnumerator<ITask> ReplaceHandler(pxsonar.Replace replace)
 		{
 			// A replace is accepted only when its hardware identifier equals the numeric interrupt
