@@ -147,8 +147,8 @@ namespace DormeNia.SynoRia
             writer.Write( this.CurrentBatteryVoltage );
             writer.Write( this.MaxVoltage );
             writer.Write( this.MinVoltage );
-            // BinaryWriter throws on a null string, so Name needs a value before serializing.
-            writer.Write( this.Name );
+            // BinaryWriter throws on a null string, so a null Name is written as an empty string.
+            writer.Write( this.Name ?? string.Empty );
             writer.Write( this.PercentBatteryPower );
             // The port is written as its integer value, so renumbering SensorPort changes what
             // older streams decode to.

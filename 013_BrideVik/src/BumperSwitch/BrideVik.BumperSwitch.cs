@@ -204,9 +204,9 @@ namespace BrideVik.BumperSwitch
         {
             #region string
 
-            // BinaryWriter.Write(string) throws on null, so Name must be set before binary
-            // serialization.
-            writer.Write(Name);
+            // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty
+            // string.
+            writer.Write(Name ?? string.Empty);
 
             #endregion string
 

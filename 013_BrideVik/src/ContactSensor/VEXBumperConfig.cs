@@ -173,8 +173,8 @@ namespace BrideVik.ContactSensor
         /// </summary>
         public virtual void Serialize(System.IO.BinaryWriter writer)
 		{
-            // BinaryWriter.Write(string) throws on null, so Name must be set before serializing.
-            writer.Write(Name);
+            // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty string.
+            writer.Write(Name ?? string.Empty);
             Pose.Serialize(writer);
             writer.Write(Pressed);
             // Enums are written as their int values, so renumbering SensorPort or SensorType

@@ -105,9 +105,9 @@ namespace BrideVik.Gpio
         /// </summary>
         public void Serialize(BinaryWriter writer)
         {
-            // BinaryWriter.Write(string) throws on a null Name, so a pin must have a name before
-            // it is serialized.
-            writer.Write(Name);
+            // BinaryWriter.Write(string) throws on a null Name, so a pin with no name is written
+            // with an empty one.
+            writer.Write(Name ?? string.Empty);
             writer.Write((int)PinDirection);
             writer.Write((int)PinState);
             writer.Write((int)SensorPort);

@@ -202,8 +202,8 @@ namespace BrideVik.Gyro
          // field names. NormalizedMeasurement is not written and is rebuilt from RawMeasurement on
          // read.
          writer.Write((int)SensorPort);
-         // BinaryWriter.Write(string) throws on null, so Name must be set before serializing.
-         writer.Write(Name);
+         // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty string.
+         writer.Write(Name ?? string.Empty);
          writer.Write(RawMeasurement);
          Pose.Serialize(writer);
          Microsoft.Dss.Services.Serializer.BinarySerializationHelper.SerializeDateTime(TimeStamp, writer);

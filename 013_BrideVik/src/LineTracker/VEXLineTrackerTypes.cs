@@ -240,8 +240,8 @@ namespace BrideVik.LineTracker
             // side only corrupts every value read after it.
             writer.Write((int)Center);
             writer.Write((int)Left);
-            // BinaryWriter.Write(string) throws on null, so Name must be set before serializing.
-            writer.Write(Name);
+            // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty string.
+            writer.Write(Name ?? string.Empty);
             // Pose is written inline, so it must not be null here.
             Pose.Serialize(writer);
             writer.Write((int)Right);

@@ -270,9 +270,9 @@ namespace BrideVik.Accelerometer
 		public virtual void Serialize(System.IO.BinaryWriter writer)
 		{
             // The field order here must match Deserialize exactly, since the stream carries no
-            // field names. Name must not be null, because BinaryWriter.Write(string) rejects null.
+            // field names. A null Name is written as an empty string, as BinaryWriter rejects null.
             writer.Write(HasRangeJumper);
-            writer.Write(Name);
+            writer.Write(Name ?? string.Empty);
             Pose.Serialize(writer);
 			writer.Write((int)SensorPortX);
 			writer.Write((int)SensorPortY);

@@ -247,9 +247,9 @@ namespace BrideVik.Motor
             // only one of the two corrupts every later read.
             writer.Write(this.CurrentPower);
             writer.Write((int)this.MotorPort);
-            // BinaryWriter.Write(string) throws on null, so a state with no Name cannot be
-            // serialized.
-            writer.Write(this.Name);
+            // BinaryWriter.Write(string) throws on null, so a state with no Name is written with
+            // an empty one.
+            writer.Write(this.Name ?? string.Empty);
             this.Pose.Serialize(writer);
             writer.Write(this.ReversePolarity);
             Microsoft.Dss.Services.Serializer.BinarySerializationHelper.SerializeDateTime(this.TimeStamp, writer);

@@ -207,7 +207,7 @@ namespace BrideVik.Sonar
         public virtual void Serialize(System.IO.BinaryWriter writer)
         {
             writer.Write(DistanceMeasurement);
-            writer.Write(Name);
+            writer.Write(Name ?? string.Empty);
             Pose.Serialize(writer);
             dssBinSerializer.SerializeDateTime(TimeStamp, writer);
             writer.Write((int)InterruptPort);
