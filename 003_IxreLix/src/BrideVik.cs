@@ -345,29 +345,29 @@ namespace IxreLix
             bool modifiedState = false;
 
 
-            for (int tuta = 0; tuta < _State.Motors.Motors.Length; ++tuta)
+            for (int index = 0; index < _State.Motors.Motors.Length; ++index)
             {
-                if (parameters["button_set_" + (tuta + 1)] != null)
+                if (parameters["button_set_" + (index + 1)] != null)
                 {
                     int frontValue = 0;
-                    int.TryParse(parameters["Value" + (tuta + 1)], out frontValue);
+                    int.TryParse(parameters["Value" + (index + 1)], out frontValue);
 
-                    if (_State.Motors.Motors[tuta].Value != frontValue)
+                    if (_State.Motors.Motors[index].Value != frontValue)
                     {
                         SetMotor sm = new SetMotor();
-                        sm.Motor = (MotorPort)(tuta + 1);
-                        sm.Power = _State.Motors.Motors[tuta].Value = frontValue;
+                        sm.Motor = (MotorPort)(index + 1);
+                        sm.Power = _State.Motors.Motors[index].Value = frontValue;
 
                         ser.motorUpdateList.Motors.Add(sm);
                         modifiedState = true;
 
                     }
 
-                    string tempSensorType = parameters["MotorSensorType" + (tuta + 1)];
+                    string tempSensorType = parameters["MotorSensorType" + (index + 1)];
 
-                    if (_State.Motors.Motors[tuta].Type != tempSensorType)
+                    if (_State.Motors.Motors[index].Type != tempSensorType)
                     {
-                        _State.Motors.Motors[tuta].Type = tempSensorType;
+                        _State.Motors.Motors[index].Type = tempSensorType;
                         modifiedState = true;
                     }
                 }
@@ -375,26 +375,26 @@ namespace IxreLix
 
             if (parameters["button_set_all"] != null)
             {
-                for (int tuta = 0; tuta < _State.Motors.Motors.Length; ++tuta)
+                for (int index = 0; index < _State.Motors.Motors.Length; ++index)
                 {
                     int frontValue = 0;
-                    int.TryParse(parameters["Value" + (tuta + 1)], out frontValue);
+                    int.TryParse(parameters["Value" + (index + 1)], out frontValue);
 
-                    if (_State.Motors.Motors[tuta].Value != frontValue)
+                    if (_State.Motors.Motors[index].Value != frontValue)
                     {
                         SetMotor sm = new SetMotor();
-                        sm.Motor = (MotorPort)(tuta + 1);
-                        sm.Power = _State.Motors.Motors[tuta].Value = frontValue;
+                        sm.Motor = (MotorPort)(index + 1);
+                        sm.Power = _State.Motors.Motors[index].Value = frontValue;
 
                         ser.motorUpdateList.Motors.Add(sm);
                         modifiedState = true;
 
                     }
 
-                    String tempSensorType = parameters["MotorSensorType" + (tuta + 1)];
-                    if (_State.Motors.Motors[tuta].Type != tempSensorType)
+                    String tempSensorType = parameters["MotorSensorType" + (index + 1)];
+                    if (_State.Motors.Motors[index].Type != tempSensorType)
                     {
-                        _State.Motors.Motors[tuta].Type = tempSensorType;
+                        _State.Motors.Motors[index].Type = tempSensorType;
                         modifiedState = true;
                     }
 
@@ -404,13 +404,13 @@ namespace IxreLix
             else if (parameters["button_stop_all"] != null)
             {
                 int frontValue = 127;
-                for (int tuta = 0; tuta < _State.Motors.Motors.Length; ++tuta)
+                for (int index = 0; index < _State.Motors.Motors.Length; ++index)
                 {
-                    if (_State.Motors.Motors[tuta].Value != frontValue)
+                    if (_State.Motors.Motors[index].Value != frontValue)
                     {
                         SetMotor sm = new SetMotor();
-                        sm.Motor = (MotorPort)(tuta + 1);
-                        sm.Power = _State.Motors.Motors[tuta].Value = frontValue;
+                        sm.Motor = (MotorPort)(index + 1);
+                        sm.Power = _State.Motors.Motors[index].Value = frontValue;
 
                         ser.motorUpdateList.Motors.Add(sm);
                         modifiedState = true;
@@ -426,9 +426,9 @@ namespace IxreLix
                 SaveState(_State);
             }
 
-            InternalSetOutputs ntuta = new InternalSetOutputs();
-            ntuta.Body = ser;
-            _internalUpdatePort.Post(ntuta);
+            InternalSetOutputs setOutputs = new InternalSetOutputs();
+            setOutputs.Body = ser;
+            _internalUpdatePort.Post(setOutputs);
 
 
             ReplaceState newState = new ReplaceState(_State);
@@ -448,30 +448,30 @@ namespace IxreLix
             bool modifiedState = false;
             bool sendConfig = false;
 
-            for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
+            for (int index = 0; index < _State.PortSensors.Sensors.Length; ++index)
             {
-                if (parameters["button_set_" + (tuta + 1)] != null)
+                if (parameters["button_set_" + (index + 1)] != null)
                 {
                     UInt16 value = 0;
-                    UInt16.TryParse(parameters["Value" + (tuta + 1)], out value);
+                    UInt16.TryParse(parameters["Value" + (index + 1)], out value);
                     bool state = (value == 0 ? false : true);
 
-                    if ((_State.PortSensors.Sensors[tuta].Value != 0) != state)
+                    if ((_State.PortSensors.Sensors[index].Value != 0) != state)
                     {
                         SetOutputPort sm = new SetOutputPort();
-                        sm.Port = (SensorPort)(tuta + 1);
+                        sm.Port = (SensorPort)(index + 1);
                         sm.State = state;
                         ser.outputPortUpdateList.UpdatePorts.Add(sm);
 
-                        _State.PortSensors.Sensors[tuta].Value = (UInt16)(state ? UInt16.MaxValue : 0);
+                        _State.PortSensors.Sensors[index].Value = (UInt16)(state ? UInt16.MaxValue : 0);
                         sendConfig = true;
                     }
 
-                    SensorDefinition.SensorType tempSensorType = SensorDefinition.GetSensorType(parameters["PortSensorType" + (tuta + 1)]);
+                    SensorDefinition.SensorType tempSensorType = SensorDefinition.GetSensorType(parameters["PortSensorType" + (index + 1)]);
 
-                    if (_State.PortSensors.Sensors[tuta].Type != tempSensorType)
+                    if (_State.PortSensors.Sensors[index].Type != tempSensorType)
                     {
-                        _State.PortSensors.Sensors[tuta].Type = tempSensorType;
+                        _State.PortSensors.Sensors[index].Type = tempSensorType;
                         modifiedState = true;
                     }
                 }
@@ -479,28 +479,28 @@ namespace IxreLix
 
             if (parameters["button_set_all"] != null)
             {
-                for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
+                for (int index = 0; index < _State.PortSensors.Sensors.Length; ++index)
                 {
                     UInt16 value = 0;
-                    UInt16.TryParse(parameters["Value" + (tuta + 1)], out value);
+                    UInt16.TryParse(parameters["Value" + (index + 1)], out value);
                     bool state = (value == 0 ? false : true);
 
-                    if ((_State.PortSensors.Sensors[tuta].Value != 0) != state)
+                    if ((_State.PortSensors.Sensors[index].Value != 0) != state)
                     {
                         SetOutputPort sm = new SetOutputPort();
-                        sm.Port = (SensorPort)(tuta + 1);
+                        sm.Port = (SensorPort)(index + 1);
                         sm.State = state;
                         ser.outputPortUpdateList.UpdatePorts.Add(sm);
 
-                        _State.PortSensors.Sensors[tuta].Value = (UInt16)(state ? UInt16.MaxValue : 0);
+                        _State.PortSensors.Sensors[index].Value = (UInt16)(state ? UInt16.MaxValue : 0);
                         sendConfig = true;
                     }
 
-                    SensorDefinition.SensorType tempSensorType = SensorDefinition.GetSensorType(parameters["PortSensorType" + (tuta + 1)]);
+                    SensorDefinition.SensorType tempSensorType = SensorDefinition.GetSensorType(parameters["PortSensorType" + (index + 1)]);
 
-                    if (_State.PortSensors.Sensors[tuta].Type != tempSensorType)
+                    if (_State.PortSensors.Sensors[index].Type != tempSensorType)
                     {
-                        _State.PortSensors.Sensors[tuta].Type = tempSensorType;
+                        _State.PortSensors.Sensors[index].Type = tempSensorType;
                         modifiedState = true;
                     }
                 }
@@ -517,9 +517,9 @@ namespace IxreLix
             }
 
 
-            InternalSetOutputs ntuta = new InternalSetOutputs();
-            ntuta.Body = ser;
-            _internalUpdatePort.Post(ntuta);
+            InternalSetOutputs setOutputs = new InternalSetOutputs();
+            setOutputs.Body = ser;
+            _internalUpdatePort.Post(setOutputs);
 
             ReplaceState newState = new ReplaceState(_State);
             _internalStatePort.Post(newState);
@@ -564,23 +564,23 @@ namespace IxreLix
         {
 
             bool sendConfig = false;
-            for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
+            for (int index = 0; index < _State.PortSensors.Sensors.Length; ++index)
             {
-                if (parameters["button_set_" + (tuta + 1)] != null)
+                if (parameters["button_set_" + (index + 1)] != null)
                 {
-                    if (_State.InterruptSensors.Sensors[tuta].Type != SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (tuta + 1)]))
+                    if (_State.InterruptSensors.Sensors[index].Type != SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (index + 1)]))
                     {
                         sendConfig = true;
                     }
 
-                    _State.InterruptSensors.Sensors[tuta].Type = SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (tuta + 1)]);
+                    _State.InterruptSensors.Sensors[index].Type = SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (index + 1)]);
 
-                    if (SensorDefinition.SensorType.Sonar == _State.InterruptSensors.Sensors[tuta].Type)
+                    if (SensorDefinition.SensorType.Sonar == _State.InterruptSensors.Sensors[index].Type)
                     {
                         SensorPort sensorPort;
-                        if (Enum.TryParse<SensorPort>(parameters["Port" + (tuta + 1)], out sensorPort) && IsSensorPortInRange(sensorPort))
+                        if (Enum.TryParse<SensorPort>(parameters["Port" + (index + 1)], out sensorPort) && IsSensorPortInRange(sensorPort))
                         {
-                            SensorPort oldPort = _State.InterruptSensors.Sensors[tuta].Port;
+                            SensorPort oldPort = _State.InterruptSensors.Sensors[index].Port;
                             if (oldPort != sensorPort)
                             {
                                 if (oldPort != SensorPort.SensorPort_None)
@@ -588,7 +588,7 @@ namespace IxreLix
                                     _State.PortSensors.Sensors[(int)oldPort - 1].Type = SensorDefinition.SensorType.None;
                                 }
 
-                                _State.InterruptSensors.Sensors[tuta].Port = sensorPort;
+                                _State.InterruptSensors.Sensors[index].Port = sensorPort;
                                 _State.PortSensors.Sensors[(int)sensorPort - 1].Type = SensorDefinition.SensorType.Sonar;
 
                                 sendConfig = true;
@@ -597,50 +597,50 @@ namespace IxreLix
                     }
                     else
                     {
-                        SensorPort oldPort = _State.InterruptSensors.Sensors[tuta].Port;
+                        SensorPort oldPort = _State.InterruptSensors.Sensors[index].Port;
                         if (oldPort != SensorPort.SensorPort_None)
                         {
                             _State.PortSensors.Sensors[(int)oldPort - 1].Type = SensorDefinition.SensorType.None;
                         }
-                        _State.InterruptSensors.Sensors[tuta].Port = SensorPort.SensorPort_None;
+                        _State.InterruptSensors.Sensors[index].Port = SensorPort.SensorPort_None;
                     }
                 }
             }
 
             if (parameters["button_set_all"] != null)
             {
-                for (int tuta = 0; tuta < _State.InterruptSensors.Sensors.Length; ++tuta)
+                for (int index = 0; index < _State.InterruptSensors.Sensors.Length; ++index)
                 {
-                    if (_State.InterruptSensors.Sensors[tuta].Type != SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (tuta + 1)]))
+                    if (_State.InterruptSensors.Sensors[index].Type != SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (index + 1)]))
                     {
                         sendConfig = true;
                     }
 
-                    _State.InterruptSensors.Sensors[tuta].Type = SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (tuta + 1)]);
+                    _State.InterruptSensors.Sensors[index].Type = SensorDefinition.GetSensorType(parameters["InteruptSensorType" + (index + 1)]);
 
-                    if (SensorDefinition.SensorType.Sonar == _State.InterruptSensors.Sensors[tuta].Type)
+                    if (SensorDefinition.SensorType.Sonar == _State.InterruptSensors.Sensors[index].Type)
                     {
                         SensorPort sensorPort;
-                        if (Enum.TryParse<SensorPort>(parameters["Port" + (tuta + 1)], out sensorPort) && IsSensorPortInRange(sensorPort))
+                        if (Enum.TryParse<SensorPort>(parameters["Port" + (index + 1)], out sensorPort) && IsSensorPortInRange(sensorPort))
                         {
-                            SensorPort oldPort = _State.InterruptSensors.Sensors[tuta].Port;
+                            SensorPort oldPort = _State.InterruptSensors.Sensors[index].Port;
                             if (oldPort != SensorPort.SensorPort_None)
                             {
                                 _State.PortSensors.Sensors[(int)oldPort - 1].Type = SensorDefinition.SensorType.None;
                             }
 
-                            _State.InterruptSensors.Sensors[tuta].Port = sensorPort;
+                            _State.InterruptSensors.Sensors[index].Port = sensorPort;
                             _State.PortSensors.Sensors[(int)sensorPort - 1].Type = SensorDefinition.SensorType.Sonar;
                         }
                     }
                     else
                     {
-                        SensorPort oldPort = _State.InterruptSensors.Sensors[tuta].Port;
+                        SensorPort oldPort = _State.InterruptSensors.Sensors[index].Port;
                         if (oldPort != SensorPort.SensorPort_None)
                         {
                             _State.PortSensors.Sensors[(int)oldPort - 1].Type = SensorDefinition.SensorType.None;
                         }
-                        _State.InterruptSensors.Sensors[tuta].Port = SensorPort.SensorPort_None;
+                        _State.InterruptSensors.Sensors[index].Port = SensorPort.SensorPort_None;
                     }
                 }
             }
@@ -806,10 +806,10 @@ namespace IxreLix
 
             List<string> ports = new List<string>();
 
-            for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
+            for (int index = 0; index < _State.PortSensors.Sensors.Length; ++index)
             {
-                string q = _State.PortSensors.Sensors[tuta].Type.ToString().ToUpperInvariant() + (tuta + 1).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
-                switch (_State.PortSensors.Sensors[tuta].Type)
+                string q = _State.PortSensors.Sensors[index].Type.ToString().ToUpperInvariant() + (index + 1).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+                switch (_State.PortSensors.Sensors[index].Type)
                 {
                     case SensorDefinition.SensorType.AnalogInput:
                     case SensorDefinition.SensorType.LightSensor:
@@ -817,44 +817,44 @@ namespace IxreLix
                     case SensorDefinition.SensorType.Gyro:
                     case SensorDefinition.SensorType.Accelerometer:
                     case SensorDefinition.SensorType.LineTracker:
-                        if (_State.PortSensors.AnalogValues[tuta] != message.Body.Ports[tuta])
+                        if (_State.PortSensors.AnalogValues[index] != message.Body.Ports[index])
                         {
                             ports.Add(q);
                         }
 
-                        _State.PortSensors.SetAnalogValue(tuta, message.Body.Ports[tuta]);
+                        _State.PortSensors.SetAnalogValue(index, message.Body.Ports[index]);
                         break;
 
                     case SensorDefinition.SensorType.DigitalInput:
                     case SensorDefinition.SensorType.DigitalOutput:
                     case SensorDefinition.SensorType.Button:
                     case SensorDefinition.SensorType.Limit:
-                        if (_State.PortSensors.BinaryValues[tuta] != (message.Body.Ports[tuta] == 0 ? false : true))
+                        if (_State.PortSensors.BinaryValues[index] != (message.Body.Ports[index] == 0 ? false : true))
                         {
                             ports.Add(q);
                         }
 
-                        _State.PortSensors.SetBinaryValue(tuta, (message.Body.Ports[tuta] == 0 ? false : true));
+                        _State.PortSensors.SetBinaryValue(index, (message.Body.Ports[index] == 0 ? false : true));
                         break;
 
                 }
             }
 
 
-            for (int tuta = 0; tuta < _State.InterruptSensors.Sensors.Length; ++tuta)
+            for (int index = 0; index < _State.InterruptSensors.Sensors.Length; ++index)
             {
-                string q = _State.InterruptSensors.Sensors[tuta].Type.ToString().ToUpperInvariant() + (tuta + 1).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+                string q = _State.InterruptSensors.Sensors[index].Type.ToString().ToUpperInvariant() + (index + 1).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
-                switch (_State.InterruptSensors.Sensors[tuta].Type)
+                switch (_State.InterruptSensors.Sensors[index].Type)
                 {
                     case SensorDefinition.SensorType.Encoder:
                     case SensorDefinition.SensorType.Sonar:
-                        if (_State.InterruptSensors.Value[tuta] != message.Body.Interrupts[tuta])
+                        if (_State.InterruptSensors.Value[index] != message.Body.Interrupts[index])
                         {
                             ports.Add(q);
                         }
 
-                        _State.InterruptSensors.SetValue(tuta, message.Body.Interrupts[tuta]);
+                        _State.InterruptSensors.SetValue(index, message.Body.Interrupts[index]);
                         break;
 
                 }
@@ -908,12 +908,12 @@ namespace IxreLix
         void UpdateMotors(VEXSetAllMotors motorCommand)
         {
             List<string> lst = new List<string>();
-            for (int tuta = 0; tuta < _State.Motors.Motors.Length; ++tuta)
+            for (int index = 0; index < _State.Motors.Motors.Length; ++index)
             {
-                if (_State.Motors.Motors[tuta].Value != motorCommand.Motors[tuta])
+                if (_State.Motors.Motors[index].Value != motorCommand.Motors[index])
                 {
-                    _State.Motors.Motors[tuta].Value = motorCommand.Motors[tuta];
-                    lst.Add("MOTOR" + (tuta + 1));
+                    _State.Motors.Motors[index].Value = motorCommand.Motors[index];
+                    lst.Add("MOTOR" + (index + 1));
                 }
             }
 
@@ -1047,12 +1047,12 @@ namespace IxreLix
 
             if (IsAnalog(replace.Body.Type))
             {
-                for (int tuta = (int)replace.Body.Port - 1; tuta >= 0; --tuta)
+                for (int index = (int)replace.Body.Port - 1; index >= 0; --index)
                 {
-                    if (IsAnalog(newState.PortSensors.Sensors[tuta].Type) == false)
+                    if (IsAnalog(newState.PortSensors.Sensors[index].Type) == false)
                     {
-                        newState.PortSensors.Sensors[tuta].Type = SensorDefinition.SensorType.AnalogInput;
-                        LogWarning("Sensor " + (tuta + 1) + " is NOT analog.  Changing to analog.");
+                        newState.PortSensors.Sensors[index].Type = SensorDefinition.SensorType.AnalogInput;
+                        LogWarning("Sensor " + (index + 1) + " is NOT analog.  Changing to analog.");
                     }
                 }
             }
@@ -1319,9 +1319,9 @@ namespace IxreLix
 
                     VEXSetAllPorts vexsap = new VEXSetAllPorts();
 
-                    for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
+                    for (int index = 0; index < _State.PortSensors.Sensors.Length; ++index)
                     {
-                        vexsap.SetBit(tuta, (_State.PortSensors.Sensors[tuta].Value == 0 ? false : true));
+                        vexsap.SetBit(index, (_State.PortSensors.Sensors[index].Value == 0 ? false : true));
                     }
 
                     _fenrotecComm.SendCommand(vexsap);
@@ -1380,9 +1380,9 @@ namespace IxreLix
         {
             VEXSetAllPorts vsap = new VEXSetAllPorts();
 
-            for (int tuta = 0; tuta < _State.PortSensors.Sensors.Length; ++tuta)
+            for (int index = 0; index < _State.PortSensors.Sensors.Length; ++index)
             {
-                vsap.SetBit(tuta, (_State.PortSensors.Sensors[tuta].Value == 0 ? false : true));
+                vsap.SetBit(index, (_State.PortSensors.Sensors[index].Value == 0 ? false : true));
             }
 
             List<string> notificationLst = new List<string>();
