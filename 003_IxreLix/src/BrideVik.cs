@@ -1286,10 +1286,9 @@ namespace IxreLix
                 {
                     foreach (SetMotor sm in motorList.Motors)
                     {
-                        SetMotor tmpMtr = sm;
-                        if (tmpMtr.Motor != MotorPort.MotorPort_None)
+                        if (sm.Motor != MotorPort.MotorPort_None)
                         {
-                            _State.Motors.Motors[(int)tmpMtr.Motor - 1].Value = tmpMtr.Power;
+                            _State.Motors.Motors[(int)sm.Motor - 1].Value = sm.Power;
                         }
                     }
 
@@ -1310,10 +1309,9 @@ namespace IxreLix
                 {
                     foreach (SetOutputPort sop in portList.UpdatePorts)
                     {
-                        SetOutputPort tmpOutPort = sop;
-                        if (tmpOutPort.Port != SensorPort.SensorPort_None)
+                        if (sop.Port != SensorPort.SensorPort_None)
                         {
-                            _State.PortSensors.Sensors[(int)tmpOutPort.Port - 1].Value = (UInt16)(tmpOutPort.State ? 1 : 0);
+                            _State.PortSensors.Sensors[(int)sop.Port - 1].Value = (UInt16)(sop.State ? 1 : 0);
                         }
                     }
 
