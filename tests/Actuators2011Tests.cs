@@ -20,8 +20,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// The 2011 actuator services (013: motor on motor 1, servo on motor 2, drive on motors 3 and 4)
-    /// through their proxies (014) and generic ports, with the controller and the simulated board:
+    /// The 2011 actuator services (BrideVik: motor on motor 1, servo on motor 2, drive on motors 3 and 4)
+    /// through their proxies (BrideVik.Proxy) and generic ports, with the controller and the simulated board:
     /// the jobs Services2011Tests does not take, then the rules they rest on.
     /// </summary>
     public class Actuators2011Tests : IClassFixture<Actuators2011Fixture>

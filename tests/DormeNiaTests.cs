@@ -17,7 +17,7 @@ namespace Tests
         public DormeNiaFixture() : base("dormenia.manifest.xml") { }
     }
 
-    /// <summary>The rover drive and the battery monitor (006), on the controller and the simulated board.</summary>
+    /// <summary>The rover drive and the battery monitor (DormeNia), on the controller and the simulated board.</summary>
     public class DormeNiaTests : IClassFixture<DormeNiaFixture>
     {
         readonly DormeNiaFixture _f;

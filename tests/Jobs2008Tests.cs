@@ -28,7 +28,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// The jobs of the 2008 services (010) that Services2008Tests does not take: their own
+    /// The jobs of the 2008 services (BrideVik.Y2008) that Services2008Tests does not take: their own
     /// operations (gain, QueryConfig, UpdateConfig, SetServoAngle) and the generic ports' other
     /// operations, with the simulated board. Ports as in the store files VEX.* and FENROTEC.*.
     /// </summary>

@@ -35,8 +35,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// The 2011 sensor services (013) on their own main ports, through their proxies (014) and
-    /// transforms (015): own state and own-contract subscriptions, each service's own operations,
+    /// The 2011 sensor services (BrideVik) on their own main ports, through their proxies (BrideVik.Proxy) and
+    /// transforms (Dss.Transforms.TransformBrideVik): own state and own-contract subscriptions, each service's own operations,
     /// then the rules the jobs rest on. Ports as in the store files Y2011.*.
     /// </summary>
     public class Sensors2011Tests : IClassFixture<Sensors2011Fixture>

@@ -11,7 +11,7 @@ namespace Tests
         public BrideVik2008Fixture() : base("bridevik2008.manifest.xml") { }
     }
 
-    /// <summary>The 2008 sensor and actuator services (010) joined to the one controller.</summary>
+    /// <summary>The 2008 sensor and actuator services (BrideVik.Y2008) joined to the one controller.</summary>
     public class Services2008Tests : IClassFixture<BrideVik2008Fixture>
     {
         readonly BrideVik2008Fixture _f;

@@ -24,7 +24,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// The 2011 sensor and actuator services (013) with the controller and the simulated board:
+    /// The 2011 sensor and actuator services (BrideVik) with the controller and the simulated board:
     /// each sensor's value typed into the board reaches its state and a subscriber of its generic
     /// port; each actuator's command reaches the board. Ports as in the store files Y2011.*.
     /// </summary>

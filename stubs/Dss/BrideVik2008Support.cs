@@ -1,7 +1,7 @@
-// Stand-in for the namespaces of the runtime that the 2008 sensor and actuator services (010, 011)
+// Stand-in for the namespaces of the runtime that the 2008 sensor and actuator services (BrideVik.Y2008 and its proxy)
 // import but take no type from: one empty placeholder type in each, so that the using directives
 // compile; and the constructor's Create request built with its response port typed as the
-// PortSet of CreateResponse and Fault (Microsoft.Dss.Services.Constructor), as two 011 proxies call it.
+// PortSet of CreateResponse and Fault (Microsoft.Dss.Services.Constructor), as two BrideVik.Y2008.Proxy proxies call it.
 using Microsoft.Ccr.Core;
 using Microsoft.Dss.ServiceModel.Dssp;
 using W3C.Soap;

@@ -1,4 +1,4 @@
-// Stand-in for the runtime members the 2011 sensor and actuator services (013) use: the
+// Stand-in for the runtime members the 2011 sensor and actuator services (BrideVik) use: the
 // subscription manager's proxy contract identifier (Microsoft.Dss.Services.SubscriptionManager.Proxy,
 // the same contract as the subscription manager itself), and one empty placeholder type in each
 // namespace that the services import but take no type from, so that the using directives compile.

@@ -1,4 +1,4 @@
-// Stand-in for the runtime members the 2011 sensor and actuator proxies (014) call: the binary
+// Stand-in for the runtime members the 2011 sensor and actuator proxies (BrideVik.Proxy) call: the binary
 // serialization helper (Microsoft.Dss.Services.Serializer), and the combined operations port's
 // Initialize taking the port metadata one by one (Microsoft.Dss.Core).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the runtime members the rover drive and battery services (006/007) use: the
+// Stand-in for the runtime members the rover drive and battery services (DormeNia and its proxy) use: the
 // service description and service constructor attributes, and an empty placeholder type in
 // Microsoft.Dss.Core.Serializer, which the proxy imports but takes no type from; and the untyped
 // PortSet built from a list of message types (Microsoft.Ccr.Core), with its port-by-type indexer.
