@@ -161,6 +161,11 @@ namespace Tests
             Motors(mark);
             Ok(Send(new drive.AllStop()));
             Assert.IsType<Fault>(HostFixture.Wait(op.ResponsePort));
+            // A request skipped for a newer one queued with it is canceled too.
+            var skipped = new drive.DriveDistance(new drive.DriveDistanceRequest(1, 0.5));
+            ((IPort)_drive).PostUnknownType(skipped);
+            Ok(Send(new drive.AllStop()));
+            Assert.IsType<Fault>(HostFixture.Wait(skipped.ResponsePort));
         }
 
         [Fact]

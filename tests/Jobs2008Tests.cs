@@ -237,8 +237,12 @@ namespace Tests
             // 0.44 m/s over a 0.0700637 m wheel is power 0.5997: left motor 3 gets 76 + 127, reversed right motor 2 gets -76 + 127.
             Ok(Send(generic, new drive.SetDriveSpeed(new drive.SetDriveSpeedRequest { LeftWheelSpeed = 0.44, RightWheelSpeed = 0.44 })));
             _f.WaitForBoard(l => l.StartsWith("motors ") && l.Split(' ')[2] == "51" && l.Split(' ')[3] == "203", mark);
-            Thread.Sleep(300);
             mark = _f.BoardMark;
+            Ok(Send(generic, new drive.AllStop()));
+            _f.WaitForBoard(l => l.StartsWith("motors ") && l.Split(' ')[2] == "127" && l.Split(' ')[3] == "127", mark);
+            // A stop that comes at once, while the motor commands for the speed may still await the controller's reply, stops too.
+            mark = _f.BoardMark;
+            Ok(Send(generic, new drive.SetDriveSpeed(new drive.SetDriveSpeedRequest { LeftWheelSpeed = 0.44, RightWheelSpeed = 0.44 })));
             Ok(Send(generic, new drive.AllStop()));
             _f.WaitForBoard(l => l.StartsWith("motors ") && l.Split(' ')[2] == "127" && l.Split(' ')[3] == "127", mark);
         }

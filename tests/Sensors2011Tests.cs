@@ -377,6 +377,30 @@ namespace Tests
         }
 
         [Fact]
+        public void StateCopiesAndBinaryFormKeepTheReading()
+        {
+            // gyro: 768 counts are 250 raw, 0.25 normalized
+            var gyroState = new BrideVik.Gyro.GyroState { RawMeasurement = 768 };
+            var gyroCopy = new BrideVik.Gyro.GyroState();
+            gyroState.CopyTo(gyroCopy);
+            foreach (var state in new[] { (BrideVik.Gyro.GyroState)gyroState.Clone(), gyroCopy, (BrideVik.Gyro.GyroState)RoundTrip(gyroState, new BrideVik.Gyro.GyroState()) })
+            {
+                Assert.Equal(250, state.RawMeasurement);
+                Assert.Equal(0.25, state.NormalizedMeasurement);
+            }
+            var inputState = new BrideVik.AnalogInput.AnalogInputState { RawMeasurement = 512, NormalizedMeasurement = 0.5 };
+            Assert.Equal(0.5, ((BrideVik.AnalogInput.AnalogInputState)RoundTrip(inputState, new BrideVik.AnalogInput.AnalogInputState())).NormalizedMeasurement);
+        }
+
+        static object RoundTrip(Microsoft.Dss.Core.IDssSerializable from, Microsoft.Dss.Core.IDssSerializable to)
+        {
+            var stream = new System.IO.MemoryStream();
+            from.Serialize(new System.IO.BinaryWriter(stream));
+            stream.Position = 0;
+            return to.Deserialize(new System.IO.BinaryReader(stream));
+        }
+
+        [Fact]
         public void ReplaceKeepsThePortAndRefusesAnother()
         {
             var inputPort = _f.Host.GetPort<analog.AnalogSensorOperations>("/bridevik/analoginput/analogsensor");

@@ -392,10 +392,10 @@ namespace BrideVik.AccelerometerArray
                 if (_subscribed)
                 {
                     // Start listening for VEX updates
-                    Activate(Arbiter.Receive(
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive(
                         true, 
                         _notificationPort,
-                        new Handler<xVEX.Update>(SensorNotificationHandler)));
+                        new Handler<xVEX.Update>(SensorNotificationHandler))), new ConcurrentReceiverGroup()));
                 }
             }
             successPort.Post(_subscribed);

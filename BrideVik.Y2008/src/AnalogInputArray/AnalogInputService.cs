@@ -360,7 +360,7 @@ namespace BrideVik.AnalogInputArray
             if (_subscribed)
             {
                 // Listen on the notify port and call the appropriate handler.
-                Activate(Arbiter.Receive<Update>(true, _notificationPort, SensorNotificationHandler));
+                MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
 
             }
 

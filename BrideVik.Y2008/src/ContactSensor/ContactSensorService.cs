@@ -192,9 +192,9 @@ namespace BrideVik.ContactSensor
             
             bool vexInitialized = false;
             int vexInitializeAttempts = 0;
-            // This loop only exits once the controller is ready, so the "not initialized" branch
-            // below is reached only if that exit condition changes.
-            while (!vexInitialized)
+            // After 10 attempts the loop gives up, and the "not initialized" branch below takes the
+            // saved or the default sensors.
+            while (!vexInitialized && vexInitializeAttempts < 10)
             {
                 vexInitializeAttempts++;
                 yield return Arbiter.Choice<VEXState, W3C.Soap.Fault>(
@@ -394,7 +394,7 @@ namespace BrideVik.ContactSensor
                 {
                     // This is a persistent receiver, so every later controller notification runs
                     // SensorNotificationHandler.
-                    Activate(Arbiter.Receive<VEX.Update>(true, _notificationPort, SensorNotificationHandler));
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<VEX.Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                 }
             }
 

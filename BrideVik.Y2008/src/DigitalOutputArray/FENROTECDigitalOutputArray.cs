@@ -224,9 +224,9 @@ namespace BrideVik.DigitalOutputArray
             bool ready = false;
             int readAttempts = 0;
 
-            // This loop only exits once ready is true, so the !ready branch below never runs after
-            // it.
-            while (!ready)
+            // After 10 attempts the loop gives up, and the !ready branch below takes the old or the
+            // default sensors.
+            while (!ready && readAttempts < 10)
             {
                 readAttempts++;
                 yield return Arbiter.Choice(
@@ -241,8 +241,7 @@ namespace BrideVik.DigitalOutputArray
                     });
 
                 // Readiness needs a non-empty port list and a positive ComPort; until both hold
-                // the loop keeps polling, so start-up waits as long as the controller stays
-                // unready.
+                // the loop keeps polling.
                 ready =   (fenrotecState != null)
                         && (fenrotecState.PortSensors != null)
                         && (fenrotecState.PortSensors.Sensors.Length > 0)
@@ -365,8 +364,8 @@ namespace BrideVik.DigitalOutputArray
                 // Subscribe to sensor notifications from the FENROTEC.
                 // The receiver is persistent so every notification
                 // is handled.
-                Activate(Arbiter.Receive<VEXRI.Update>(true, _notificationPort,
-                    SensorNotificationHandler));
+                MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<VEXRI.Update>(true, _notificationPort,
+                    SensorNotificationHandler)), new ConcurrentReceiverGroup()));
             }
 
             successPort.Post(_subscribed);

@@ -234,8 +234,9 @@ namespace BrideVik.Drive
         public IEnumerator<ITask> SetDrivePowerHandler(drive.SetDrivePower update)
         {
             // While motor commands from an earlier request still await a reply, a new power
-            // request gets a success response but changes neither the state nor the motors.
-            if(_requestPending > 0)
+            // request other than a stop (zero power on both wheels, as AllStop sends) gets a
+            // success response but changes neither the state nor the motors.
+            if(_requestPending > 0 && (update.Body.LeftWheelPower != 0 || update.Body.RightWheelPower != 0))
             {
                 update.ResponsePort.Post(DefaultUpdateResponseType.Instance);
                 yield break;

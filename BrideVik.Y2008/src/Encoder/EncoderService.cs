@@ -304,12 +304,6 @@ namespace BrideVik.Encoder
                 }
             );
 
-            if (_subscribed)
-            {
-                Activate(Arbiter.Receive<vexpxy.Update>(true,
-                    _notificationPort, SensorNotificationHandler));
-            }
-
             successPort.Post(_subscribed);
             yield break;
         }

@@ -274,7 +274,7 @@ namespace BrideVik.GyroArray
                 {
                     // The handler stays active for every later notification and is registered only
                     // after the subscription succeeded.
-                    Activate(Arbiter.Receive<Update>(true, _notificationPort, SensorNotificationHandler));
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                 }
                 #endregion
             }

@@ -349,7 +349,7 @@ namespace BrideVik.LightSensorArray
                 // The notification handler is registered persistently only once a subscription
                 // succeeds; _subscribed guards against a second SelectiveSubscribe from a later
                 // call.
-                Activate(Arbiter.Receive<vexp.Update>(true, _notificationPort, SensorNotificationHandler));
+                MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<vexp.Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
             }
             successPort.Post(_subscribed);
 

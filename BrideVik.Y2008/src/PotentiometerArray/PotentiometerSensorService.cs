@@ -340,9 +340,9 @@ namespace BrideVik.PotentiometerArray
                 {
                     // The persistent receiver is activated only after a successful subscription,
                     // so notifications are handled for the rest of the service lifetime.
-                    Activate(Arbiter.Receive<Update>(
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<Update>(
                     true, _notificationPort,
-                        SensorNotificationHandler));
+                        SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                 }
             }
             successPort.Post(_subscribed);

@@ -174,7 +174,7 @@ namespace BrideVik.Sonar
             Handler<IxreLix.VEXState> onSuccess = null;
             Handler<W3C.Soap.Fault> onFailure = null;
             IxreLix.VEXState vexState = null;
-            while (!waiting)
+            while (!waiting && counter < 10)
             {
                 counter++;
                 // get the initial VEX service state
@@ -191,8 +191,8 @@ namespace BrideVik.Sonar
                 );
 
                 // The VEX service counts as ready only once it has a com port and at least one
-                // interrupt sensor. Until then the loop retries every 500 ms with no upper limit,
-                // so Start never reports a result if the controller never comes up.
+                // interrupt sensor. Until then the loop retries every 500 ms, 10 times at most, and
+                // Start then reports failure.
                 waiting = vexState != null && vexState.InterruptSensors != null && vexState.InterruptSensors.Sensors.Length > 0 && vexState.ComPort > 0;
                 if (!waiting)
                 {
@@ -280,14 +280,15 @@ namespace BrideVik.Sonar
                     _subscribed = true;
 
                     // This is a persistent receiver, so every notification from the VEX service
-                    // updates the state and is forwarded to subscribers.
-                    Activate(
+                    // updates the state and is forwarded to subscribers. It is exclusive in the
+                    // main interleave, so no request handler reads the state while it changes.
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(
                         Arbiter.Receive<IxreLix.Update>(
                             true, 
                             _notificationPort, 
                             this.SensorNotificationHandler 
                         )
-                    );
+                    ), new ConcurrentReceiverGroup()));
                 },
                 delegate(W3C.Soap.Fault fault)
                 {

@@ -318,7 +318,7 @@ namespace BrideVik.Accelerometer
                     // The notification receiver is persistent (true) and is activated only once
                     // the VEX service accepts the subscription. Before that, updates are not
                     // handled.
-                    Activate(Arbiter.Receive<IxreLix.Update>(true, _notificationPort, this.SensorNotificationHandler));
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<IxreLix.Update>(true, _notificationPort, this.SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                     successPort.Post(true);
                 },
                 delegate(W3C.Soap.Fault fault) {

@@ -156,8 +156,6 @@ namespace BrideVik.AnalogInput
             if (typedTarget == null)
                 throw new ArgumentException("CopyTo({0}) requires type {0}", GetType().FullName);
 
-            // NormalizedMeasurement is not carried by the binary format, so a deserialized state
-            // keeps its own normalized value (0 for a new instance).
             typedTarget.Name = this._Name;
             typedTarget.NormalizedMeasurement = this._NormalizedMeasurement;
             // The Pose reference is shared, not copied, so later changes to the source's Pose are
@@ -190,13 +188,14 @@ namespace BrideVik.AnalogInput
         public virtual void Serialize(BinaryWriter writer)
         {
             // The field order written here must match Deserialize exactly: port, name, raw
-            // reading, pose, timestamp. Reordering or adding a field on one side only misreads
+            // reading, normalized reading, pose, timestamp. Reordering or adding a field on one side only misreads
             // every later field.
             writer.Write((int)SensorPort);
             // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty
             // string.
             writer.Write(Name ?? string.Empty);
             writer.Write(RawMeasurement);
+            writer.Write(NormalizedMeasurement);
             Pose.Serialize(writer);
             BinarySerializationHelper.SerializeDateTime(TimeStamp, writer);
         }
@@ -209,9 +208,10 @@ namespace BrideVik.AnalogInput
             this.SensorPort = (VEXModelProxy.SensorPort)reader.ReadInt32();
             this.Name = reader.ReadString();
             this.RawMeasurement = reader.ReadInt32();
-            // Pose is filled in place on the existing instance, so a state whose Pose was set to
-            // null fails here before TimeStamp is read.
-            this.Pose.Deserialize(reader);
+            this.NormalizedMeasurement = reader.ReadDouble();
+            // Pose is filled from the existing instance and stored back, so a state whose Pose was
+            // set to null fails here before TimeStamp is read.
+            this.Pose = (Pose)this.Pose.Deserialize(reader);
             this.TimeStamp = BinarySerializationHelper.DeserializeDateTime(reader);
             return this;
         }

@@ -176,13 +176,9 @@ namespace BrideVik.BumperSwitch
                 _vexPort.SelectiveSubscribe(request, _notificationPort),
                 delegate(SubscribeResponseType Rsp)
                 {
-                    // Operation handlers are activated only after the subscription to the VEX
-                    // succeeds, so requests made before then stay queued and a failed subscription
-                    // never serves them.
-                    ActivateDsspOperationHandlers();
                     // This receiver is persistent (true), so every sensor update from the VEX is
                     // handled, not just the first one.
-                    Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler));
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                     successPort.Post(true);
                 },
                 delegate(Fault fault)

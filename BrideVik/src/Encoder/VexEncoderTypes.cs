@@ -52,7 +52,7 @@ namespace BrideVik.Encoder
             // MinValue matches the DefaultValue on TimeStamp, so an unset reading is omitted from
             // XML.
             _TimeStamp = DateTime.MinValue;
-            // Pose must exist before Deserialize, which fills it in place.
+            // Pose must exist before Deserialize, which reads through it.
             _Pose = new Pose();
         }
 
@@ -218,8 +218,9 @@ namespace BrideVik.Encoder
             // The cast is unchecked, so an undefined int value passes through.
             InterruptPort = (IxreLix.InterruptPort)reader.ReadInt32(); 
             Name = reader.ReadString();
-            // Pose is read in place, which relies on it being non-null.
-            Pose.Deserialize(reader);
+            // Pose is read through the existing instance and stored back, which relies on it
+            // being non-null.
+            Pose = (Pose)Pose.Deserialize(reader);
             TicksSinceReset= reader.ReadInt32();
             TimeStamp = dssBinSerializer.DeserializeDateTime(reader);
             return this;

@@ -233,7 +233,7 @@ namespace BrideVik.Gyro
                     // The receiver is persistent and is added again on each successful
                     // subscription, so running this iterator more than once attaches more than one
                     // handler to the same notification port.
-                    Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _fenrotecNotificationPort, SensorNotificationHandler));
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<IxreLix.Proxy.Update>(true, _fenrotecNotificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                     subscribed = true;
                 },
                 delegate(W3C.Soap.Fault fault)

@@ -44,7 +44,7 @@ namespace BrideVik.Gyro
          // ToGenericState writes 1000.0 directly rather than reading this field.
          _RawMeasurementRange = 1000.0;
          _TimeStamp = DateTime.MinValue;
-         // Created here so Deserialize can read into an existing Pose instead of dereferencing
+         // Created here so Deserialize can read through an existing Pose instead of dereferencing
          // null.
          _Pose = new pxi.Pose();
       }
@@ -164,9 +164,9 @@ namespace BrideVik.Gyro
          targetState.Name = this.Name;
          // The same Pose instance is assigned, so source and target share one Pose object.
          targetState.Pose = this.Pose;
-         // Assigning through the setter rescales again, so the target's raw and normalized values
-         // differ from this object's unless the raw value is exactly 512 * 1024 / 1023.
-         targetState.RawMeasurement = this.RawMeasurement;
+         // The stored values are copied past the setter, which would scale them again.
+         targetState._RawMeasurement = this._RawMeasurement;
+         targetState._NormalizedMeasurement = this._NormalizedMeasurement;
          targetState.SensorPort = this.SensorPort;
          targetState.TimeStamp = this.TimeStamp;
       }
@@ -181,13 +181,14 @@ namespace BrideVik.Gyro
       /// <returns>Clone of SensorState</returns>
       public virtual object Clone()
       {
-          // Passing RawMeasurement through the setter rescales it in the clone, and Pose is shared
-          // rather than copied.
+          // The measurements are copied past the setter, which would scale them again, and Pose is
+          // shared rather than copied.
           return new GyroState()
          {
             Name = this.Name,
             Pose = this.Pose,
-            RawMeasurement = this.RawMeasurement,
+            _RawMeasurement = this._RawMeasurement,
+            _NormalizedMeasurement = this._NormalizedMeasurement,
             SensorPort = this.SensorPort,
             TimeStamp = this.TimeStamp
          };
@@ -213,11 +214,12 @@ namespace BrideVik.Gyro
       {
          SensorPort = (vex.SensorPort) reader.ReadInt32();
          Name = reader.ReadString();
-         // The stored raw value passes through the setter again here, so a round trip rescales it
-         // rather than restoring it.
-         RawMeasurement = reader.ReadDouble();
-         // Reads into the existing Pose, which must not be null.
-         Pose.Deserialize(reader);
+         // The stored raw value is restored past the setter, and the normalized value is rebuilt
+         // from it.
+         _RawMeasurement = reader.ReadDouble();
+         _NormalizedMeasurement = _RawMeasurement / _RawMeasurementRange;
+         // Reads through the existing Pose, which must not be null, and stores the result.
+         Pose = (pxi.Pose)Pose.Deserialize(reader);
          TimeStamp = Microsoft.Dss.Services.Serializer.BinarySerializationHelper.DeserializeDateTime(reader);
          return this;
       }

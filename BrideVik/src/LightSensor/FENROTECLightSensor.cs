@@ -203,7 +203,7 @@ namespace BrideVik.LightSensor
                     // The persistent receiver is activated only after the subscription is
                     // accepted, so notifications are handled from then on for the life of the
                     // service.
-                    Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _fenrotecNotificationPort, SensorNotificationHandler));
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<IxreLix.Proxy.Update>(true, _fenrotecNotificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                     subscribed = true;
                 }, delegate(W3C.Soap.Fault fault) {
                     LogError("Light sensor subscription failed", fault);

@@ -197,9 +197,9 @@ namespace BrideVik.LightSensor
         {
             Intensity = reader.ReadInt32();
             Name = reader.ReadString();
-            // Reads into the Pose object already held, so a state whose Pose was set to null
-            // cannot be deserialized.
-            Pose.Deserialize(reader);
+            // Reads through the Pose object already held and stores the result, so a state whose
+            // Pose was set to null cannot be deserialized.
+            Pose = (Pose)Pose.Deserialize(reader);
             SensorPort = (SensorPort)reader.ReadInt32();
             this.TimeStamp = Microsoft.Dss.Services.Serializer.BinarySerializationHelper.DeserializeDateTime(reader);
             // Fills this instance in place and returns it rather than a new object.

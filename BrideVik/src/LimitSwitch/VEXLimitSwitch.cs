@@ -186,7 +186,7 @@ namespace BrideVik.LimitSwitch
 				{
 					// The persistent receiver is attached only after the controller accepts the
 					// subscription, so no update arrives before a handler exists.
-					Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler));
+					MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
 					subscribed = true;
 				},
 				delegate(W3C.Soap.Fault fault)

@@ -304,7 +304,7 @@ namespace BrideVik.LineTracker
             yield return Arbiter.Choice(_fenrotecPort.SelectiveSubscribe(subscribeRequest, _notificationPort),
                                         delegate(SubscribeResponseType Rsp) {
                                             // start the handler before unblocking
-                                            Activate(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler));
+                                            MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive<IxreLix.Proxy.Update>(true, _notificationPort, SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                                             // The receiver is persistent, with true as the first
                                             // argument, so it handles every update for the life of
                                             // the service and not just the first one.

@@ -259,9 +259,9 @@ namespace BrideVik.LineTracker
             Center = (int)reader.ReadInt32();
             Left = (int)reader.ReadInt32();
             Name = reader.ReadString();
-            // Pose is filled in place rather than replaced, so it must already be non-null; the
-            // constructor ensures that for new instances.
-            Pose.Deserialize(reader);
+            // Pose is read through the existing instance and stored back, so it must already be
+            // non-null; the constructor ensures that for new instances.
+            Pose = (Pose)Pose.Deserialize(reader);
             Right = (int)reader.ReadInt32();
             // Any integer is accepted by the cast, even one that matches no defined port.
             SensorPortCenter = (proxy.SensorPort)reader.ReadInt32();

@@ -292,9 +292,9 @@ namespace BrideVik.Accelerometer
 		{
             HasRangeJumper = reader.ReadBoolean();
             Name           = reader.ReadString();
-            // Reads into the existing Pose instance, so that instance must not be null. It is
-            // non-null after construction unless a null was assigned to it.
-            Pose.Deserialize(reader);
+            // Reads through the existing Pose instance and stores the result, so that instance must
+            // not be null. It is non-null after construction unless a null was assigned to it.
+            Pose = (Microsoft.Robotics.PhysicalModel.Proxy.Pose)Pose.Deserialize(reader);
 			// Port values are read as Int32, matching the (int) casts written in Serialize.
 			SensorPortX = (IxreLix.Proxy.SensorPort)reader.ReadInt32();
 			SensorPortY = (IxreLix.Proxy.SensorPort)reader.ReadInt32();

@@ -210,9 +210,9 @@ namespace BrideVik.Potentiometer
                     // The receiver is persistent, so every later Update posted to the notification
                     // port reaches the handler. Only the Update type of the port set is listened
                     // on.
-                    Activate(Arbiter.Receive(true,
+                    MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive(true,
                         (Port<IxreLix.Proxy.Update>) _vexNotificationPort,
-                        SensorNotificationHandler));
+                        SensorNotificationHandler)), new ConcurrentReceiverGroup()));
                     subscribed = true;
                 },
                 

@@ -236,9 +236,9 @@ namespace BrideVik.Potentiometer
             // Assigning through the property recomputes the normalized value from the raw reading
             // just read.
             RawMeasurement = reader.ReadDouble();
-            // Reads into the existing Pose object, so this relies on Pose having been created by
-            // the constructor or assigned beforehand.
-            Pose.Deserialize( reader );
+            // Reads through the existing Pose object and stores the result, so this relies on Pose
+            // having been created by the constructor or assigned beforehand.
+            Pose = (Pose)Pose.Deserialize( reader );
 
             TimeStamp = BinarySerializationHelper.DeserializeDateTime( reader );
             // The same instance is returned after being filled in, rather than a new object.

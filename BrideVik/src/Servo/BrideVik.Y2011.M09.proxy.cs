@@ -183,9 +183,9 @@ namespace BrideVik.LimitSwitch {
         
         public virtual object Deserialize(System.IO.BinaryReader reader) {
             this.Name = reader.ReadString();
-            // Deserializes into the existing Pose instance, so the constructor's non-null Pose is
-            // needed before this call.
-            this.Pose.Deserialize(reader);
+            // Deserializes through the existing Pose instance and stores the result, so the
+            // constructor's non-null Pose is needed before this call.
+            this.Pose = (Microsoft.Robotics.PhysicalModel.Proxy.Pose)this.Pose.Deserialize(reader);
             this.Pressed = reader.ReadBoolean();
             // The port travels as its integer value; any int read back is cast without range
             // checking, so unknown values survive as undefined enum members.

@@ -219,9 +219,9 @@ namespace BrideVik.Sonar
 			            {
 				// A persistent receiver, so every controller update is handled, not just the
 				// first.
-				Activate( Arbiter.Receive( true, 
+				MainPortInterleave.CombineWith(new Interleave(new ExclusiveReceiverGroup(Arbiter.Receive( true, 
 				                          (Port<fenrotec.Update>)_notificationPort, 
-				                          SensorNotificationHandler ));
+				                          SensorNotificationHandler )), new ConcurrentReceiverGroup()));
 				successPort.Post( true );
 			},
 			    fault =>

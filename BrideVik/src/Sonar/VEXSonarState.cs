@@ -218,8 +218,9 @@ namespace BrideVik.Sonar
         {
             DistanceMeasurement = reader.ReadDouble();
             Name = reader.ReadString();
-            // Pose is filled in place, which relies on the constructor having created it.
-            Pose.Deserialize(reader);
+            // Pose is read through the existing instance and stored back, which relies on the
+            // constructor having created it.
+            Pose = (Pose)Pose.Deserialize(reader);
             TimeStamp = dssBinSerializer.DeserializeDateTime(reader);
             // Casting the int does not check it, so a value that matches no enum member is kept as
             // it is.

@@ -117,14 +117,12 @@ namespace DormeNia.AlleTo
             MainPortInterleave.CombineWith(new Interleave(
                 new ExclusiveReceiverGroup(
                     Arbiter.ReceiveWithIterator<IxreLix.Proxy.Update>(true,
-                        _vexNotificationPort, NotificationHandler)),
+                        _vexNotificationPort, NotificationHandler),
+                    // One-shot receiver for internal drive requests. InternalDrivePowerHandler
+                    // re-arms it in its finally block, so only one request is processed at a time.
+                    Arbiter.ReceiveWithIterator(false, _internalDrivePowerPort, 
+                        InternalDrivePowerHandler)),
                 new ConcurrentReceiverGroup()));
-
-            // One-shot receiver for internal drive requests. InternalDrivePowerHandler re-arms it
-            // in its finally block, so only one request is processed at a time.
-            Activate(
-                Arbiter.ReceiveWithIterator(false, _internalDrivePowerPort, 
-                    InternalDrivePowerHandler));
 
             // Replaces the initial port with a forwarder to this service's own main port.
             _reliableMainPort = ServiceForwarder<DriveOperations>(ServiceInfo.Service);
@@ -253,12 +251,13 @@ namespace DormeNia.AlleTo
             {
                 // Only the newest queued drive request is acted on. Every request already waiting
                 // on the port is drained here and the last one replaces the one this handler was
-                // called with.
+                // called with; each one replaced is answered as canceled by a newer command.
                 for (int count = _internalDrivePowerPort.ItemCount; count > 0; count--)
                 {
                     DriveDistance newDD;
                     if (_internalDrivePowerPort.Test(out newDD))
                     {
+                        HandleDriveResponse(driveDistance, false, null);
                         driveDistance = newDD;
                     }
                 }
@@ -347,14 +346,14 @@ namespace DormeNia.AlleTo
                 setMotorList.Motors.Add(SetupMotor(v.rightMiddle.MotorPort, rightMotorPower));
                 setMotorList.Motors.Add(SetupMotor(v.rightRear.MotorPort, rightMotorPower));
                 W3C.Soap.Fault fault = null;
-                // The motor command is sent without waiting. The fault delegate runs only when the
-                // reply arrives.
-                Activate(Arbiter.Choice(_vexPort.SetMotorRequest(setMotorList),
+                // The handler waits for the controller's reply to the motor command, so a fault is
+                // known before a plain power command is answered below.
+                yield return Arbiter.Choice(_vexPort.SetMotorRequest(setMotorList),
                     delegate(DefaultUpdateResponseType response) { },
                     delegate(W3C.Soap.Fault aFault)
                     { 
                         fault = aFault;
-                    }));
+                    });
 
                 // Both wheels have targets, so the request waits for one message on each port. It
                 // succeeds only if both wheels report true. A false from either one, meaning it
@@ -389,10 +388,12 @@ namespace DormeNia.AlleTo
             {
                 // The receiver on the internal port is one-shot, so it is re-armed here even when
                 // the body throws. This keeps internal drive requests handled one at a time, in
-                // order.
-                Activate(
-                    Arbiter.ReceiveWithIterator(false, _internalDrivePowerPort, 
-                        InternalDrivePowerHandler));
+                // order, and exclusive of the encoder notifications.
+                MainPortInterleave.CombineWith(new Interleave(
+                    new ExclusiveReceiverGroup(
+                        Arbiter.ReceiveWithIterator(false, _internalDrivePowerPort, 
+                            InternalDrivePowerHandler)),
+                    new ConcurrentReceiverGroup()));
             }
             yield break;
         }

@@ -176,7 +176,7 @@ namespace BrideVik.Servo.Proxy
 
     /// <summary>
     /// The body is a single double angle carried by the Replace base; this class adds no fields, so
-    /// CopyTo carries the body alone, and Serialize and Deserialize have nothing to transfer.
+    /// CopyTo, Serialize and Deserialize carry the body alone.
     /// </summary>
     [DataContractAttribute(Namespace="http://schemas.ixrelix.com/2008/09/bridevik.servo.html")]
     [XmlRootAttribute(Namespace="http://schemas.ixrelix.com/2008/09/bridevik.servo.html", ElementName="SetServoAngleRequest")]
@@ -202,10 +202,12 @@ namespace BrideVik.Servo.Proxy
         
         public virtual void Serialize(System.IO.BinaryWriter writer)
         {
+            writer.Write(this.Body);
         }
         
         public virtual object Deserialize(System.IO.BinaryReader reader)
         {
+            this.Body = reader.ReadDouble();
             return this;
         }
     }
