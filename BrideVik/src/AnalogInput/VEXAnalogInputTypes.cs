@@ -188,8 +188,8 @@ namespace BrideVik.AnalogInput
         public virtual void Serialize(BinaryWriter writer)
         {
             // The field order written here must match Deserialize exactly: port, name, raw
-            // reading, normalized reading, pose, timestamp. Reordering or adding a field on one side only misreads
-            // every later field.
+            // reading, normalized reading, pose, timestamp. Reordering or adding a field on one
+            // side only misreads every later field.
             writer.Write((int)SensorPort);
             // BinaryWriter.Write(string) throws on null, so a null Name is written as an empty
             // string.
